@@ -1,0 +1,10 @@
+using Entitas;using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// A Game-context component holding a single Factor value.
+/// </summary>
+[Game]
+public sealed class AbilityAgentComponent : IComponent
+{
+    public float Factor;
+}

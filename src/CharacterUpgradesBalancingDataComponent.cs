@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// Each id maps to a list of upgrade entries.
+/// </summary>
+[State]
+public sealed class CharacterUpgradesBalancingDataComponent : Entitas.IComponent
+{
+    public Dictionary<int, List<CharactersUpgradesBalancingData>> Map;
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Chest origins, numbered 0 to 4, unrelated to Rarity or MidenoChestType numbers.
+/// </summary>
+public enum ChestType
+{
+	Shop = 0,
+	Race = 1,
+	Daily = 2,
+	Video = 3,
+	LevelUp = 4
+}

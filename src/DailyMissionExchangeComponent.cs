@@ -1,0 +1,9 @@
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// A flag with no data.
+/// </summary>
+[State]
+public sealed class DailyMissionExchangeComponent : Entitas.IComponent
+{
+}

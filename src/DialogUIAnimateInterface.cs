@@ -1,0 +1,7 @@
+/// <summary>
+/// Has the same members as MidenoDialogControllerInterface but is a distinct type.
+/// </summary>
+public interface DialogUIAnimateInterface {
+    void OnEnter();
+    void OnExit();
+}

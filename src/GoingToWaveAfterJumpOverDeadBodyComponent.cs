@@ -1,0 +1,7 @@
+using Entitas;using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// Has no fields, so Entitas generates it as a flag on the entity.
+/// </summary>
+[Game]
+public sealed class GoingToWaveAfterJumpOverDeadBodyComponent : IComponent { }

@@ -1,0 +1,6 @@
+public interface IDisplayUDIDListener {
+    /// <summary>
+    /// Toggle carries no state, so listeners track visibility themselves.
+    /// </summary>
+    void Toggle();
+}

@@ -1,0 +1,6 @@
+public interface ILevelFinishedListener {
+    /// <summary>
+    /// Parameterless notice that a level has finished.
+    /// </summary>
+    void OnLevelFinished();
+}

@@ -1,0 +1,6 @@
+public interface IPoolDespawnedListener {
+	/// <summary>
+	/// Mirrors IPoolSpawnedListener, receiving the despawned game entity.
+	/// </summary>
+	void OnDespawned (GameEntity entity);
+}

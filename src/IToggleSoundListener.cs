@@ -1,0 +1,6 @@
+public interface IToggleSoundListener {
+    /// <summary>
+    /// Receives the new sound setting as a plain enabled flag.
+    /// </summary>
+    void SetState(bool soundsEnabled);
+}

@@ -1,0 +1,10 @@
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// A generic int holder.
+/// </summary>
+[State]
+public sealed class IntegerComponent : Entitas.IComponent
+{
+    public int Amount;
+}

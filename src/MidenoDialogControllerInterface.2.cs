@@ -1,0 +1,9 @@
+/// <summary>
+/// Enter and exit hooks with no data, unlike MidenoDialogStateInterface.
+/// </summary>
+public interface MidenoDialogControllerInterface
+{
+	void OnEnter();
+	void OnExit();
+
+}

@@ -1,0 +1,6 @@
+namespace Selrolor.MinisRun
+{
+    public partial class DailyMissionCharacterPartsRewardLogic : DailyMissionRewardLogic
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace Selrolor.MinisRun
+{
+    /// <summary>
+    /// Identifies the level by number in levelId, which is compared against game progress.
+    /// </summary>
+    [CreateAssetMenu(menuName = "Tutorial/Triggers/LevelPassed", fileName = "Trigger_LevelPassed")]
+    public class TutorialLevelPassedTrigger : TutorialTrigger
+    {
+        [SerializeField] private int levelId;
+        public int LevelId => levelId;
+    }
+}

@@ -1,0 +1,6 @@
+using Entitas.CodeGeneration.Attributes;
+using UnityEngine;
+
+namespace Selrolor.MinisRun
+{
+}

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using Entitas;
+
+namespace Selrolor.MinisRun
+{
+    /// <summary>
+    /// Forwards each completed level to the SDK event manager.
+    /// </summary>
+    public class ValvaTorEventLevelCompleteSystem : ReactiveSystem<StateEntity>
+    {
+        readonly StateContext stateContext;
+
+        public ValvaTorEventLevelCompleteSystem(Contexts contexts) : base(contexts.state)
+        {
+            stateContext = contexts.state;
+        }
+
+        protected override ICollector<StateEntity> GetTrigger(IContext<StateEntity> context)
+        {
+            return context.CreateCollector(
+                StateMatcher.EventLevelComplete.Added()
+            );
+        }
+
+        /// <summary>
+        /// Events raised without an ValvaTor event manager are not forwarded.
+        /// </summary>
+        protected override bool Filter(StateEntity entity)
+        {
+            return stateContext.valvaTorEntity != null && stateContext.valvaTorEntity.hasValvaTorEventManager;
+        }
+
+        protected override void Execute(List<StateEntity> entities)
+        {
+            var eventManager = stateContext.valvaTorEntity.valvaTorEventManager.Manager;
+
+            foreach (var entity in entities)
+            {
+                eventManager.AddEventLevelComplete(entity.eventLevelComplete.levelId);
+            }
+        }
+    }
+}

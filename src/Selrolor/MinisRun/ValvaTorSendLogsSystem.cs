@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using Entitas;
+using VALVATOR;
+
+namespace Selrolor.MinisRun {
+  /// <summary>
+  /// Forwards send-logs requests to the SDK utility manager.
+  /// </summary>
+  public class ValvaTorSendLogsSystem : ReactiveSystem<StateEntity>, IInitializeSystem {
+    private readonly StateContext stateContext;
+    private VALVATORUtilityManager utilityManager;
+
+    public ValvaTorSendLogsSystem(Contexts context) : base(context.state) {
+      stateContext = context.state;
+    }
+
+    public void Initialize() {
+      // Leaves the manager unset when there is no SDK entity at start.
+      if (stateContext.valvaTorEntity == null) return;
+      utilityManager = stateContext.valvaTorEntity.valvaTorUtilityManager.Manager;
+    }
+
+    protected override ICollector<StateEntity> GetTrigger(IContext<StateEntity> context) {
+      return context.CreateCollector(StateMatcher.ValvaTorSendLogs);
+    }
+
+    protected override bool Filter(StateEntity entity) {
+      // Only entities marked isValvaTorCall are forwarded.
+      return entity.isValvaTorCall;
+    }
+
+    protected override void Execute(List<StateEntity> entities) {
+      foreach (StateEntity stateEntity in entities) {
+        ValvaTorSendLogsComponent sendLogsComponent = stateEntity.valvaTorSendLogs;
+
+        utilityManager.SendLogs(sendLogsComponent.recipientEmail,
+          sendLogsComponent.subject,
+          sendLogsComponent.body,
+          sendLogsComponent.attachmentPaths,
+          sendLogsComponent.requestCode);
+      }
+    }
+  }
+}
