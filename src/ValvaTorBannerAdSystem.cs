@@ -56,7 +56,7 @@ public sealed class ValvaTorBannerAdSystem : ReactiveSystem <StateEntity>, IInit
 	}
 
 	protected override ICollector<StateEntity> GetTrigger(IContext<StateEntity> context) {
-		return context.CreateCollector(StateMatcher.Added(StateMatcher.ValvaTorBannerAdShow));
+		return context.CreateCollector(StateMatcher.ValvaTorBannerAdShow.Added());
 	}
 
 	protected override bool Filter(StateEntity entity) {

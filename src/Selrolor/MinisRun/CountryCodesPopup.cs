@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using I2.Loc;
+using Entitas;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -21,7 +21,7 @@ namespace Selrolor.MinisRun {
 		}
 
 		protected override ICollector<StateEntity> GetTrigger(IContext<StateEntity> context) {
-			return context.CreateCollector(StateMatcher.Added(StateMatcher.ValvaTorPaidUser));
+			return context.CreateCollector(StateMatcher.ValvaTorPaidUser.Added());
 		}
 
 		protected override bool Filter(StateEntity entity) {

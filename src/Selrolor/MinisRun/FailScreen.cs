@@ -1,4 +1,5 @@
 using System.Collections;
+using Entitas;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

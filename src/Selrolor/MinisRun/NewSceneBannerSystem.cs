@@ -16,7 +16,7 @@ namespace Selrolor.MinisRun {
 		}
 
 		protected override ICollector<UIEntity> GetTrigger(IContext<UIEntity> context) {
-			return context.CreateCollector(UIMatcher.Added(UIMatcher.NewSceneLoaded), UIMatcher.Added(UIMatcher.ChangeScene));
+			return context.CreateCollector(UIMatcher.NewSceneLoaded.Added(), UIMatcher.ChangeScene.Added());
 		}
 
 		protected override bool Filter(UIEntity entity) {

@@ -12,6 +12,10 @@ namespace Selrolor.MinisRun {
     private readonly List<CollectibleType> candiesToUse;
     private readonly GameContext gameContext;
 
+    public PlayerAbilityFairyChangeObstaclesSystem(Contexts contexts) : base(contexts.game) {
+      gameContext = contexts.game;
+    }
+
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) {
       return context.CreateCollector(GameMatcher.AbilityShotTargetReached.Added());
     }

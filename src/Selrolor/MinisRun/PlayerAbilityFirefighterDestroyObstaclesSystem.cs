@@ -11,6 +11,10 @@ namespace Selrolor.MinisRun {
 
     private readonly GameContext gameContext;
 
+    public PlayerAbilityFirefighterDestroyObstaclesSystem(Contexts contexts) : base(contexts.input) {
+      gameContext = contexts.game;
+    }
+
     protected override bool Filter(InputEntity entity) {
       var player = gameContext.playerEntity;
       // Both collision ends must be present, and the ability must be running with water on.

@@ -20,7 +20,7 @@ namespace Selrolor.MinisRun {
 		}
 
 		protected override ICollector<StateEntity> GetTrigger(IContext<StateEntity> context) {
-			return context.CreateCollector(StateMatcher.Added(StateMatcher.ActiveScreen));
+			return context.CreateCollector(StateMatcher.ActiveScreen.Added());
 		}
 
 		protected override bool Filter(StateEntity entity) {

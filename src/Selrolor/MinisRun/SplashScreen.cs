@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 using UnityEngine;
 
 namespace Selrolor.MinisRun

@@ -19,7 +19,7 @@ namespace Selrolor.MinisRun {
         }
 
         protected override ICollector<StateEntity> GetTrigger(IContext<StateEntity> context) {
-            return context.CreateCollector(StateMatcher.Added(StateMatcher.ValvaTorAdTracking), StateMatcher.Added(StateMatcher.ValvaTorGateDone));
+            return context.CreateCollector(StateMatcher.ValvaTorAdTracking.Added(), StateMatcher.ValvaTorGateDone.Added());
         }
 
         protected override bool Filter(StateEntity entity) {
