@@ -8,17 +8,6 @@
 //------------------------------------------------------------------------------
 public sealed partial class StateEntity : Entitas.Entity {
 
-    static readonly ValvaTorRewardNotAwardedComponent valvaTorRewardNotAwardedComponent = new ValvaTorRewardNotAwardedComponent();
-    static readonly ValvaTorRewardTransactionComponent valvaTorRewardTransactionComponent = new ValvaTorRewardTransactionComponent();
-    static readonly ValvaTorVideoGalleryComponent valvaTorVideoGalleryComponent = new ValvaTorVideoGalleryComponent();
-    static readonly OpenFreeChestComponent openFreeChestComponent = new OpenFreeChestComponent();
-    static readonly OpenPrivacyUrlComponent openPrivacyUrlComponent = new OpenPrivacyUrlComponent();
-    static readonly OutgameTutorialSeenThisRoundComponent outgameTutorialSeenThisRoundComponent = new OutgameTutorialSeenThisRoundComponent();
-    static readonly OverrideBalancingConfigurationComponent overrideBalancingConfigurationComponent = new OverrideBalancingConfigurationComponent();
-    static readonly PrivacyAndLegalClickedEventToBeSentComponent privacyAndLegalClickedEventToBeSentComponent = new PrivacyAndLegalClickedEventToBeSentComponent();
-    static readonly QuitGameConfirmComponent quitGameConfirmComponent = new QuitGameConfirmComponent();
-    static readonly QuitGamePopupHideComponent quitGamePopupHideComponent = new QuitGamePopupHideComponent();
-    static readonly QuitGamePopupShowComponent quitGamePopupShowComponent = new QuitGamePopupShowComponent();
 
     public ValvaTorRewardAwardedComponent valvaTorRewardAwarded { get { return (ValvaTorRewardAwardedComponent)GetComponent(StateComponentsLookup.ValvaTorRewardAwarded); } }
     public bool hasValvaTorRewardAwarded { get { return HasComponent(StateComponentsLookup.ValvaTorRewardAwarded); } }

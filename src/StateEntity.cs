@@ -13,12 +13,12 @@ using System.Collections.Generic;
 
 public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7SdkCallEntity {
 
-    public Selrolor.MinisRun.AbilitiesBalancingDataComponent abilitiesBalancingData { get { return (Selrolor.MinisRun.AbilitiesBalancingDataComponent)GetComponent(StateComponentsLookup.AbilitiesBalancingData); } }
+    public AbilitiesBalancingDataComponent abilitiesBalancingData { get { return (AbilitiesBalancingDataComponent)GetComponent(StateComponentsLookup.AbilitiesBalancingData); } }
     public bool hasAbilitiesBalancingData { get { return HasComponent(StateComponentsLookup.AbilitiesBalancingData); } }
 
     public void AddAbilitiesBalancingData(System.Collections.Generic.Dictionary<AbilityType, AbilitiesBalancingData> newMap, System.Collections.Generic.Dictionary<AbilityType,string> newNames) {
         var index = StateComponentsLookup.AbilitiesBalancingData;
-        var component = (Selrolor.MinisRun.AbilitiesBalancingDataComponent)CreateComponent(index, typeof(Selrolor.MinisRun.AbilitiesBalancingDataComponent));
+        var component = (AbilitiesBalancingDataComponent)CreateComponent(index, typeof(AbilitiesBalancingDataComponent));
         component.Map = newMap;
         component.Names = newNames;
         AddComponent(index, component);
@@ -26,7 +26,7 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
 
     public void ReplaceAbilitiesBalancingData(System.Collections.Generic.Dictionary<AbilityType, AbilitiesBalancingData> newMap, System.Collections.Generic.Dictionary<AbilityType,string> newNames) {
         var index = StateComponentsLookup.AbilitiesBalancingData;
-        var component = (Selrolor.MinisRun.AbilitiesBalancingDataComponent)CreateComponent(index, typeof(Selrolor.MinisRun.AbilitiesBalancingDataComponent));
+        var component = (AbilitiesBalancingDataComponent)CreateComponent(index, typeof(AbilitiesBalancingDataComponent));
         component.Map = newMap;
         component.Names = newNames;
         ReplaceComponent(index, component);
@@ -36,19 +36,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.AbilitiesBalancingData);
     }
 
-    public Selrolor.MinisRun.ActionDelayComponent actionDelay { get { return (Selrolor.MinisRun.ActionDelayComponent)GetComponent(StateComponentsLookup.ActionDelay); } }
+    public ActionDelayComponent actionDelay { get { return (ActionDelayComponent)GetComponent(StateComponentsLookup.ActionDelay); } }
     public bool hasActionDelay { get { return HasComponent(StateComponentsLookup.ActionDelay); } }
 
     public void AddActionDelay(float newDelay) {
         var index = StateComponentsLookup.ActionDelay;
-        var component = (Selrolor.MinisRun.ActionDelayComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ActionDelayComponent));
+        var component = (ActionDelayComponent)CreateComponent(index, typeof(ActionDelayComponent));
         component.Delay = newDelay;
         AddComponent(index, component);
     }
 
     public void ReplaceActionDelay(float newDelay) {
         var index = StateComponentsLookup.ActionDelay;
-        var component = (Selrolor.MinisRun.ActionDelayComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ActionDelayComponent));
+        var component = (ActionDelayComponent)CreateComponent(index, typeof(ActionDelayComponent));
         component.Delay = newDelay;
         ReplaceComponent(index, component);
     }
@@ -57,19 +57,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.ActionDelay);
     }
 
-    public Selrolor.MinisRun.ActiveScreenComponent activeScreen { get { return (Selrolor.MinisRun.ActiveScreenComponent)GetComponent(StateComponentsLookup.ActiveScreen); } }
+    public ActiveScreenComponent activeScreen { get { return (ActiveScreenComponent)GetComponent(StateComponentsLookup.ActiveScreen); } }
     public bool hasActiveScreen { get { return HasComponent(StateComponentsLookup.ActiveScreen); } }
 
     public void AddActiveScreen(ScreenId newScreenId) {
         var index = StateComponentsLookup.ActiveScreen;
-        var component = (Selrolor.MinisRun.ActiveScreenComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ActiveScreenComponent));
+        var component = (ActiveScreenComponent)CreateComponent(index, typeof(ActiveScreenComponent));
         component.ScreenId = newScreenId;
         AddComponent(index, component);
     }
 
     public void ReplaceActiveScreen(ScreenId newScreenId) {
         var index = StateComponentsLookup.ActiveScreen;
-        var component = (Selrolor.MinisRun.ActiveScreenComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ActiveScreenComponent));
+        var component = (ActiveScreenComponent)CreateComponent(index, typeof(ActiveScreenComponent));
         component.ScreenId = newScreenId;
         ReplaceComponent(index, component);
     }
@@ -78,19 +78,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.ActiveScreen);
     }
 
-    public Selrolor.MinisRun.AddTargetEventComponent addTargetEvent { get { return (Selrolor.MinisRun.AddTargetEventComponent)GetComponent(StateComponentsLookup.AddTargetEvent); } }
+    public AddTargetEventComponent addTargetEvent { get { return (AddTargetEventComponent)GetComponent(StateComponentsLookup.AddTargetEvent); } }
     public bool hasAddTargetEvent { get { return HasComponent(StateComponentsLookup.AddTargetEvent); } }
 
     public void AddAddTargetEvent(Selrolor.MinisRun.TutorialAction[] newEventActions) {
         var index = StateComponentsLookup.AddTargetEvent;
-        var component = (Selrolor.MinisRun.AddTargetEventComponent)CreateComponent(index, typeof(Selrolor.MinisRun.AddTargetEventComponent));
+        var component = (AddTargetEventComponent)CreateComponent(index, typeof(AddTargetEventComponent));
         component.EventActions = newEventActions;
         AddComponent(index, component);
     }
 
     public void ReplaceAddTargetEvent(Selrolor.MinisRun.TutorialAction[] newEventActions) {
         var index = StateComponentsLookup.AddTargetEvent;
-        var component = (Selrolor.MinisRun.AddTargetEventComponent)CreateComponent(index, typeof(Selrolor.MinisRun.AddTargetEventComponent));
+        var component = (AddTargetEventComponent)CreateComponent(index, typeof(AddTargetEventComponent));
         component.EventActions = newEventActions;
         ReplaceComponent(index, component);
     }
@@ -118,19 +118,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         }
     }
 
-    public Selrolor.MinisRun.BalancingDataOverrideConfigComponent balancingDataOverrideConfig { get { return (Selrolor.MinisRun.BalancingDataOverrideConfigComponent)GetComponent(StateComponentsLookup.BalancingDataOverrideConfig); } }
+    public BalancingDataOverrideConfigComponent balancingDataOverrideConfig { get { return (BalancingDataOverrideConfigComponent)GetComponent(StateComponentsLookup.BalancingDataOverrideConfig); } }
     public bool hasBalancingDataOverrideConfig { get { return HasComponent(StateComponentsLookup.BalancingDataOverrideConfig); } }
 
     public void AddBalancingDataOverrideConfig(Selrolor.MinisRun.BalancingDataOverrideConfig newData) {
         var index = StateComponentsLookup.BalancingDataOverrideConfig;
-        var component = (Selrolor.MinisRun.BalancingDataOverrideConfigComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BalancingDataOverrideConfigComponent));
+        var component = (BalancingDataOverrideConfigComponent)CreateComponent(index, typeof(BalancingDataOverrideConfigComponent));
         component.Data = newData;
         AddComponent(index, component);
     }
 
     public void ReplaceBalancingDataOverrideConfig(Selrolor.MinisRun.BalancingDataOverrideConfig newData) {
         var index = StateComponentsLookup.BalancingDataOverrideConfig;
-        var component = (Selrolor.MinisRun.BalancingDataOverrideConfigComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BalancingDataOverrideConfigComponent));
+        var component = (BalancingDataOverrideConfigComponent)CreateComponent(index, typeof(BalancingDataOverrideConfigComponent));
         component.Data = newData;
         ReplaceComponent(index, component);
     }
@@ -139,19 +139,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.BalancingDataOverrideConfig);
     }
 
-    public Selrolor.MinisRun.BannerCallbacksHandlerComponent bannerCallbacksHandler { get { return (Selrolor.MinisRun.BannerCallbacksHandlerComponent)GetComponent(StateComponentsLookup.BannerCallbacksHandler); } }
+    public BannerCallbacksHandlerComponent bannerCallbacksHandler { get { return (BannerCallbacksHandlerComponent)GetComponent(StateComponentsLookup.BannerCallbacksHandler); } }
     public bool hasBannerCallbacksHandler { get { return HasComponent(StateComponentsLookup.BannerCallbacksHandler); } }
 
     public void AddBannerCallbacksHandler(Selrolor.MinisRun.BannerCallbacksHandler newHandler) {
         var index = StateComponentsLookup.BannerCallbacksHandler;
-        var component = (Selrolor.MinisRun.BannerCallbacksHandlerComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BannerCallbacksHandlerComponent));
+        var component = (BannerCallbacksHandlerComponent)CreateComponent(index, typeof(BannerCallbacksHandlerComponent));
         component.Handler = newHandler;
         AddComponent(index, component);
     }
 
     public void ReplaceBannerCallbacksHandler(Selrolor.MinisRun.BannerCallbacksHandler newHandler) {
         var index = StateComponentsLookup.BannerCallbacksHandler;
-        var component = (Selrolor.MinisRun.BannerCallbacksHandlerComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BannerCallbacksHandlerComponent));
+        var component = (BannerCallbacksHandlerComponent)CreateComponent(index, typeof(BannerCallbacksHandlerComponent));
         component.Handler = newHandler;
         ReplaceComponent(index, component);
     }
@@ -198,19 +198,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         }
     }
 
-    public Selrolor.MinisRun.BooleanComponent boolean { get { return (Selrolor.MinisRun.BooleanComponent)GetComponent(StateComponentsLookup.Boolean); } }
+    public BooleanComponent boolean { get { return (BooleanComponent)GetComponent(StateComponentsLookup.Boolean); } }
     public bool hasBoolean { get { return HasComponent(StateComponentsLookup.Boolean); } }
 
     public void AddBoolean(bool newValue) {
         var index = StateComponentsLookup.Boolean;
-        var component = (Selrolor.MinisRun.BooleanComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BooleanComponent));
+        var component = (BooleanComponent)CreateComponent(index, typeof(BooleanComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceBoolean(bool newValue) {
         var index = StateComponentsLookup.Boolean;
-        var component = (Selrolor.MinisRun.BooleanComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BooleanComponent));
+        var component = (BooleanComponent)CreateComponent(index, typeof(BooleanComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
@@ -219,19 +219,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.Boolean);
     }
 
-    public Selrolor.MinisRun.BoughtCharacterUpgradeComponent boughtCharacterUpgrade { get { return (Selrolor.MinisRun.BoughtCharacterUpgradeComponent)GetComponent(StateComponentsLookup.BoughtCharacterUpgrade); } }
+    public BoughtCharacterUpgradeComponent boughtCharacterUpgrade { get { return (BoughtCharacterUpgradeComponent)GetComponent(StateComponentsLookup.BoughtCharacterUpgrade); } }
     public bool hasBoughtCharacterUpgrade { get { return HasComponent(StateComponentsLookup.BoughtCharacterUpgrade); } }
 
     public void AddBoughtCharacterUpgrade(int newCharacterId) {
         var index = StateComponentsLookup.BoughtCharacterUpgrade;
-        var component = (Selrolor.MinisRun.BoughtCharacterUpgradeComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtCharacterUpgradeComponent));
+        var component = (BoughtCharacterUpgradeComponent)CreateComponent(index, typeof(BoughtCharacterUpgradeComponent));
         component.CharacterId = newCharacterId;
         AddComponent(index, component);
     }
 
     public void ReplaceBoughtCharacterUpgrade(int newCharacterId) {
         var index = StateComponentsLookup.BoughtCharacterUpgrade;
-        var component = (Selrolor.MinisRun.BoughtCharacterUpgradeComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtCharacterUpgradeComponent));
+        var component = (BoughtCharacterUpgradeComponent)CreateComponent(index, typeof(BoughtCharacterUpgradeComponent));
         component.CharacterId = newCharacterId;
         ReplaceComponent(index, component);
     }
@@ -240,12 +240,12 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.BoughtCharacterUpgrade);
     }
 
-    public Selrolor.MinisRun.BoughtChestComponent boughtChest { get { return (Selrolor.MinisRun.BoughtChestComponent)GetComponent(StateComponentsLookup.BoughtChest); } }
+    public BoughtChestComponent boughtChest { get { return (BoughtChestComponent)GetComponent(StateComponentsLookup.BoughtChest); } }
     public bool hasBoughtChest { get { return HasComponent(StateComponentsLookup.BoughtChest); } }
 
     public void AddBoughtChest(Selrolor.MinisRun.ChestData newChest, ChestType newType) {
         var index = StateComponentsLookup.BoughtChest;
-        var component = (Selrolor.MinisRun.BoughtChestComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtChestComponent));
+        var component = (BoughtChestComponent)CreateComponent(index, typeof(BoughtChestComponent));
         component.Chest = newChest;
         component.Type = newType;
         AddComponent(index, component);
@@ -253,7 +253,7 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
 
     public void ReplaceBoughtChest(Selrolor.MinisRun.ChestData newChest, ChestType newType) {
         var index = StateComponentsLookup.BoughtChest;
-        var component = (Selrolor.MinisRun.BoughtChestComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtChestComponent));
+        var component = (BoughtChestComponent)CreateComponent(index, typeof(BoughtChestComponent));
         component.Chest = newChest;
         component.Type = newType;
         ReplaceComponent(index, component);
@@ -263,19 +263,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.BoughtChest);
     }
 
-    public Selrolor.MinisRun.BoughtChestPreparedComponent boughtChestPrepared { get { return (Selrolor.MinisRun.BoughtChestPreparedComponent)GetComponent(StateComponentsLookup.BoughtChestPrepared); } }
+    public BoughtChestPreparedComponent boughtChestPrepared { get { return (BoughtChestPreparedComponent)GetComponent(StateComponentsLookup.BoughtChestPrepared); } }
     public bool hasBoughtChestPrepared { get { return HasComponent(StateComponentsLookup.BoughtChestPrepared); } }
 
     public void AddBoughtChestPrepared(System.Collections.Generic.List<Selrolor.MinisRun.GeneratedReward> newPreparedChestRewards) {
         var index = StateComponentsLookup.BoughtChestPrepared;
-        var component = (Selrolor.MinisRun.BoughtChestPreparedComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtChestPreparedComponent));
+        var component = (BoughtChestPreparedComponent)CreateComponent(index, typeof(BoughtChestPreparedComponent));
         component.PreparedChestRewards = newPreparedChestRewards;
         AddComponent(index, component);
     }
 
     public void ReplaceBoughtChestPrepared(System.Collections.Generic.List<Selrolor.MinisRun.GeneratedReward> newPreparedChestRewards) {
         var index = StateComponentsLookup.BoughtChestPrepared;
-        var component = (Selrolor.MinisRun.BoughtChestPreparedComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtChestPreparedComponent));
+        var component = (BoughtChestPreparedComponent)CreateComponent(index, typeof(BoughtChestPreparedComponent));
         component.PreparedChestRewards = newPreparedChestRewards;
         ReplaceComponent(index, component);
     }
@@ -284,19 +284,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.BoughtChestPrepared);
     }
 
-    public Selrolor.MinisRun.BoughtCompanionUpgradeComponent boughtCompanionUpgrade { get { return (Selrolor.MinisRun.BoughtCompanionUpgradeComponent)GetComponent(StateComponentsLookup.BoughtCompanionUpgrade); } }
+    public BoughtCompanionUpgradeComponent boughtCompanionUpgrade { get { return (BoughtCompanionUpgradeComponent)GetComponent(StateComponentsLookup.BoughtCompanionUpgrade); } }
     public bool hasBoughtCompanionUpgrade { get { return HasComponent(StateComponentsLookup.BoughtCompanionUpgrade); } }
 
     public void AddBoughtCompanionUpgrade(int newCompanionId) {
         var index = StateComponentsLookup.BoughtCompanionUpgrade;
-        var component = (Selrolor.MinisRun.BoughtCompanionUpgradeComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtCompanionUpgradeComponent));
+        var component = (BoughtCompanionUpgradeComponent)CreateComponent(index, typeof(BoughtCompanionUpgradeComponent));
         component.CompanionId = newCompanionId;
         AddComponent(index, component);
     }
 
     public void ReplaceBoughtCompanionUpgrade(int newCompanionId) {
         var index = StateComponentsLookup.BoughtCompanionUpgrade;
-        var component = (Selrolor.MinisRun.BoughtCompanionUpgradeComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtCompanionUpgradeComponent));
+        var component = (BoughtCompanionUpgradeComponent)CreateComponent(index, typeof(BoughtCompanionUpgradeComponent));
         component.CompanionId = newCompanionId;
         ReplaceComponent(index, component);
     }
@@ -305,19 +305,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.BoughtCompanionUpgrade);
     }
 
-    public Selrolor.MinisRun.BoughtDailyMissionExchangeComponent boughtDailyMissionExchange { get { return (Selrolor.MinisRun.BoughtDailyMissionExchangeComponent)GetComponent(StateComponentsLookup.BoughtDailyMissionExchange); } }
+    public BoughtDailyMissionExchangeComponent boughtDailyMissionExchange { get { return (BoughtDailyMissionExchangeComponent)GetComponent(StateComponentsLookup.BoughtDailyMissionExchange); } }
     public bool hasBoughtDailyMissionExchange { get { return HasComponent(StateComponentsLookup.BoughtDailyMissionExchange); } }
 
     public void AddBoughtDailyMissionExchange(DailyMissionGroup newId) {
         var index = StateComponentsLookup.BoughtDailyMissionExchange;
-        var component = (Selrolor.MinisRun.BoughtDailyMissionExchangeComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtDailyMissionExchangeComponent));
+        var component = (BoughtDailyMissionExchangeComponent)CreateComponent(index, typeof(BoughtDailyMissionExchangeComponent));
         component.Id = newId;
         AddComponent(index, component);
     }
 
     public void ReplaceBoughtDailyMissionExchange(DailyMissionGroup newId) {
         var index = StateComponentsLookup.BoughtDailyMissionExchange;
-        var component = (Selrolor.MinisRun.BoughtDailyMissionExchangeComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtDailyMissionExchangeComponent));
+        var component = (BoughtDailyMissionExchangeComponent)CreateComponent(index, typeof(BoughtDailyMissionExchangeComponent));
         component.Id = newId;
         ReplaceComponent(index, component);
     }
@@ -364,19 +364,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         }
     }
 
-    public Selrolor.MinisRun.BoughtHardCurrencyComponent boughtHardCurrency { get { return (Selrolor.MinisRun.BoughtHardCurrencyComponent)GetComponent(StateComponentsLookup.BoughtHardCurrency); } }
+    public BoughtHardCurrencyComponent boughtHardCurrency { get { return (BoughtHardCurrencyComponent)GetComponent(StateComponentsLookup.BoughtHardCurrency); } }
     public bool hasBoughtHardCurrency { get { return HasComponent(StateComponentsLookup.BoughtHardCurrency); } }
 
     public void AddBoughtHardCurrency(int newAmount) {
         var index = StateComponentsLookup.BoughtHardCurrency;
-        var component = (Selrolor.MinisRun.BoughtHardCurrencyComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtHardCurrencyComponent));
+        var component = (BoughtHardCurrencyComponent)CreateComponent(index, typeof(BoughtHardCurrencyComponent));
         component.Amount = newAmount;
         AddComponent(index, component);
     }
 
     public void ReplaceBoughtHardCurrency(int newAmount) {
         var index = StateComponentsLookup.BoughtHardCurrency;
-        var component = (Selrolor.MinisRun.BoughtHardCurrencyComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtHardCurrencyComponent));
+        var component = (BoughtHardCurrencyComponent)CreateComponent(index, typeof(BoughtHardCurrencyComponent));
         component.Amount = newAmount;
         ReplaceComponent(index, component);
     }
@@ -404,19 +404,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         }
     }
 
-    public Selrolor.MinisRun.BoughtPlayerResurect boughtPlayerResurect { get { return (Selrolor.MinisRun.BoughtPlayerResurect)GetComponent(StateComponentsLookup.BoughtPlayerResurect); } }
+    public BoughtPlayerResurect boughtPlayerResurect { get { return (BoughtPlayerResurect)GetComponent(StateComponentsLookup.BoughtPlayerResurect); } }
     public bool hasBoughtPlayerResurect { get { return HasComponent(StateComponentsLookup.BoughtPlayerResurect); } }
 
     public void AddBoughtPlayerResurect(float newDelay) {
         var index = StateComponentsLookup.BoughtPlayerResurect;
-        var component = (Selrolor.MinisRun.BoughtPlayerResurect)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtPlayerResurect));
+        var component = (BoughtPlayerResurect)CreateComponent(index, typeof(BoughtPlayerResurect));
         component.Delay = newDelay;
         AddComponent(index, component);
     }
 
     public void ReplaceBoughtPlayerResurect(float newDelay) {
         var index = StateComponentsLookup.BoughtPlayerResurect;
-        var component = (Selrolor.MinisRun.BoughtPlayerResurect)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtPlayerResurect));
+        var component = (BoughtPlayerResurect)CreateComponent(index, typeof(BoughtPlayerResurect));
         component.Delay = newDelay;
         ReplaceComponent(index, component);
     }
@@ -444,19 +444,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         }
     }
 
-    public Selrolor.MinisRun.BoughtSoftCurrencyComponent boughtSoftCurrency { get { return (Selrolor.MinisRun.BoughtSoftCurrencyComponent)GetComponent(StateComponentsLookup.BoughtSoftCurrency); } }
+    public BoughtSoftCurrencyComponent boughtSoftCurrency { get { return (BoughtSoftCurrencyComponent)GetComponent(StateComponentsLookup.BoughtSoftCurrency); } }
     public bool hasBoughtSoftCurrency { get { return HasComponent(StateComponentsLookup.BoughtSoftCurrency); } }
 
     public void AddBoughtSoftCurrency(int newAmount) {
         var index = StateComponentsLookup.BoughtSoftCurrency;
-        var component = (Selrolor.MinisRun.BoughtSoftCurrencyComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtSoftCurrencyComponent));
+        var component = (BoughtSoftCurrencyComponent)CreateComponent(index, typeof(BoughtSoftCurrencyComponent));
         component.Amount = newAmount;
         AddComponent(index, component);
     }
 
     public void ReplaceBoughtSoftCurrency(int newAmount) {
         var index = StateComponentsLookup.BoughtSoftCurrency;
-        var component = (Selrolor.MinisRun.BoughtSoftCurrencyComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtSoftCurrencyComponent));
+        var component = (BoughtSoftCurrencyComponent)CreateComponent(index, typeof(BoughtSoftCurrencyComponent));
         component.Amount = newAmount;
         ReplaceComponent(index, component);
     }
@@ -465,19 +465,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.BoughtSoftCurrency);
     }
 
-    public Selrolor.MinisRun.BoughtUnlockCharacterComponent boughtUnlockCharacter { get { return (Selrolor.MinisRun.BoughtUnlockCharacterComponent)GetComponent(StateComponentsLookup.BoughtUnlockCharacter); } }
+    public BoughtUnlockCharacterComponent boughtUnlockCharacter { get { return (BoughtUnlockCharacterComponent)GetComponent(StateComponentsLookup.BoughtUnlockCharacter); } }
     public bool hasBoughtUnlockCharacter { get { return HasComponent(StateComponentsLookup.BoughtUnlockCharacter); } }
 
     public void AddBoughtUnlockCharacter(int newCharId) {
         var index = StateComponentsLookup.BoughtUnlockCharacter;
-        var component = (Selrolor.MinisRun.BoughtUnlockCharacterComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtUnlockCharacterComponent));
+        var component = (BoughtUnlockCharacterComponent)CreateComponent(index, typeof(BoughtUnlockCharacterComponent));
         component.CharId = newCharId;
         AddComponent(index, component);
     }
 
     public void ReplaceBoughtUnlockCharacter(int newCharId) {
         var index = StateComponentsLookup.BoughtUnlockCharacter;
-        var component = (Selrolor.MinisRun.BoughtUnlockCharacterComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtUnlockCharacterComponent));
+        var component = (BoughtUnlockCharacterComponent)CreateComponent(index, typeof(BoughtUnlockCharacterComponent));
         component.CharId = newCharId;
         ReplaceComponent(index, component);
     }
@@ -486,19 +486,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.BoughtUnlockCharacter);
     }
 
-    public Selrolor.MinisRun.BoughtUnlockCompanionComponent boughtUnlockCompanion { get { return (Selrolor.MinisRun.BoughtUnlockCompanionComponent)GetComponent(StateComponentsLookup.BoughtUnlockCompanion); } }
+    public BoughtUnlockCompanionComponent boughtUnlockCompanion { get { return (BoughtUnlockCompanionComponent)GetComponent(StateComponentsLookup.BoughtUnlockCompanion); } }
     public bool hasBoughtUnlockCompanion { get { return HasComponent(StateComponentsLookup.BoughtUnlockCompanion); } }
 
     public void AddBoughtUnlockCompanion(int newCompanionId) {
         var index = StateComponentsLookup.BoughtUnlockCompanion;
-        var component = (Selrolor.MinisRun.BoughtUnlockCompanionComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtUnlockCompanionComponent));
+        var component = (BoughtUnlockCompanionComponent)CreateComponent(index, typeof(BoughtUnlockCompanionComponent));
         component.CompanionId = newCompanionId;
         AddComponent(index, component);
     }
 
     public void ReplaceBoughtUnlockCompanion(int newCompanionId) {
         var index = StateComponentsLookup.BoughtUnlockCompanion;
-        var component = (Selrolor.MinisRun.BoughtUnlockCompanionComponent)CreateComponent(index, typeof(Selrolor.MinisRun.BoughtUnlockCompanionComponent));
+        var component = (BoughtUnlockCompanionComponent)CreateComponent(index, typeof(BoughtUnlockCompanionComponent));
         component.CompanionId = newCompanionId;
         ReplaceComponent(index, component);
     }
@@ -507,19 +507,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.BoughtUnlockCompanion);
     }
 
-    public Selrolor.MinisRun.ChangeTimeScaleComponent changeTimeScale { get { return (Selrolor.MinisRun.ChangeTimeScaleComponent)GetComponent(StateComponentsLookup.ChangeTimeScale); } }
+    public ChangeTimeScaleComponent changeTimeScale { get { return (ChangeTimeScaleComponent)GetComponent(StateComponentsLookup.ChangeTimeScale); } }
     public bool hasChangeTimeScale { get { return HasComponent(StateComponentsLookup.ChangeTimeScale); } }
 
     public void AddChangeTimeScale(float newScale) {
         var index = StateComponentsLookup.ChangeTimeScale;
-        var component = (Selrolor.MinisRun.ChangeTimeScaleComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ChangeTimeScaleComponent));
+        var component = (ChangeTimeScaleComponent)CreateComponent(index, typeof(ChangeTimeScaleComponent));
         component.scale = newScale;
         AddComponent(index, component);
     }
 
     public void ReplaceChangeTimeScale(float newScale) {
         var index = StateComponentsLookup.ChangeTimeScale;
-        var component = (Selrolor.MinisRun.ChangeTimeScaleComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ChangeTimeScaleComponent));
+        var component = (ChangeTimeScaleComponent)CreateComponent(index, typeof(ChangeTimeScaleComponent));
         component.scale = newScale;
         ReplaceComponent(index, component);
     }
@@ -528,19 +528,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.ChangeTimeScale);
     }
 
-    public Selrolor.MinisRun.ChapterBalancingDataComponent chapterBalancingData { get { return (Selrolor.MinisRun.ChapterBalancingDataComponent)GetComponent(StateComponentsLookup.ChapterBalancingData); } }
+    public ChapterBalancingDataComponent chapterBalancingData { get { return (ChapterBalancingDataComponent)GetComponent(StateComponentsLookup.ChapterBalancingData); } }
     public bool hasChapterBalancingData { get { return HasComponent(StateComponentsLookup.ChapterBalancingData); } }
 
     public void AddChapterBalancingData(System.Collections.Generic.Dictionary<int, ChaptersBalancingData> newMap) {
         var index = StateComponentsLookup.ChapterBalancingData;
-        var component = (Selrolor.MinisRun.ChapterBalancingDataComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ChapterBalancingDataComponent));
+        var component = (ChapterBalancingDataComponent)CreateComponent(index, typeof(ChapterBalancingDataComponent));
         component.Map = newMap;
         AddComponent(index, component);
     }
 
     public void ReplaceChapterBalancingData(System.Collections.Generic.Dictionary<int, ChaptersBalancingData> newMap) {
         var index = StateComponentsLookup.ChapterBalancingData;
-        var component = (Selrolor.MinisRun.ChapterBalancingDataComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ChapterBalancingDataComponent));
+        var component = (ChapterBalancingDataComponent)CreateComponent(index, typeof(ChapterBalancingDataComponent));
         component.Map = newMap;
         ReplaceComponent(index, component);
     }
@@ -549,12 +549,12 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.ChapterBalancingData);
     }
 
-    public Selrolor.MinisRun.CharacterPartsPriceComponent characterPartsPrice { get { return (Selrolor.MinisRun.CharacterPartsPriceComponent)GetComponent(StateComponentsLookup.CharacterPartsPrice); } }
+    public CharacterPartsPriceComponent characterPartsPrice { get { return (CharacterPartsPriceComponent)GetComponent(StateComponentsLookup.CharacterPartsPrice); } }
     public bool hasCharacterPartsPrice { get { return HasComponent(StateComponentsLookup.CharacterPartsPrice); } }
 
     public void AddCharacterPartsPrice(int newCharacterId, int newAmount) {
         var index = StateComponentsLookup.CharacterPartsPrice;
-        var component = (Selrolor.MinisRun.CharacterPartsPriceComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterPartsPriceComponent));
+        var component = (CharacterPartsPriceComponent)CreateComponent(index, typeof(CharacterPartsPriceComponent));
         component.CharacterId = newCharacterId;
         component.Amount = newAmount;
         AddComponent(index, component);
@@ -562,7 +562,7 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
 
     public void ReplaceCharacterPartsPrice(int newCharacterId, int newAmount) {
         var index = StateComponentsLookup.CharacterPartsPrice;
-        var component = (Selrolor.MinisRun.CharacterPartsPriceComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterPartsPriceComponent));
+        var component = (CharacterPartsPriceComponent)CreateComponent(index, typeof(CharacterPartsPriceComponent));
         component.CharacterId = newCharacterId;
         component.Amount = newAmount;
         ReplaceComponent(index, component);
@@ -572,19 +572,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.CharacterPartsPrice);
     }
 
-    public Selrolor.MinisRun.CharacterSelectedComponent characterSelected { get { return (Selrolor.MinisRun.CharacterSelectedComponent)GetComponent(StateComponentsLookup.CharacterSelected); } }
+    public CharacterSelectedComponent characterSelected { get { return (CharacterSelectedComponent)GetComponent(StateComponentsLookup.CharacterSelected); } }
     public bool hasCharacterSelected { get { return HasComponent(StateComponentsLookup.CharacterSelected); } }
 
     public void AddCharacterSelected(int newCharId) {
         var index = StateComponentsLookup.CharacterSelected;
-        var component = (Selrolor.MinisRun.CharacterSelectedComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterSelectedComponent));
+        var component = (CharacterSelectedComponent)CreateComponent(index, typeof(CharacterSelectedComponent));
         component.CharId = newCharId;
         AddComponent(index, component);
     }
 
     public void ReplaceCharacterSelected(int newCharId) {
         var index = StateComponentsLookup.CharacterSelected;
-        var component = (Selrolor.MinisRun.CharacterSelectedComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterSelectedComponent));
+        var component = (CharacterSelectedComponent)CreateComponent(index, typeof(CharacterSelectedComponent));
         component.CharId = newCharId;
         ReplaceComponent(index, component);
     }
@@ -593,12 +593,12 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.CharacterSelected);
     }
 
-    public Selrolor.MinisRun.CharacterStaticBalancingDataComponent characterStaticBalancingData { get { return (Selrolor.MinisRun.CharacterStaticBalancingDataComponent)GetComponent(StateComponentsLookup.CharacterStaticBalancingData); } }
+    public CharacterStaticBalancingDataComponent characterStaticBalancingData { get { return (CharacterStaticBalancingDataComponent)GetComponent(StateComponentsLookup.CharacterStaticBalancingData); } }
     public bool hasCharacterStaticBalancingData { get { return HasComponent(StateComponentsLookup.CharacterStaticBalancingData); } }
 
     public void AddCharacterStaticBalancingData(System.Collections.Generic.Dictionary<int, CharactersStaticBalancingData> newMap, System.Collections.Generic.Dictionary<int,string> newNames) {
         var index = StateComponentsLookup.CharacterStaticBalancingData;
-        var component = (Selrolor.MinisRun.CharacterStaticBalancingDataComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterStaticBalancingDataComponent));
+        var component = (CharacterStaticBalancingDataComponent)CreateComponent(index, typeof(CharacterStaticBalancingDataComponent));
         component.Map = newMap;
         component.Names = newNames;
         AddComponent(index, component);
@@ -606,7 +606,7 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
 
     public void ReplaceCharacterStaticBalancingData(System.Collections.Generic.Dictionary<int, CharactersStaticBalancingData> newMap, System.Collections.Generic.Dictionary<int,string> newNames) {
         var index = StateComponentsLookup.CharacterStaticBalancingData;
-        var component = (Selrolor.MinisRun.CharacterStaticBalancingDataComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterStaticBalancingDataComponent));
+        var component = (CharacterStaticBalancingDataComponent)CreateComponent(index, typeof(CharacterStaticBalancingDataComponent));
         component.Map = newMap;
         component.Names = newNames;
         ReplaceComponent(index, component);
@@ -616,19 +616,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.CharacterStaticBalancingData);
     }
 
-    public Selrolor.MinisRun.CharacterToBuyComponent characterToBuy { get { return (Selrolor.MinisRun.CharacterToBuyComponent)GetComponent(StateComponentsLookup.CharacterToBuy); } }
+    public CharacterToBuyComponent characterToBuy { get { return (CharacterToBuyComponent)GetComponent(StateComponentsLookup.CharacterToBuy); } }
     public bool hasCharacterToBuy { get { return HasComponent(StateComponentsLookup.CharacterToBuy); } }
 
     public void AddCharacterToBuy(string newProductId) {
         var index = StateComponentsLookup.CharacterToBuy;
-        var component = (Selrolor.MinisRun.CharacterToBuyComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterToBuyComponent));
+        var component = (CharacterToBuyComponent)CreateComponent(index, typeof(CharacterToBuyComponent));
         component.productId = newProductId;
         AddComponent(index, component);
     }
 
     public void ReplaceCharacterToBuy(string newProductId) {
         var index = StateComponentsLookup.CharacterToBuy;
-        var component = (Selrolor.MinisRun.CharacterToBuyComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterToBuyComponent));
+        var component = (CharacterToBuyComponent)CreateComponent(index, typeof(CharacterToBuyComponent));
         component.productId = newProductId;
         ReplaceComponent(index, component);
     }
@@ -637,19 +637,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.CharacterToBuy);
     }
 
-    public Selrolor.MinisRun.CharacterToFocusInSelectionComponent characterToFocusInSelection { get { return (Selrolor.MinisRun.CharacterToFocusInSelectionComponent)GetComponent(StateComponentsLookup.CharacterToFocusInSelection); } }
+    public CharacterToFocusInSelectionComponent characterToFocusInSelection { get { return (CharacterToFocusInSelectionComponent)GetComponent(StateComponentsLookup.CharacterToFocusInSelection); } }
     public bool hasCharacterToFocusInSelection { get { return HasComponent(StateComponentsLookup.CharacterToFocusInSelection); } }
 
     public void AddCharacterToFocusInSelection(int newCharacterId) {
         var index = StateComponentsLookup.CharacterToFocusInSelection;
-        var component = (Selrolor.MinisRun.CharacterToFocusInSelectionComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterToFocusInSelectionComponent));
+        var component = (CharacterToFocusInSelectionComponent)CreateComponent(index, typeof(CharacterToFocusInSelectionComponent));
         component.CharacterId = newCharacterId;
         AddComponent(index, component);
     }
 
     public void ReplaceCharacterToFocusInSelection(int newCharacterId) {
         var index = StateComponentsLookup.CharacterToFocusInSelection;
-        var component = (Selrolor.MinisRun.CharacterToFocusInSelectionComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterToFocusInSelectionComponent));
+        var component = (CharacterToFocusInSelectionComponent)CreateComponent(index, typeof(CharacterToFocusInSelectionComponent));
         component.CharacterId = newCharacterId;
         ReplaceComponent(index, component);
     }
@@ -658,19 +658,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.CharacterToFocusInSelection);
     }
 
-    public Selrolor.MinisRun.CharacterUpgradesBalancingDataComponent characterUpgradesBalancingData { get { return (Selrolor.MinisRun.CharacterUpgradesBalancingDataComponent)GetComponent(StateComponentsLookup.CharacterUpgradesBalancingData); } }
+    public CharacterUpgradesBalancingDataComponent characterUpgradesBalancingData { get { return (CharacterUpgradesBalancingDataComponent)GetComponent(StateComponentsLookup.CharacterUpgradesBalancingData); } }
     public bool hasCharacterUpgradesBalancingData { get { return HasComponent(StateComponentsLookup.CharacterUpgradesBalancingData); } }
 
     public void AddCharacterUpgradesBalancingData(System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<CharactersUpgradesBalancingData>> newMap) {
         var index = StateComponentsLookup.CharacterUpgradesBalancingData;
-        var component = (Selrolor.MinisRun.CharacterUpgradesBalancingDataComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterUpgradesBalancingDataComponent));
+        var component = (CharacterUpgradesBalancingDataComponent)CreateComponent(index, typeof(CharacterUpgradesBalancingDataComponent));
         component.Map = newMap;
         AddComponent(index, component);
     }
 
     public void ReplaceCharacterUpgradesBalancingData(System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<CharactersUpgradesBalancingData>> newMap) {
         var index = StateComponentsLookup.CharacterUpgradesBalancingData;
-        var component = (Selrolor.MinisRun.CharacterUpgradesBalancingDataComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CharacterUpgradesBalancingDataComponent));
+        var component = (CharacterUpgradesBalancingDataComponent)CreateComponent(index, typeof(CharacterUpgradesBalancingDataComponent));
         component.Map = newMap;
         ReplaceComponent(index, component);
     }
@@ -679,19 +679,19 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.CharacterUpgradesBalancingData);
     }
 
-    public Selrolor.MinisRun.ChestPurchaseLimitCheckComponent chestPurchaseLimitCheck { get { return (Selrolor.MinisRun.ChestPurchaseLimitCheckComponent)GetComponent(StateComponentsLookup.ChestPurchaseLimitCheck); } }
+    public ChestPurchaseLimitCheckComponent chestPurchaseLimitCheck { get { return (ChestPurchaseLimitCheckComponent)GetComponent(StateComponentsLookup.ChestPurchaseLimitCheck); } }
     public bool hasChestPurchaseLimitCheck { get { return HasComponent(StateComponentsLookup.ChestPurchaseLimitCheck); } }
 
     public void AddChestPurchaseLimitCheck(StateEntity newTransaction) {
         var index = StateComponentsLookup.ChestPurchaseLimitCheck;
-        var component = (Selrolor.MinisRun.ChestPurchaseLimitCheckComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ChestPurchaseLimitCheckComponent));
+        var component = (ChestPurchaseLimitCheckComponent)CreateComponent(index, typeof(ChestPurchaseLimitCheckComponent));
         component.transaction = newTransaction;
         AddComponent(index, component);
     }
 
     public void ReplaceChestPurchaseLimitCheck(StateEntity newTransaction) {
         var index = StateComponentsLookup.ChestPurchaseLimitCheck;
-        var component = (Selrolor.MinisRun.ChestPurchaseLimitCheckComponent)CreateComponent(index, typeof(Selrolor.MinisRun.ChestPurchaseLimitCheckComponent));
+        var component = (ChestPurchaseLimitCheckComponent)CreateComponent(index, typeof(ChestPurchaseLimitCheckComponent));
         component.transaction = newTransaction;
         ReplaceComponent(index, component);
     }
@@ -719,12 +719,12 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         }
     }
 
-    public Selrolor.MinisRun.CloseScreenActionComponent closeScreenAction { get { return (Selrolor.MinisRun.CloseScreenActionComponent)GetComponent(StateComponentsLookup.CloseScreenAction); } }
+    public CloseScreenActionComponent closeScreenAction { get { return (CloseScreenActionComponent)GetComponent(StateComponentsLookup.CloseScreenAction); } }
     public bool hasCloseScreenAction { get { return HasComponent(StateComponentsLookup.CloseScreenAction); } }
 
     public void AddCloseScreenAction(ScreenId newScreenId, float newDelay) {
         var index = StateComponentsLookup.CloseScreenAction;
-        var component = (Selrolor.MinisRun.CloseScreenActionComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CloseScreenActionComponent));
+        var component = (CloseScreenActionComponent)CreateComponent(index, typeof(CloseScreenActionComponent));
         component.screenId = newScreenId;
         component.delay = newDelay;
         AddComponent(index, component);
@@ -732,7 +732,7 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
 
     public void ReplaceCloseScreenAction(ScreenId newScreenId, float newDelay) {
         var index = StateComponentsLookup.CloseScreenAction;
-        var component = (Selrolor.MinisRun.CloseScreenActionComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CloseScreenActionComponent));
+        var component = (CloseScreenActionComponent)CreateComponent(index, typeof(CloseScreenActionComponent));
         component.screenId = newScreenId;
         component.delay = newDelay;
         ReplaceComponent(index, component);
@@ -742,12 +742,12 @@ public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7S
         RemoveComponent(StateComponentsLookup.CloseScreenAction);
     }
 
-    public Selrolor.MinisRun.CompanionPartsPriceComponent companionPartsPrice { get { return (Selrolor.MinisRun.CompanionPartsPriceComponent)GetComponent(StateComponentsLookup.CompanionPartsPrice); } }
+    public CompanionPartsPriceComponent companionPartsPrice { get { return (CompanionPartsPriceComponent)GetComponent(StateComponentsLookup.CompanionPartsPrice); } }
     public bool hasCompanionPartsPrice { get { return HasComponent(StateComponentsLookup.CompanionPartsPrice); } }
 
     public void AddCompanionPartsPrice(int newCompanionId, int newAmount) {
         var index = StateComponentsLookup.CompanionPartsPrice;
-        var component = (Selrolor.MinisRun.CompanionPartsPriceComponent)CreateComponent(index, typeof(Selrolor.MinisRun.CompanionPartsPriceComponent));
+        var component = (CompanionPartsPriceComponent)CreateComponent(index, typeof(CompanionPartsPriceComponent));
         component.CompanionId = newCompanionId;
         component.Amount = newAmount;
         AddComponent(index, component);

@@ -1,0 +1,6 @@
+using Entitas.CodeGeneration.Attributes;
+
+public sealed class GameAttribute : ContextAttribute {
+    public GameAttribute() :base("Game") {
+    }
+}

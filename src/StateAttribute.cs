@@ -1,0 +1,6 @@
+using Entitas.CodeGeneration.Attributes;
+
+public sealed class StateAttribute : ContextAttribute {
+    public StateAttribute() :base("State") {
+    }
+}

@@ -1,0 +1,6 @@
+using Entitas.CodeGeneration.Attributes;
+
+public sealed class UIAttribute : ContextAttribute {
+    public UIAttribute() :base("UI") {
+    }
+}
