@@ -1,7 +1,7 @@
 /// <summary>
 /// Enter and exit hooks with no data, unlike MidenoDialogStateInterface.
 /// </summary>
-public interface MidenoDialogControllerInterface
+public partial interface MidenoDialogControllerInterface
 {
 	void OnEnter();
 	void OnExit();

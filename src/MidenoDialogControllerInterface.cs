@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 /// <summary>
 /// Contract for a dialog's view component: the action names its buttons can fire.
 /// </summary>
-public interface MidenoDialogControllerInterface
+public partial interface MidenoDialogControllerInterface
 {
 	string[] actions { get; }
 }

@@ -47,19 +47,19 @@ namespace Mideno.Common.UI
             {
                 MidenoSingleton<MidenoPluginManage>.Instance.Purchase(summerConsumeData.Purchase, summerConsumeData.Amount);
 
-                MidenoSummerConsumeData.setConsumeAwardStatus(summerConsumeData.PayAmount, 1);
+                MidenoSchoolOpenLotteryData.setConsumeAwardStatus(summerConsumeData.PayAmount, 1);
                 StartInit();
             }
 
         }
         public override void StartInit()
         {
-            ConsumeMoney = MidenoSummerConsumeData.getConsumeData();
+            ConsumeMoney = MidenoSchoolOpenLotteryData.getConsumeData();
             PurchasePanelPurchase(ConsumeMoney);
         }
         private int moneyLevel;
 
-        MidenoSummerConsumeData summerConsumeData;
+        MidenoSchoolOpenLotteryData summerConsumeData;
         /// <summary>
         /// Walks the tiers in list order, which assumes they are sorted by ascending PayAmount. It
         /// stops at the first reached tier that is unclaimed (Get) or the first tier not yet
@@ -67,7 +67,7 @@ namespace Mideno.Common.UI
         /// </summary>
         protected void PurchasePanelPurchase(double price)
         {
-            List<MidenoSummerConsumeData> SummerConsumeList = MidenoSingleton<MidenoSummerData>.Instance.SummerConsumeList;
+            List<MidenoSchoolOpenLotteryData> SummerConsumeList = MidenoSingleton<MidenoSummerData>.Instance.SummerConsumeList;
             for (int i = 0; i < SummerConsumeList.Count; i++)
             {
                 summerConsumeData = SummerConsumeList[i];
@@ -76,12 +76,12 @@ namespace Mideno.Common.UI
                 {
                     moneyLevel = SummerConsumeList[i].PayAmount;
 
-                    if (MidenoSummerConsumeData.getConsumeAwardStatus(moneyLevel) == 0)
+                    if (MidenoSchoolOpenLotteryData.getConsumeAwardStatus(moneyLevel) == 0)
                     {
                         ConsumeMoneyPurchase = MidenoPurchaseButtonType.Get;
                         break;
                     }
-                    else if (MidenoSummerConsumeData.getConsumeAwardStatus(moneyLevel) == 1 && i == SummerConsumeList.Count - 1)
+                    else if (MidenoSchoolOpenLotteryData.getConsumeAwardStatus(moneyLevel) == 1 && i == SummerConsumeList.Count - 1)
                     {
                         ConsumeMoneyPurchase = MidenoPurchaseButtonType.IsGet;
                     }

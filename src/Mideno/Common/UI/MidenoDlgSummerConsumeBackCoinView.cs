@@ -34,7 +34,7 @@ namespace Mideno.Common.UI
             // Creates one text row per tier. The loop below then indexes the list by child index,
             // so any extra children under TextGroup would go out of range.
             MidenoCommonFun.InistanceObject(MidenoSingleton<MidenoResourceManager>.Instance.MainUIPath(), MidenoSummerTextPrefeb.PrefebName, TextGroup, MidenoSingleton<MidenoSummerData>.Instance.SummerConsumeList.Count);
-            List<MidenoSummerConsumeData> SummerConsumeList = MidenoSingleton<MidenoSummerData>.Instance.SummerConsumeList;
+            List<MidenoSchoolOpenLotteryData> SummerConsumeList = MidenoSingleton<MidenoSummerData>.Instance.SummerConsumeList;
             for (int i = 0; i < TextGroup.transform.childCount; i++)
             {
                 Text PerText = TextGroup.transform.GetChild(i).GetComponent<Text>();

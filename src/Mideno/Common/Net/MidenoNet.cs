@@ -1,0 +1,7 @@
+namespace Mideno.Common.Net
+{
+}
+
+namespace Mideno.Common.Net.Json
+{
+}

@@ -1,0 +1,7 @@
+namespace Mideno.Common.UI
+{
+    public interface IMidenoData
+    {
+        bool HaveReward();
+    }
+}

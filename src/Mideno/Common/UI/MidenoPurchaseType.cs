@@ -1,0 +1,11 @@
+namespace Mideno.Common.UI
+{
+    public enum MidenoPurchaseType
+    {
+        Coins,
+        Diamonds,
+        FoodPotionEnergy,
+        FoodPotionMax,
+        Ticket
+    }
+}
