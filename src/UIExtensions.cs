@@ -242,7 +242,7 @@ public static class UIExtensions
         return result;
     }
     
-    public static void GetLandPreviewUIAssetAsync(this UIContext context, Selrolor.MinisRun.Land land, Action<RectTransform> callback)
+    public static void GetLandPreviewUIAssetAsync(this UIContext context, Land land, Action<RectTransform> callback)
     {
         string resources = "LandsPreviews/" + SettingsService.GetSetting<Selrolor.MinisRun.LandsSettingsSO>().Settings[land].previewPrefabName;
         var assetRequest = (ResourceRequest)Resources.LoadAsync<RectTransform>(resources);
