@@ -56,7 +56,7 @@ namespace Selrolor.MinisRun
 
         private void SetGoalCounter(bool barVisible)
         {
-            MissionsBalancingData missions = Contexts.sharedInstance.state.balancingDataEntity.missionBalancingData;
+            MissionBalancingDataComponent missions = Contexts.sharedInstance.state.balancingDataEntity.missionBalancingData;
             // Mission data is selected by the current WorldIndex and is loaded even when the bar
             // is hidden, because the counter coroutine still reads it.
             missionData = missions.Map[SettingsService.SettingsSO.WorldIndex];
