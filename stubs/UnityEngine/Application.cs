@@ -110,6 +110,9 @@ namespace UnityEngine
             }
         }
 
+        // There is no browser: the address is printed.
+        public static void OpenURL(string url) => Console.WriteLine("OpenURL " + url);
+
         // Sends OnApplicationQuit and sets PlayerLoop.QuitRequested.
         public static void Quit()
         {
@@ -151,6 +154,8 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get; set; }
+
+        public static bool multiTouchEnabled { get; set; } = true;
 
         public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
 

@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CompanionsStaticBalancing : ScriptableObject, IBalancingSheet<CompanionsStaticBalancingData>
+{
+	[SerializeField]
+	public CompanionsStaticBalancingData[] dataArray = null;
+
+	[SerializeField]
+	[HideInInspector]
+	string sheetName = string.Empty;
+
+	[SerializeField]
+	[HideInInspector]
+	string worksheetName = string.Empty;
+
+	public string SheetName { get => this.sheetName; set => this.sheetName = value; }
+
+	public string WorksheetName { get => this.worksheetName; set => this.worksheetName = value; }
+
+	public CompanionsStaticBalancingData[] DataArray { get => this.dataArray; set => this.dataArray = value; }
+
+	private void OnEnable()
+	{
+		if (dataArray == null)
+		{
+			dataArray = new CompanionsStaticBalancingData[0];
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace Selrolor.MinisRun
+{
+    /// <summary>
+    /// The power-ups the player carries: the score token upgrades, the blinking score tokens of the
+    /// multiplier, and the magnet and growth sounds.
+    /// </summary>
+    public class PowerupSystems : Feature
+    {
+        public PowerupSystems(Contexts contexts) : base("Powerup Systems")
+        {
+            Add(new UpgradeScorePowerupSystem(contexts));
+            Add(new UpgradeSingleScorePowerupSystem(contexts));
+            Add(new ScoreBlinkSystem(contexts));
+            Add(new PlayMagnetizeSoundSystem(contexts));
+            Add(new PlayGrowUpSoundSystem(contexts));
+        }
+    }
+}
