@@ -1,4 +1,4 @@
-// Plain stand-in of the Unity engine (written from the callers in src/): Time, Debug, Application, Screen, Input and PlayerPrefs.
+// Plain stand-in of the Unity engine (written from the callers in src/): Time, Debug, Application, Screen, Input, PlayerPrefs and AndroidJavaObject.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -239,5 +239,17 @@ namespace UnityEngine
         }
 
         internal static void Forget() => s_Store = null;
+    }
+
+    // Java objects exist only on Android; here creating one and calling it do nothing.
+    public class AndroidJavaObject
+    {
+        public AndroidJavaObject(string className, params object[] args)
+        {
+        }
+
+        public void CallStatic(string methodName, params object[] args)
+        {
+        }
     }
 }

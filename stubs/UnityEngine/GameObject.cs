@@ -92,7 +92,8 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-        // Adds the [RequireComponent] types first, then runs Awake and OnEnable when active.
+        // Adds the [RequireComponent] types first, fills the serialized fields as Unity's serializer
+        // does, then runs Awake and OnEnable when active.
         public Component AddComponent(Type componentType)
         {
             if (componentType == typeof(Transform))
@@ -108,6 +109,7 @@ namespace UnityEngine
                     if (required != null && !required.IsAbstract && GetComponent(required) == null)
                         AddComponent(required);
             Component component = Attach((Component)Activator.CreateInstance(componentType, true));
+            Serializer.Initialize(component);
             if (component is Behaviour b)
                 PlayerLoop.Refresh(b);
             return component;

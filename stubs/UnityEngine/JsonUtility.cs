@@ -86,6 +86,26 @@ namespace UnityEngine
             ? Activator.CreateInstance(t, true)
             : RuntimeHelpers.GetUninitializedObject(t);
 
+        // As Unity's serializer leaves them on a new component or asset: no serialized field is null
+        // but references to engine objects; a string is "", an array or list empty, a serializable
+        // class a new instance (to a depth of 7).
+        internal static void Initialize(object target, int depth = 0)
+        {
+            if (depth >= 7)
+                return;
+            foreach (FieldInfo f in Fields(target.GetType()))
+            {
+                Type t = f.FieldType;
+                if (t.IsValueType || typeof(Object).IsAssignableFrom(t))
+                    continue;
+                object value = f.GetValue(target);
+                if (value == null)
+                    f.SetValue(target, value = t == typeof(string) ? "" : t.IsArray ? Array.CreateInstance(t.GetElementType(), 0) : New(t));
+                if (!(value is string) && !(value is IList))
+                    Initialize(value, depth + 1);
+            }
+        }
+
         internal static void Populate(object target, JsonElement json, JsonSerializerOptions options)
         {
             foreach (FieldInfo f in Fields(target.GetType()))

@@ -1,4 +1,4 @@
-// Plain stand-in of the Unity engine (written from the callers in src/): vectors, quaternions, colours, Mathf, Rect and a seedable Random.
+// Plain stand-in of the Unity engine (written from the callers in src/): vectors, quaternions, colours, Mathf, Rect, a seedable Random, Matrix4x4, AnimationCurve and Gradient.
 using System;
 using System.Globalization;
 
@@ -380,5 +380,66 @@ namespace UnityEngine
         // Includes both ends, like Unity's float overload.
         public static float Range(float minInclusive, float maxInclusive) =>
             minInclusive + (float)(s_Random.Next(0, int.MaxValue) / (double)(int.MaxValue - 1)) * (maxInclusive - minInclusive);
+    }
+
+    // Built by TRS only, so it keeps the translation, rotation and scale.
+    public struct Matrix4x4
+    {
+        Vector3 m_Position;
+        Quaternion m_Rotation;
+        Vector3 m_Scale;
+
+        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s) =>
+            new Matrix4x4 { m_Position = pos, m_Rotation = q, m_Scale = s };
+
+        public Vector3 MultiplyPoint3x4(Vector3 point) => m_Position + m_Rotation * Vector3.Scale(m_Scale, point);
+    }
+
+    // A key's tangents are slopes (value per time).
+    [Serializable]
+    public struct Keyframe
+    {
+        public float time;
+        public float value;
+        public float inTangent;
+        public float outTangent;
+    }
+
+    // Keys in time order, authored in assets as "keys"; between two keys the curve is the cubic
+    // Hermite of their values and tangents, outside them it holds the end value.
+    [Serializable]
+    public class AnimationCurve
+    {
+        public Keyframe[] keys = new Keyframe[0];
+
+        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd) => new AnimationCurve
+        {
+            keys = new[] { new Keyframe { time = timeStart, value = valueStart }, new Keyframe { time = timeEnd, value = valueEnd } }
+        };
+
+        public float Evaluate(float time)
+        {
+            if (keys == null || keys.Length == 0)
+                return 0f;
+            if (time <= keys[0].time)
+                return keys[0].value;
+            for (int i = 0; i + 1 < keys.Length; i++)
+            {
+                Keyframe a = keys[i], b = keys[i + 1];
+                if (time >= b.time)
+                    continue;
+                float dt = b.time - a.time;
+                float s = (time - a.time) / dt, s2 = s * s, s3 = s2 * s;
+                return (2f * s3 - 3f * s2 + 1f) * a.value + (s3 - 2f * s2 + s) * dt * a.outTangent
+                    + (-2f * s3 + 3f * s2) * b.value + (s3 - s2) * dt * b.inTangent;
+            }
+            return keys[keys.Length - 1].value;
+        }
+    }
+
+    // Only passed on (to a particle system's start colour).
+    [Serializable]
+    public class Gradient
+    {
     }
 }

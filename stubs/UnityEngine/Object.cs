@@ -183,6 +183,7 @@ namespace UnityEngine
         internal static ScriptableObject Create(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            Serializer.Initialize(so);
             so.name = "";
             return so;
         }

@@ -5,10 +5,12 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    // One Tick is one frame: time advances by FrameTime (scaled by Time.timeScale); pending async
-    // operations complete; Start runs for behaviours that have not started; then FixedUpdate (once
-    // per FrameTime of scaled time), Update, coroutines, Invoke timers and LateUpdate; objects
-    // destroyed during the frame go at its end. Messages are found by reflection, public or not.
+    // One Tick is one frame: time advances by FrameTime (scaled by Time.timeScale); a scene asked
+    // for by SceneManager.LoadScene loads; pending async operations complete; Start runs for
+    // behaviours that have not started; then FixedUpdate and the 2D physics step (once per FrameTime
+    // of scaled time), Update, coroutines, Invoke timers, animators and particle systems, LateUpdate
+    // and the UI layout; objects destroyed during the frame go at its end. Messages are found by
+    // reflection, public or not.
     public static class PlayerLoop
     {
         public const float FrameTime = 1f / 60f;
@@ -20,7 +22,7 @@ namespace UnityEngine
         internal static readonly List<Invocation> s_Invokes = new List<Invocation>();
         internal static readonly List<AsyncOperation> s_Operations = new List<AsyncOperation>();
         static readonly List<KeyValuePair<Object, double>> s_DestroyQueue = new List<KeyValuePair<Object, double>>();
-        static readonly Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string, Type), MethodInfo> s_Methods = new Dictionary<(Type, string, Type), MethodInfo>();
         static double s_FixedTime;
 
         // Set by Application.Quit; the player stops when it sees it.
@@ -46,6 +48,7 @@ namespace UnityEngine
         {
             Time.Advance(FrameTime);
             Input.NextFrame();
+            SceneManagement.SceneManager.LoadPending();
             foreach (AsyncOperation operation in s_Operations.ToArray())
             {
                 s_Operations.Remove(operation);
@@ -66,6 +69,7 @@ namespace UnityEngine
             {
                 Time.deltaTime = FrameTime;
                 Broadcast("FixedUpdate");
+                Physics2D.Step(FrameTime);
             }
             Time.deltaTime = deltaTime;
 
@@ -84,7 +88,13 @@ namespace UnityEngine
                         Call(invocation.m_Owner, invocation.m_Method);
                 }
 
+            foreach (Animator animator in Live<Animator>())
+                Run(() => animator.Advance(Time.deltaTime));
+            foreach (ParticleSystem particles in Live<ParticleSystem>())
+                particles.Advance(Time.deltaTime);
+
             Broadcast("LateUpdate");
+            Canvas.ForceUpdateCanvases();
 
             foreach (var entry in s_DestroyQueue.ToArray())
                 if (Time.s_Time >= entry.Value - 1e-6)
@@ -109,6 +119,8 @@ namespace UnityEngine
             QuitRequested = false;
             Time.Reset();
             Input.Clear();
+            Physics2D.Reset();
+            SceneManagement.SceneManager.Reset();
             Resources.Forget();
             PlayerPrefs.Forget();
         }
@@ -120,21 +132,24 @@ namespace UnityEngine
                     Send(b, message);
         }
 
-        static List<Behaviour> LiveBehaviours()
+        static List<Behaviour> LiveBehaviours() => Live<Behaviour>();
+
+        // The components of type T on active objects in the scene, behaviours only when enabled.
+        internal static List<T> Live<T>() where T : Component
         {
-            var list = new List<Behaviour>();
+            var list = new List<T>();
             foreach (GameObject root in s_Roots.ToArray())
                 CollectLive(root, list);
             return list;
         }
 
-        static void CollectLive(GameObject go, List<Behaviour> list)
+        static void CollectLive<T>(GameObject go, List<T> list) where T : Component
         {
-            if (!go.m_ActiveSelf)
+            if (!go.m_ActiveSelf || go.m_Destroying)
                 return;
             foreach (Component c in go.m_Components)
-                if (c is Behaviour b && b.m_Live)
-                    list.Add(b);
+                if (c is T t && !c.m_Destroying && (!(c is Behaviour b) || b.m_Live))
+                    list.Add(t);
             foreach (GameObject child in go.m_Children)
                 CollectLive(child, list);
         }
@@ -249,11 +264,40 @@ namespace UnityEngine
             return method == null ? null : Call(target, method);
         }
 
-        static object Call(Object target, MethodInfo method)
+        // A message with an argument, to every MonoBehaviour of the object (enabled or not); the
+        // method may also be declared without the parameter.
+        internal static void Send(GameObject go, string message, object argument)
+        {
+            foreach (Component c in go.m_Components.ToArray())
+            {
+                if (!(c is MonoBehaviour) || c.m_Destroying)
+                    continue;
+                MethodInfo method = FindMethod(c.GetType(), message, argument.GetType());
+                if (method != null)
+                    Call(c, method, new[] { argument });
+                else if ((method = FindMethod(c.GetType(), message)) != null)
+                    Call(c, method);
+            }
+        }
+
+        // Runs engine work that calls the game's code; an exception is logged, as in Unity.
+        internal static void Run(Action action)
         {
             try
             {
-                return method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
+                action();
+            }
+            catch (Exception e)
+            {
+                Debug.Exception(e);
+            }
+        }
+
+        static object Call(Object target, MethodInfo method, object[] arguments = null)
+        {
+            try
+            {
+                return method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, arguments, null);
             }
             catch (Exception e)
             {
@@ -262,15 +306,21 @@ namespace UnityEngine
             }
         }
 
-        // The most derived instance method of that name with no parameters, public or not.
-        internal static MethodInfo FindMethod(Type type, string name)
+        // The most derived instance method of that name with no parameters (or one that takes the
+        // argument type), public or not.
+        internal static MethodInfo FindMethod(Type type, string name, Type argument = null)
         {
-            if (s_Methods.TryGetValue((type, name), out MethodInfo found))
+            if (s_Methods.TryGetValue((type, name, argument), out MethodInfo found))
                 return found;
             for (Type t = type; found == null && t != null; t = t.BaseType)
-                found = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
-                    null, Type.EmptyTypes, null);
-            s_Methods[(type, name)] = found;
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    ParameterInfo[] parameters = m.GetParameters();
+                    if (m.Name == name && (argument == null ? parameters.Length == 0
+                            : parameters.Length == 1 && parameters[0].ParameterType.IsAssignableFrom(argument)))
+                        found = m;
+                }
+            s_Methods[(type, name, argument)] = found;
             return found;
         }
     }

@@ -18,7 +18,8 @@ namespace UnityEngine
     // A string given for a reference is a path inside the prefab ("." is the root), else a Resources
     // path. References left null (public or [SerializeField], not [HideInInspector]) to a GameObject or
     // component, or arrays and lists of them, get a new child object named after the field, to a
-    // depth of three. Any other file, <path>.<extension>, is a TextAsset.
+    // depth of three. Any other file, <path>.<extension>, is a TextAsset. Art (Sprite, Texture,
+    // AudioClip, Material) is a blank placeholder named after the path, whatever the path.
     public static class Resources
     {
         const int FillDepth = 3;
@@ -54,12 +55,17 @@ namespace UnityEngine
         {
             string file = Path.Combine(Root, path);
             bool text = type == typeof(TextAsset);
-            string key = (text ? "text:" : "") + path;
+            string key = (text ? "text:" : IsArt(type) ? "art:" : "") + path;
             if (s_Assets.TryGetValue(key, out Object cached) && cached != null)
                 return cached;
             Object asset = null;
             if (text)
                 asset = LoadText(file);
+            else if (IsArt(type))
+            {
+                asset = (Object)Activator.CreateInstance(type, true);
+                asset.name = Path.GetFileName(path);
+            }
             else if (File.Exists(file + ".prefab.json") && !typeof(ScriptableObject).IsAssignableFrom(type))
                 asset = LoadPrefab(file + ".prefab.json", path);
             else if (File.Exists(file + ".json") && !typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
@@ -70,6 +76,10 @@ namespace UnityEngine
                 s_Assets[key] = asset;
             return asset;
         }
+
+        // The repository holds no art, so any path gives a blank one.
+        static bool IsArt(Type type) => type == typeof(Sprite) || type == typeof(Texture) || type == typeof(Texture2D)
+            || type == typeof(AudioClip) || type == typeof(Material);
 
         static TextAsset LoadText(string file)
         {
