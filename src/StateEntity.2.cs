@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Companions;
 using Selrolor.MinisRun;
-using Selrolor.MinisRun.BalancingData;
-using Selrolor.MinisRun.Translations;
-using ServerStuff;
 
 public sealed partial class StateEntity : Entitas.Entity, IDestroyedEntity, IO7SdkCallEntity
 {

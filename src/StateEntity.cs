@@ -7,7 +7,6 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 using Entitas;
-using Selrolor.MinisRun.Utils;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using I2.Loc;
-using Selrolor.StreamlineAppsLib;
 using QuickEngine.Extensions;
 using Sirenix.OdinInspector;
 using Sirenix.Serialization;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using Selrolor.Services;
 using Entitas;
 using UnityEngine;
 using UnityEngine.Events;

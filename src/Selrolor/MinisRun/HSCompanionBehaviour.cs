@@ -1,4 +1,4 @@
-using UI;
+using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using Selrolor.Help;
 using Selrolor.SpineHelper;
 
 

@@ -2,7 +2,6 @@ using DG.Tweening;
 
 using TMPro;
 
-using Selrolor.Help;
 
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,6 +1,5 @@
 using System.Collections;
 using DG.Tweening;
-using Selrolor.MinisRun.Raccoon;
 using QuickUnityXrayEditorTools;
 using TMPro;
 using UnityEngine;

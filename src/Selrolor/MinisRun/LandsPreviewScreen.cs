@@ -3,7 +3,6 @@ using System.Linq;
 
 using I2.Loc;
 
-using Selrolor.Help;
 
 using TMPro;
 

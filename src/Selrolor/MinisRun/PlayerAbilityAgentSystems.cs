@@ -1,4 +1,3 @@
-using Selrolor.AudioService;
 
 namespace Selrolor.MinisRun {
   /// <summary>

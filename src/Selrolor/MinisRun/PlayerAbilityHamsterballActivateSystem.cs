@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
 using UnityEngine;
-using Selrolor.AudioService;
 
 namespace Selrolor.MinisRun {
   /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Entitas;
-using Selrolor.MinisRun.DependencyInjection;
 using Sirenix.Serialization;
 using UnityEngine;
 using UnityEngine.Timeline;

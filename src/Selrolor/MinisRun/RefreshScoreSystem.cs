@@ -1,6 +1,5 @@
 using Entitas;
 using Entitas.Unity;
-using Selrolor.MinisRun.Resource;
 using TMPro;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using Entitas;
-using Selrolor.MinisRun.Resource;
 using UnityEngine;
 
 namespace Selrolor.MinisRun {

@@ -1,7 +1,6 @@
 using Entitas;
 using UnityEngine;
 using System.Collections.Generic;
-using Selrolor.MinisRun.UI;
 
 namespace Selrolor.MinisRun
 {   
