@@ -1,16 +1,23 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
+using Selrolor.MinisRun;
+using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 namespace MinisRun.Player
 {
-    // The Unity player's part: starts the game, runs frames, passes taps and keys to it and prints
-    // what the screen shows. Commands, one a line: wait <seconds>, tap <path>, key <KeyCode>,
-    // screen, quit.
+    // The Unity player's part: starts the game at its first scene, runs frames, passes taps and keys
+    // to it and prints what the screen shows. Commands, one a line: wait <seconds>, tap <path>,
+    // tap <Type>.<Method> [argument], key <KeyCode>, screen, quit.
     public static class Program
     {
         public static int Main()
         {
+            GameStart.Run();
             PlayerLoop.Tick();
             Console.WriteLine("MinisRun started");
             string line;
@@ -24,6 +31,9 @@ namespace MinisRun.Player
                 {
                     case "wait":
                         Wait(float.Parse(argument, CultureInfo.InvariantCulture));
+                        break;
+                    case "tap":
+                        Tap(argument);
                         break;
                     case "key":
                         Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument));
@@ -48,11 +58,141 @@ namespace MinisRun.Player
                 PlayerLoop.Tick();
         }
 
+        // A path names an active GameObject, which gets a pointer down, up and click; else
+        // Type.Method [argument] is the click of a button wired in the editor to that public method
+        // of the active component of that type, or of SROptions.Current as the debug panel calls it.
+        // The frame of the tap then runs. As in Unity, an exception in a handler is logged.
+        static void Tap(string argument)
+        {
+            try
+            {
+                GameObject target = GameObject.Find(argument);
+                if (target != null)
+                    TapObject(target);
+                else if (!CallMethod(argument))
+                {
+                    Console.WriteLine("nothing to tap: " + argument);
+                    return;
+                }
+            }
+            catch (Exception e)
+            {
+                Exception cause = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                Console.Error.WriteLine("Exception: " + cause.GetType().Name + ": " + cause.Message + "\n" + cause.StackTrace);
+            }
+            PlayerLoop.Tick();
+        }
+
+        static void TapObject(GameObject target)
+        {
+            var eventData = new PointerEventData(EventSystem.current);
+            foreach (IPointerDownHandler handler in Handlers<IPointerDownHandler>(target))
+                handler.OnPointerDown(eventData);
+            foreach (IPointerUpHandler handler in Handlers<IPointerUpHandler>(target))
+                handler.OnPointerUp(eventData);
+            foreach (IPointerClickHandler handler in Handlers<IPointerClickHandler>(target))
+                handler.OnPointerClick(eventData);
+        }
+
+        // As in Unity's event system, the handlers of the tapped object, or else of the nearest
+        // parent that has any.
+        static List<T> Handlers<T>(GameObject target) where T : class
+        {
+            var found = new List<T>();
+            for (Transform t = target.transform; t != null && found.Count == 0; t = t.parent)
+                foreach (T handler in t.gameObject.GetComponents<T>())
+                    if (!(handler is Behaviour behaviour) || behaviour.enabled)
+                        found.Add(handler);
+            return found;
+        }
+
+        static bool CallMethod(string argument)
+        {
+            string[] words = argument.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            int dot = words[0].LastIndexOf('.');
+            if (dot <= 0)
+                return false;
+            Type type = FindType(words[0].Substring(0, dot));
+            object target = type == null ? null
+                : type.Name == "SROptions" ? type.GetProperty("Current", BindingFlags.Public | BindingFlags.Static).GetValue(null)
+                : ActiveComponent(type);
+            if (target == null)
+                return false;
+            string value = words.Length > 1 ? words[1] : null;
+            foreach (MethodInfo method in target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+            {
+                ParameterInfo[] parameters = method.GetParameters();
+                if (method.Name != words[0].Substring(dot + 1) || parameters.Length != (value == null ? 0 : 1))
+                    continue;
+                method.Invoke(target, value == null ? null : new[] { Parse(value, parameters[0].ParameterType) });
+                return true;
+            }
+            return false;
+        }
+
+        static object Parse(string value, Type type) =>
+            type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+
+        static Type FindType(string name)
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try
+                {
+                    types = assembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException e)
+                {
+                    types = e.Types;
+                }
+                foreach (Type type in types)
+                    if (type != null && (type.Name == name || type.FullName == name))
+                        return type;
+            }
+            return null;
+        }
+
+        // The last one found is the one drawn on top.
+        static Component ActiveComponent(Type type)
+        {
+            Component found = null;
+            foreach (GameObject root in PlayerLoop.Roots)
+                foreach (Component component in root.GetComponentsInChildren<Component>())
+                    if (type.IsInstanceOfType(component) && (!(component is Behaviour behaviour) || behaviour.enabled))
+                        found = component;
+            return found;
+        }
+
+        // Every active screen with the texts and the tappable objects under it that belong to no
+        // other screen.
         static void Screen()
         {
             foreach (GameObject root in PlayerLoop.Roots)
-                if (root.activeInHierarchy)
-                    Console.WriteLine(root.name);
+                foreach (BaseDialog screen in root.GetComponentsInChildren<BaseDialog>())
+                {
+                    Console.WriteLine("screen " + screen.GetType().Name + " " + PathOf(screen.transform));
+                    PrintContents(screen.transform);
+                }
         }
+
+        static void PrintContents(Transform t)
+        {
+            bool tappable = false;
+            foreach (Component component in t.gameObject.GetComponents<Component>())
+            {
+                string text = component is Text uiText ? uiText.text : component is TMP_Text tmpText ? tmpText.text : null;
+                if (!string.IsNullOrEmpty(text))
+                    Console.WriteLine("  text \"" + text.Replace("\n", "\\n") + "\"");
+                tappable |= component is IPointerClickHandler || component is IPointerDownHandler;
+            }
+            if (tappable)
+                Console.WriteLine("  button " + PathOf(t));
+            foreach (Transform child in t)
+                if (child.gameObject.activeSelf && child.GetComponent<BaseDialog>() == null)
+                    PrintContents(child);
+        }
+
+        static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
     }
 }

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
+
+namespace Selrolor.MinisRun
+{
+    /// <summary>
+    /// Starts the game at its first scene and gives each scene what it holds: its controller and a
+    /// canvas with the scene's HUD screen, the layer the dialogs open on and the tutorial layer,
+    /// which the unique UI entity points at. While the intro is due, the first-launch screens of
+    /// the initial start scene are loaded over the run.
+    /// </summary>
+    public static class GameStart
+    {
+        private const string FirstScene = "splashScreen";
+        private const string HomeScene = "homeScreen";
+        private const string IngameScene = "ingame";
+        private const string InitialStartSceneName = "initialStart";
+
+        private static readonly Dictionary<string, Type> sceneHUDs = new Dictionary<string, Type>
+        {
+            { FirstScene, typeof(SplashScreen) },
+            { HomeScene, typeof(HomeScreen) },
+            { IngameScene, typeof(IngameHUD) },
+            { "charSelect", typeof(CharSelectScreen) },
+            { "compSelect", typeof(CompSelectScreen) },
+            { "landsCollection", typeof(LevelCollectionScreen) }
+        };
+
+        public static void Run()
+        {
+            SceneManager.sceneLoaded -= OnSceneLoaded;
+            SceneManager.sceneLoaded += OnSceneLoaded;
+            SceneManager.LoadScene(FirstScene);
+        }
+
+        private static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+        {
+            if (scene.name == InitialStartSceneName)
+            {
+                Object.Instantiate(Resources.Load<InitialStartScene>("UI/InitialStartScene")).name = "InitialStartScene";
+                return;
+            }
+
+            Type hudType;
+            if (!sceneHUDs.TryGetValue(scene.name, out hudType))
+            {
+                return;
+            }
+
+            if (scene.name == IngameScene)
+            {
+                // The systems move the camera's parent along the run.
+                var cameraRig = new GameObject("CameraRig");
+                new GameObject("Main Camera", typeof(Camera)).transform.SetParent(cameraRig.transform, false);
+                new GameObject("GameController", typeof(IngameController));
+            }
+            else
+            {
+                new GameObject("GameController", typeof(OutgameController));
+            }
+
+            if (scene.name == FirstScene)
+            {
+                new GameObject("GlobalBackButton", typeof(GlobalBackButton));
+            }
+
+            CreateCanvas(hudType);
+
+            if (scene.name == HomeScene)
+            {
+                Contexts.sharedInstance.uI.OpenDialog<CurrencyAndExperienceScreen>(false);
+            }
+
+            if (scene.name == IngameScene && GameIntroHelper.IsIntroTime())
+            {
+                SceneManager.LoadScene(InitialStartSceneName, LoadSceneMode.Additive);
+            }
+        }
+
+        private static void CreateCanvas(Type hudType)
+        {
+            Transform canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas)).transform;
+
+            var hud = (BaseDialog)Object.Instantiate(Resources.Load("UI/Screens/" + hudType.Name, hudType), canvas);
+            hud.name = "HUDLayer";
+
+            var screenLayer = new GameObject("ScreenLayer", typeof(RectTransform));
+            screenLayer.transform.SetParent(canvas, false);
+
+            TutorialLayer tutorialLayer = Object.Instantiate(Resources.Load<TutorialLayer>("UI/TutorialLayer"), canvas);
+            tutorialLayer.name = "TutorialLayer";
+
+            UIContext uiContext = Contexts.sharedInstance.uI;
+            UIEntity uiEntity = uiContext.uIEntity ?? uiContext.CreateEntity();
+            uiEntity.isUI = true;
+            uiEntity.ReplaceScreenMap(screenLayer, new Dictionary<Type, GameObject>());
+            uiEntity.ReplaceOpenedScreens(new List<BaseDialog>());
+            uiEntity.ReplaceHUD(hud);
+            uiEntity.ReplaceTutorialLayer(tutorialLayer);
+
+            Contexts.sharedInstance.state.ReplaceActiveScreen(hud.Id);
+        }
+    }
+}

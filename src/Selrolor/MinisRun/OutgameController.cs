@@ -1,0 +1,34 @@
+using Entitas;
+
+namespace Selrolor.MinisRun
+{
+    /// <summary>
+    /// Root of the menu scenes: the splash screen, the home screen, the character, companion and
+    /// lands screens.
+    /// </summary>
+    public class OutgameController : GameController
+    {
+        protected override Systems createSystems(Contexts contexts)
+        {
+            // Order matters: the session and the balancing data come before the services and the
+            // state systems that read them at initialization; a refresh asks for data before the
+            // providers in ViewSystems answer it and before the answers are handed to the screens.
+            return new Feature("Systems")
+                .Add(new InputSystems(contexts))
+                .Add(new SessionInitializeSystem(contexts))
+                .Add(new BalancingDataSystems(contexts))
+                .Add(new VALVATORSystem(contexts))
+                .Add(new StateSystems(contexts))
+                .Add(new LogOutgameSystems(contexts))
+                .Add(new LogRouterSystems(contexts))
+                .Add(new UIEventSystems(contexts))
+                .Add(new AsyncLoadSystem(contexts))
+                .Add(new RefreshScreenSystem(contexts))
+                .Add(new ViewSystems(contexts))
+                .Add(new SetupDialogSystem(contexts))
+                .Add(new ChangeSceneSystem(contexts, this))
+                .Add(new DestroySystem(contexts))
+                .Add(new StateDestroySystem(contexts));
+        }
+    }
+}
