@@ -60,6 +60,8 @@ namespace UnityEngine
             }
         }
 
+        public void Stop() => Stop(true);
+
         public void Stop(bool withChildren = true, ParticleSystemStopBehavior stopBehavior = ParticleSystemStopBehavior.StopEmitting)
         {
             foreach (ParticleSystem p in Systems(withChildren))

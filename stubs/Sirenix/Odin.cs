@@ -1,0 +1,98 @@
+// Working replacement of Sirenix Odin (written from the callers in src/): its inspector attributes, and SerializedScriptableObject, which also serializes the fields Unity skips (dictionaries, [OdinSerialize]).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using Sirenix.Serialization;
+using UnityEngine;
+
+namespace Sirenix.OdinInspector
+{
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public sealed class PreviewFieldAttribute : Attribute
+    {
+    }
+
+    // The fields Unity does not serialize (public, [SerializeField] or [OdinSerialize]) live in
+    // serializationData, a json object by field name: in a Resources asset,
+    //   { "$type": "LandsSettingsSO", "serializationData": { "settings": { "Land1": { ... } } } }
+    // They are read before OnAfterDeserialize and written after OnBeforeSerialize, so Instantiate
+    // copies them too.
+    public abstract class SerializedScriptableObject : ScriptableObject, ISerializationCallbackReceiver
+    {
+        [SerializeField, HideInInspector]
+        SerializationData serializationData = new SerializationData();
+
+        protected virtual void OnAfterDeserialize()
+        {
+        }
+
+        protected virtual void OnBeforeSerialize()
+        {
+        }
+
+        void ISerializationCallbackReceiver.OnAfterDeserialize()
+        {
+            if (!string.IsNullOrEmpty(serializationData?.m_Json))
+                using (JsonDocument doc = JsonDocument.Parse(serializationData.m_Json))
+                    foreach (FieldInfo f in OdinFields(GetType()))
+                        if (doc.RootElement.TryGetProperty(f.Name, out JsonElement value))
+                            f.SetValue(this, value.Deserialize(f.FieldType, Serializer.s_Resources));
+            OnAfterDeserialize();
+        }
+
+        void ISerializationCallbackReceiver.OnBeforeSerialize()
+        {
+            OnBeforeSerialize();
+            var values = new Dictionary<string, object>();
+            foreach (FieldInfo f in OdinFields(GetType()))
+                values[f.Name] = f.GetValue(this);
+            serializationData = new SerializationData { m_Json = JsonSerializer.Serialize(values, Serializer.s_Resources) };
+        }
+
+        static IEnumerable<FieldInfo> OdinFields(Type type)
+        {
+            var unity = new HashSet<FieldInfo>(Serializer.Fields(type));
+            for (Type t = type; t != typeof(SerializedScriptableObject); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!unity.Contains(f) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute))
+                        && (f.IsPublic || f.IsDefined(typeof(SerializeField)) || f.IsDefined(typeof(OdinSerializeAttribute))))
+                        yield return f;
+        }
+
+        // Holds the json text as it is, whatever its shape.
+        [Serializable, JsonConverter(typeof(Converter))]
+        sealed class SerializationData
+        {
+            [SerializeField]
+            internal string m_Json;
+
+            sealed class Converter : JsonConverter<SerializationData>
+            {
+                public override SerializationData Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+                {
+                    using (JsonDocument doc = JsonDocument.ParseValue(ref reader))
+                        return new SerializationData { m_Json = doc.RootElement.GetRawText() };
+                }
+
+                public override void Write(Utf8JsonWriter writer, SerializationData value, JsonSerializerOptions options)
+                {
+                    if (string.IsNullOrEmpty(value?.m_Json))
+                        writer.WriteNullValue();
+                    else
+                        using (JsonDocument doc = JsonDocument.Parse(value.m_Json))
+                            doc.RootElement.WriteTo(writer);
+                }
+            }
+        }
+    }
+}
+
+namespace Sirenix.Serialization
+{
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public sealed class OdinSerializeAttribute : Attribute
+    {
+    }
+}

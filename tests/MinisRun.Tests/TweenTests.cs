@@ -1,0 +1,72 @@
+using System.Reflection;
+using Selrolor.MinisRun;
+using UnityEngine;
+using Xunit;
+
+namespace MinisRun.Tests
+{
+    public class TweenTests
+    {
+        public TweenTests()
+        {
+            PlayerLoop.Reset();
+        }
+
+        static void Run(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
+        static void Set(object target, string field, object value) =>
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+
+        [Fact]
+        public void TutorialHandAppearsAfterThreeSecondsOfRealTimeUnlessATapKillsTheSequence()
+        {
+            var hand = new GameObject("Hand");
+            hand.AddComponent<RectTransform>();
+            var hints = new GameObject("Hints").AddComponent<CRHints>();
+            Set(hints, "tutorialHand", hand);
+            hints.Setup(true, true);
+            Time.timeScale = 0f;
+
+            hints.ActivateHandIfInTutorial();
+            Run(2.9f);
+            Assert.False(hand.activeSelf);
+            Run(0.2f);
+            Assert.True(hand.activeSelf);
+
+            hints.DeactivateHand();
+            hints.ActivateHandIfInTutorial();
+            Run(1f);
+            hints.DeactivateHand();
+            Run(3f);
+            Assert.False(hand.activeSelf);
+        }
+
+        [Fact]
+        public void MagnetoAbilityTurnsTheHeadlightOnAndStopsTheFireworksOnDelayedCalls()
+        {
+            var magneto = new GameObject("Magneto").AddComponent<MagnetoBehaviour>();
+            var headlight = new GameObject("Headlight");
+            var fireworks = new GameObject("Fireworks").AddComponent<ParticleSystem>();
+            Set(magneto, "Headlight", headlight);
+            Set(magneto, "HeadlightDelay", 0.5f);
+            Set(magneto, "Fireworks", fireworks);
+            Set(magneto, "FireworksDuration", 1f);
+            PlayerLoop.Tick();
+            Time.timeScale = 0f;
+
+            CharacterAnimatorAbilityStateEvents.OnAbilityStarted();
+            Run(0.45f);
+            Assert.False(headlight.activeSelf);
+            Assert.False(fireworks.isStopped);
+            Run(0.1f);
+            Assert.True(headlight.activeSelf);
+            Assert.False(fireworks.isStopped);
+            Run(0.5f);
+            Assert.True(fireworks.isStopped);
+        }
+    }
+}
