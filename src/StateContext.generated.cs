@@ -8,6 +8,7 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
 using Selrolor.MinisRun;
+using System;
 using UnityEngine;
 using VALVATOR;
 

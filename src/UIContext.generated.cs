@@ -17,6 +17,20 @@ public sealed partial class UIContext : Entitas.Context<UIEntity> {
 
     public UIEntity uIEntity { get { return GetGroup(UIMatcher.UI).GetSingleEntity(); } }
 
+    public bool isUI {
+        get { return uIEntity != null; }
+        set {
+            var entity = uIEntity;
+            if (value != (entity != null)) {
+                if (value) {
+                    CreateEntity().isUI = true;
+                } else {
+                    entity.Destroy();
+                }
+            }
+        }
+    }
+
     public UIEntity valvaTorManualNewsListenerEntity { get { return GetGroup(UIMatcher.ValvaTorManualNewsListener).GetSingleEntity(); } }
     public ValvaTorManualNewsListenerComponent valvaTorManualNewsListener { get { return valvaTorManualNewsListenerEntity.valvaTorManualNewsListener; } }
     public bool hasValvaTorManualNewsListener { get { return valvaTorManualNewsListenerEntity != null; } }
