@@ -1,5 +1,5 @@
 /// <summary>
-/// Chest origins, numbered 0 to 4, unrelated to Rarity or MidenoChestType numbers.
+/// Chest origins, numbered 0 to 6, unrelated to Rarity or MidenoChestType numbers.
 /// </summary>
 public enum ChestType
 {
@@ -7,5 +7,7 @@ public enum ChestType
 	Race = 1,
 	Daily = 2,
 	Video = 3,
-	LevelUp = 4
+	LevelUp = 4,
+	IAP = 5,
+	Offer = 6
 }

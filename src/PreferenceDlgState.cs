@@ -85,7 +85,7 @@ public class PreferenceDlgState : MidenoDialogStateBase<PreferenceDlgController>
         {
             case "DlgClose":
                 {
-                    ChangeState();
+                    ChangeState(null);
                 }
                 break;
 

@@ -79,7 +79,7 @@ public class ReviveOfferDlgState : MidenoDialogStateBase<ReviveOfferDlgControlle
         {
             case "DlgClose":
                 {
-                    ChangeState();
+                    ChangeState(null);
                     // Closing during a run lets the in-game HUD resume its revive check.
                     if(TTCR_Util.activeScreen == ScreenId.IngameHUD)
                     {

@@ -29,34 +29,34 @@ public static class StateExtensions
         return se;
     }
 
-    public static void CreateIntegerData(this StateContext stateContext, string name, int defaultValue, bool isUserStateData)
+    public static void CreateIntegerData(this StateContext stateContext, string name, int defaultValue = 0, bool synchronizeInDashboard = false)
     {
-        StateEntity se = CreateData(stateContext, name, isUserStateData);
+        StateEntity se = CreateData(stateContext, name, synchronizeInDashboard);
 
         // The default is added only for a new entity; an existing entity keeps its current value.
         if (se != null)
             se.AddInteger(defaultValue);
     }
 
-    public static void CreateBoolData(this StateContext stateContext, string name, bool defaultValue, bool isUserStateData)
+    public static void CreateBoolData(this StateContext stateContext, string name, bool defaultValue = false, bool synchronizeInDashboard = false)
     {
-        StateEntity se = CreateData(stateContext, name, isUserStateData);
+        StateEntity se = CreateData(stateContext, name, synchronizeInDashboard);
 
         if (se != null)
             se.AddBoolean(defaultValue);
     }
 
-    public static void CreateStringData(this StateContext stateContext, string name, string defaultValue, bool isUserStateData)
+    public static void CreateStringData(this StateContext stateContext, string name, string defaultValue, bool synchronizeInDashboard)
     {
-        StateEntity se = CreateData(stateContext, name, isUserStateData);
+        StateEntity se = CreateData(stateContext, name, synchronizeInDashboard);
 
         if (se != null)
             se.AddStringData(defaultValue);
     }
 
-    public static void CreateDateTimeData(this StateContext stateContext, string name, DateTime defaultValue, bool isUserStateData)
+    public static void CreateDateTimeData(this StateContext stateContext, string name, DateTime defaultValue, bool synchronizeInDashboard)
     {
-        StateEntity se = CreateData(stateContext, name, isUserStateData);
+        StateEntity se = CreateData(stateContext, name, synchronizeInDashboard);
 
         if (se != null)
             se.AddDateTime(defaultValue);

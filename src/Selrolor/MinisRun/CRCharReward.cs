@@ -93,7 +93,7 @@ namespace Selrolor.MinisRun
             CRRewardCard card = uiCharViewObject.GetComponent<CRRewardCard>();
             // Cards at SuperRare rarity or higher get the rare look here; the companion version
             // uses strictly greater.
-            card.SetData((int)character.Rarity >= (int)Rarity.SuperRare);
+            card.SetData((int)character.Rarity >= (int)Rarity.Epic);
             card.DoFade(1);
             iconTransform = uiCharViewObject;
         }

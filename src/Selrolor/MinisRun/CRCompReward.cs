@@ -73,7 +73,7 @@ namespace Selrolor.MinisRun
             CRRewardCard card = uiCompViewObject.GetComponent<CRRewardCard>();
             // Only rarities strictly above SuperRare get the rare card look, while character cards
             // include SuperRare itself.
-            card.SetData((int)companion.Rarity > (int)Rarity.SuperRare);
+            card.SetData((int)companion.Rarity > (int)Rarity.Epic);
             card.DoFade(0.5f);
             iconTransform = uiCompViewObject;
 

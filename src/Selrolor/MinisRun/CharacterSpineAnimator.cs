@@ -37,7 +37,7 @@ namespace Selrolor.MinisRun
                 return;
             }
 
-            if (currentAnim == CharAnimationType.Default)
+            if (currentAnim == CharAnimationType.Idle)
             {
                 UpdateTimer();
                 SwitchAnimationIfPossible();

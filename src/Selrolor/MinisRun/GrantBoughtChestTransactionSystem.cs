@@ -106,14 +106,14 @@ namespace Selrolor.MinisRun {
 
     private void CheckCurrencyReward(GeneratedReward reward) {
       // Any wallet index other than Hard or Soft is ignored.
-      if ( reward.Type == ItemType.Wallet && reward.Index == (int) TransactionValueType.Hard){
+      if ( reward.Type == ItemType.Currency && reward.Index == (int) TransactionValueType.Hard){
         StateEntity hardCurrencyEntity = stateContext.GetEntitiesWithName("HardCurrency").SingleEntity();
         int amount = hardCurrencyEntity.integer.Amount + reward.Amount;
         hardCurrencyEntity.ReplaceInteger(amount);
         // isToSave marks the updated balance to be persisted. The value itself is changed at once
         // with ReplaceInteger.
         hardCurrencyEntity.isToSave = true;
-      } else if (reward.Type == ItemType.Wallet && reward.Index == (int) TransactionValueType.Soft){
+      } else if (reward.Type == ItemType.Currency && reward.Index == (int) TransactionValueType.Soft){
         StateEntity coinsEntity = stateContext.GetEntitiesWithName("Coins").SingleEntity();
         int amount = coinsEntity.integer.Amount + reward.Amount;
         coinsEntity.ReplaceInteger(amount);

@@ -190,7 +190,7 @@ namespace Selrolor.MinisRun {
         return;
       }
 
-      if (raccoonIntroComponent.Step != RaccoonIntroStep.Idle) {
+      if (raccoonIntroComponent.Step != RaccoonIntroStep.HUDHidden) {
         return;
       }
 

@@ -45,8 +45,8 @@ namespace Selrolor.MinisRun
         {
             // Currency rewards are told apart by Index, 0 for coins and 1 for diamonds; only the
             // first match of each counts, and negative amounts become 0.
-            GeneratedReward softCurrencyRewardData = rewards.FirstOrDefault(x => x.Type == RewardType.Currency && x.Index == 0);
-            GeneratedReward hardCurrencyRewardData = rewards.FirstOrDefault(x => x.Type == RewardType.Currency && x.Index == 1);
+            GeneratedReward softCurrencyRewardData = rewards.FirstOrDefault(x => x.Type == ItemType.Currency && x.Index == 0);
+            GeneratedReward hardCurrencyRewardData = rewards.FirstOrDefault(x => x.Type == ItemType.Currency && x.Index == 1);
             int softCurrencyReward = softCurrencyRewardData != null && softCurrencyRewardData.Amount > 0 ? softCurrencyRewardData.Amount : 0;
             int hardCurrencyReward = hardCurrencyRewardData != null && hardCurrencyRewardData.Amount > 0 ? hardCurrencyRewardData.Amount : 0;
             
@@ -138,13 +138,13 @@ namespace Selrolor.MinisRun
             stateEntity.isValvaTorCall = true;
 
             stateEntity.AddEventCustom(
-                record: "chest", 
-                type: "gc",
-                @event: currencyId,
-                subject: chestType.Equals(ChestType.Race) ? chestType.ToString().ToLower() : rarity,
-                count: currencyChange,
-                amount: newCurrencyBalance,
-                subevent: chestType.Equals(ChestType.Race) ? rarity : null);
+                "chest",
+                "gc",
+                currencyId,
+                chestType.Equals(ChestType.Race) ? chestType.ToString().ToLower() : rarity,
+                currencyChange,
+                newCurrencyBalance,
+                chestType.Equals(ChestType.Race) ? rarity : null, null, null, false);
         }
     }
 }

@@ -51,10 +51,10 @@ namespace Selrolor.MinisRun
             stateEntity.isValvaTorCall = true;
 
             stateEntity.AddEventCustom(
-                record: "character-select", 
-                type: "character-info", 
-                @event: prevName,
-                subject: currName);
+                "character-select",
+                "character-info",
+                prevName,
+                currName, null, null, null, null, null, false);
             
             // The partner plugin receives the previous character name together with "true", and
             // then the background send is triggered.

@@ -47,10 +47,10 @@ namespace Selrolor.MinisRun
             stateEntity.isValvaTorCall = true;
 
             stateEntity.AddEventCustom(
-                record: "character-unlock", 
-                type: "character-info", 
-                @event: null,
-                subject: charName);
+                "character-unlock",
+                "character-info",
+                null,
+                charName, null, null, null, null, null, false);
         }
     }
 }

@@ -53,10 +53,10 @@ namespace Selrolor.MinisRun
             stateEntity.isValvaTorCall = true;
 
             stateEntity.AddEventCustom(
-                record: "companion-select", 
-                type: "companion-info", 
-                @event: prevName,
-                subject: currName);
+                "companion-select",
+                "companion-info",
+                prevName,
+                currName, null, null, null, null, null, false);
         }
     }
 }

@@ -41,10 +41,10 @@ namespace Selrolor.MinisRun
             stateEntity.isValvaTorCall = true;
 
             stateEntity.AddEventCustom(
-                record: "companion-unlock", 
-                type: "companion-info", 
-                @event: null,
-                subject: compName);
+                "companion-unlock",
+                "companion-info",
+                null,
+                compName, null, null, null, null, null, false);
         }
     }
 }

@@ -69,13 +69,13 @@ namespace Selrolor.MinisRun
             // The amount field is the predicted balance after the claim, not the reward size,
             // which goes in count.
             stateEntity.AddEventCustom(
-                record: "missions",
-                type: "gc",
-                @event: currencyId,
-                subject: rewardData.MissionId.ToString(),
-                count: rewardData.Amount,
-                amount: balanceChange,
-                subevent: null);
+                "missions",
+                "gc",
+                currencyId,
+                rewardData.MissionId.ToString(),
+                rewardData.Amount,
+                balanceChange,
+                null, null, null, false);
             
             /*=========MIDENO Begin==========*/
             MidenoSingleton<MidenoPluginManage>.Instance.HandleWithStringAndAddEvent(

@@ -82,15 +82,15 @@ namespace Selrolor.MinisRun
             float gameplayDuration = gameContext.worldEntity.runDuration.Duration_MS;
             
             newStateEntity.AddEventCustom(
-                record: "finish",
-                type: "run", 
-                @event: endReason,
-                subject: characterName,
-                count: playCounter,
-                amount: playedScore,
-                subevent: ValvaTorEventsConstants.GetRarityName(ChestType.Race, chestId),
-                id: gameplayDuration,
-                res: GetResJson());
+                "finish",
+                "run",
+                endReason,
+                characterName,
+                playCounter,
+                playedScore,
+                ValvaTorEventsConstants.GetRarityName(ChestType.Race, chestId),
+                gameplayDuration,
+                GetResJson(), false);
         }
 
         /// <summary>

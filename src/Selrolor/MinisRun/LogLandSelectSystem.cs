@@ -54,10 +54,10 @@ namespace Selrolor.MinisRun
             stateEntity.isValvaTorCall = true;
 
             stateEntity.AddEventCustom(
-                record: "world-select",
-                type: "world-info",
-                @event: null,
-                subject: landName);
+                "world-select",
+                "world-info",
+                null,
+                landName, null, null, null, null, null, false);
         }
     }
 }

@@ -52,10 +52,10 @@ namespace Selrolor.MinisRun
             stateEntity.isValvaTorCall = true;
 
             stateEntity.AddEventCustom(
-                record: "world-unlock",
-                type: "world-info",
-                @event: null,
-                subject: landName);
+                "world-unlock",
+                "world-info",
+                null,
+                landName, null, null, null, null, null, false);
         }
     }
 }

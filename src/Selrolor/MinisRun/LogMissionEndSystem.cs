@@ -45,13 +45,13 @@ namespace Selrolor.MinisRun
             string result = lastSceneEntity.stringData.Value == "ingame" ? "end-run" : "new";
             
             newStateEntity.AddEventCustom(
-                record: "run", 
-                type: "gc", 
-                @event: "coins", 
-                subject: null, 
-                count: coinsGained, 
-                amount: totalCoins, 
-                subevent: result);
+                "run",
+                "gc",
+                "coins",
+                null,
+                coinsGained,
+                totalCoins,
+                result, null, null, false);
         }
     }
 }

@@ -55,13 +55,13 @@ namespace Selrolor.MinisRun
             newStateEntity.isValvaTorCall = true;
 
             newStateEntity.AddEventCustom(
-                record: "started",
-                type: "run",
-                @event: background,
-                subject: characterName,
-                count: playCounter,
-                amount: null,
-                subevent: companion);
+                "started",
+                "run",
+                background,
+                characterName,
+                playCounter,
+                null,
+                companion, null, null, false);
         }
     }
 }

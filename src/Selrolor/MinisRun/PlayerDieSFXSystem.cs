@@ -35,8 +35,8 @@ namespace Selrolor.MinisRun
       int charId = gameContext.playerEntity.currentCharacterId.CharId;
       // A player below the screen plays the win sound instead of the death sound.
       CharacterSoundType soundType = gameContext.playerEntity.isUnderTheScreen
-        ? CharacterSoundType.Win
-        : CharacterSoundType.Death;
+        ? CharacterSoundType.WinReaction
+        : CharacterSoundType.DieFromObstacle;
 
       // The sound request goes through the state context so that a sound system elsewhere plays
       // it.

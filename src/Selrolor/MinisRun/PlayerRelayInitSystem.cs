@@ -37,7 +37,7 @@ namespace Selrolor.MinisRun
         {
             // The keys are copied into a new list, so later changes to OptimizationHelper's
             // dictionary do not change the player's list.
-            Dictionary<int, GameObject> dictionary = new Dictionary<int, GameObject>(OptimizationHelper.Instance.relayableCharacters);
+            Dictionary<int, AbilityType> dictionary = new Dictionary<int, AbilityType>(OptimizationHelper.Instance.relayableCharacters);
             List<int> relayCharacters = new List<int>(dictionary.Keys);
             return relayCharacters;
         }

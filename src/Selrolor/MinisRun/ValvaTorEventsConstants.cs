@@ -73,7 +73,7 @@ namespace Selrolor.MinisRun {
         /// </summary>
         public static string GetRarityName(ChestType chestType, Rarity rarity) {
             switch (chestType) {
-                case ChestType.Level:
+                case ChestType.LevelUp:
                 case ChestType.Race:
                     return rarity == Rarity.Common ? "basic" : rarity.ToString().ToLower();
                 case ChestType.IAP:

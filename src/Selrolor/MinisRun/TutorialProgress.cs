@@ -1,0 +1,8 @@
+namespace Selrolor.MinisRun
+{
+	public enum TutorialProgress
+	{
+		Started = 0,
+		Finished = 1,
+	}
+}
