@@ -91,7 +91,7 @@ public class TTCR_Tutorial
             {
                 SettingsService.SettingsSO.GameplayType = GameplayType.EndlessRun;
                 var entity = MidenoUtil.instance._uiContext.CreateEntity();
-                entity.AddChangeScene("ingame");
+                entity.AddChangeScene("ingame", false);
             }
             );
         }

@@ -21,7 +21,7 @@ public class ValvaTorDataSystem : ReactiveSystem<UIEntity>
 
     protected override ICollector<UIEntity> GetTrigger(IContext<UIEntity> context)
     {
-        return context.CreateCollector(UIMatcher.ValvaTorManualNewsListener.Added(), UIMatcher.ValvaTorGridButtonUpdateRequest);
+        return context.CreateCollector(UIMatcher.ValvaTorManualNewsListener.Added(), UIMatcher.ValvaTorGridButtonUpdateRequest.Added());
     }
 
     protected override bool Filter(UIEntity entity) => stateContext.valvaTorEntity != null;

@@ -40,3 +40,31 @@ namespace OneSceneGame.iOS
     {
     }
 }
+
+namespace o7
+{
+    static class Namespace
+    {
+    }
+}
+
+namespace o7.enums
+{
+    static class Namespace
+    {
+    }
+}
+
+namespace O7.Core
+{
+    static class Namespace
+    {
+    }
+}
+
+namespace Com.Selrolor.Sdk
+{
+    static class Namespace
+    {
+    }
+}

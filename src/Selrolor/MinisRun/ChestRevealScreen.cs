@@ -15,6 +15,8 @@ namespace Selrolor.MinisRun
     /// </summary>
     public class ChestRevealScreen : BaseScreen
     {
+        enum State { Enter, Center, Corner }
+
         [Header("Chest Reveal Screen")]
         [OdinSerialize] Dictionary<State, StateSettings> states;
         [SerializeField] RectTransform backgrounds;

@@ -50,7 +50,7 @@ namespace Selrolor.MinisRun
 
             if (iconSettings != null)
             {
-                gameContext.worldEntity.AddMissionSprite(iconSettings.Size, iconSettings.Sprite);
+                gameContext.worldEntity.AddMissionSprite(iconSettings.Sprite, iconSettings.Size);
                 gameContext.worldEntity.AddMissionSpriteFillAmount(iconSettings.minFillAmount, iconSettings.minFirstFillAmount);
             }
         }

@@ -230,7 +230,7 @@ namespace Selrolor.MinisRun {
       Sequence s = DOTween.Sequence();
 
 
-      s.Append(transform.DOScale(0, settings.MissionProgressBarOnThreeStarsAnimationScaleDownDuration).SetEase(settings.MissionProgressBarOnThreeStarsAnimationScaleDownAnimationCurve).OnComplete(() => shakeEffect.Stop(disablePosition: false)))
+      s.Append(transform.DOScale(0, settings.MissionProgressBarOnThreeStarsAnimationScaleDownDuration).SetEase(settings.MissionProgressBarOnThreeStarsAnimationScaleDownAnimationCurve).OnComplete(() => shakeEffect.Stop(shouldResetRotation: false)))
         .InsertCallback(settings.MissionProgressBarOnThreeStarsAnimationParticlesDelay, chestParticles.RestartEmitter)
         .Insert(settings.MissionProgressBarOnThreeStarsAnimationScaleUpDelay, chest.transform.DOScale(1, settings.MissionProgressBarOnThreeStarsAnimationScaleUpDuration).SetEase(settings.MissionProgressBarOnThreeStarsAnimationScaleUpAnimationCurve));
     }

@@ -1,4 +1,5 @@
 using Entitas;
+using Entitas.Unity;
 using UnityEngine;
 
 namespace Selrolor.MinisRun

@@ -42,7 +42,7 @@ namespace Selrolor.MinisRun
 				if (!hasDoubleJumped)
 				{
 					TutorialScreen tutorialScreen =
-						(TutorialScreen) _uiContext.OpenDialog<TutorialScreen>(shouldAppendToCanvas: false);
+						(TutorialScreen) _uiContext.OpenDialog<TutorialScreen>(trackOnStack: false);
 					tutorialScreen.ShowOverlay();
 					_isTriggered = true;
 					return;

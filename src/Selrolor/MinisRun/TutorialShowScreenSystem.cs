@@ -51,7 +51,7 @@ namespace Selrolor.MinisRun
 
 		private void ShowScreen(ScreenId screenId)
 		{
-			uiContext.OpenDialog(screenId, clearStack: true);
+			uiContext.OpenDialog(screenId, trackOnStack: true);
 			uiContext.RefreshScreen();
 		}
 	}

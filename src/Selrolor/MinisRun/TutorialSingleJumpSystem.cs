@@ -57,7 +57,7 @@ namespace Selrolor.MinisRun
 					if (playerEntity.hasJumping == false || playerEntity.jumping.Quantity < 1)
 					{
 						TutorialScreen tutorialScreen =
-							(TutorialScreen) _uiContext.OpenDialog<TutorialScreen>(shouldAppendToCanvas: false);
+							(TutorialScreen) _uiContext.OpenDialog<TutorialScreen>(trackOnStack: false);
 						tutorialScreen.ShowOverlay();
 						_isTriggered = true;
 						return;

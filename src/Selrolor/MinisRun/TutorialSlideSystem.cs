@@ -58,7 +58,7 @@ namespace Selrolor.MinisRun
 							{
 								if (tutorialScreen.gameObject.activeInHierarchy == false && isPlayerCloseEnough)
 								{
-									tutorialScreen = (TutorialScreen) _uiContext.OpenDialog<TutorialScreen>(shouldAppendToCanvas: false);
+									tutorialScreen = (TutorialScreen) _uiContext.OpenDialog<TutorialScreen>(trackOnStack: false);
 
 									if (tutorialScreen != null)
 									{
