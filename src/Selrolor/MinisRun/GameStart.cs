@@ -101,7 +101,9 @@ namespace Selrolor.MinisRun
             uiEntity.ReplaceHUD(hud);
             uiEntity.ReplaceTutorialLayer(tutorialLayer);
 
-            Contexts.sharedInstance.state.ReplaceActiveScreen(hud.Id);
+            StateContext state = Contexts.sharedInstance.state;
+            state.ReplacePreviousScreen(state.activeScreenEntity != null ? state.activeScreen.ScreenId : ScreenId.Undefined);
+            state.ReplaceActiveScreen(hud.Id);
         }
     }
 }

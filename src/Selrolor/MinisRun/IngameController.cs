@@ -65,6 +65,8 @@ namespace Selrolor.MinisRun
                 .Add(new LogIngameSystems(contexts))
                 .Add(new LogRouterSystems(contexts))
                 .Add(new AsyncLoadSystem(contexts))
+                .Add(new WorldBackgroundOverlayInitSystem(contexts))
+                .Add(new PerformanceOptimizerSystem(contexts))
                 .Add(new RefreshScreenSystem(contexts))
                 .Add(new ViewSystems(contexts))
                 .Add(new SetupDialogSystem(contexts))

@@ -9,6 +9,7 @@ namespace Selrolor.MinisRun
     {
         public TutorialManagerSystems(Contexts contexts) : base("Tutorial Manager Systems")
         {
+            Add(new TutorialInitializeSystem(contexts));
             Add(new TutorialTriggerCharacterUpgradePossibleSystem(contexts));
             Add(new TutorialTriggerEndlessScreenDoneSystem(contexts));
             Add(new TutorialNotifyTriggersChangeSystem(contexts));

@@ -10,9 +10,6 @@ namespace Selrolor.MinisRun
     {
         public ViewSystems(Contexts contexts) : base("View Systems")
         {
-            Add(new WorldBackgroundOverlayInitSystem(contexts));
-            Add(new PerformanceOptimizerSystem(contexts));
-
             Add(new ReplaceLandAssetSystem(contexts));
             Add(new AddPoolableViewSystem(contexts));
             Add(new PoolOnSpawnSystem(contexts));
