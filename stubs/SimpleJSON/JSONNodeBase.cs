@@ -82,7 +82,16 @@ namespace SimpleJSON
             if (string.IsNullOrWhiteSpace(aJSON))
                 return null;
             int i = 0;
-            N node = ParseValue(aJSON, ref i);
+            N node;
+            try
+            {
+                node = ParseValue(aJSON, ref i);
+            }
+            catch (FormatException) when (aJSON.TrimStart()[0] != '{' && aJSON.TrimStart()[0] != '[')
+            {
+                // Plain text, such as a request's error message, gives null as empty text does.
+                return null;
+            }
             SkipSpace(aJSON, ref i);
             if (i < aJSON.Length)
                 throw Error(aJSON, i);
