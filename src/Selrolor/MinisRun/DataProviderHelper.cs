@@ -37,7 +37,11 @@ namespace Selrolor.MinisRun
 		public static CSCompanionData GetCompData(int compId)
 		{
 			StateEntity balancing = Contexts.sharedInstance.state.balancingDataEntity;
-			CompanionsStaticBalancingData staticData = balancing.companionsStaticBalancingData.Map[compId];
+			CompanionsStaticBalancingData staticData;
+			if (!balancing.companionsStaticBalancingData.Map.TryGetValue(compId, out staticData))
+			{
+				return null;
+			}
 
 			return new CSCompanionData
 			{
