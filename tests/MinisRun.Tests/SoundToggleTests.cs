@@ -7,6 +7,7 @@ using Entitas;
 using Selrolor.MinisRun;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -22,12 +23,13 @@ namespace MinisRun.Tests
             Start();
         }
 
-        // A fresh start of the game, which runs its first scene.
+        // A fresh start of the game, straight into the home scene where the settings are.
         static void Start()
         {
             PlayerLoop.Reset();
             Contexts.sharedInstance = new Contexts();
             GameStart.Run();
+            SceneManager.LoadScene("homeScreen");
             PlayerLoop.Tick();
         }
 
