@@ -29,7 +29,7 @@ namespace Selrolor.MinisRun
 
         protected override Systems createSystems(Contexts contexts)
         {
-            // Order matters: the world is created before the player, and both before the systems
+            // Order matters: the player is created before the world (as in the level-editor scene), and both before the systems
             // that read them at initialization (the raccoon intro in LevelElementSystems, missions,
             // tutorial); the movement, ability and world systems run before the collisions,
             // triggers and power-ups that react to them.
@@ -39,11 +39,11 @@ namespace Selrolor.MinisRun
                 .Add(new BalancingDataSystems(contexts))
                 .Add(new VALVATORSystem(contexts))
                 .Add(new StateSystems(contexts))
-                .Add(new WorldEndlessSystems(contexts))
                 .Add(new PlayerInitSystem(contexts))
                 .Add(new PlayerMovementSystems(contexts))
                 .Add(new PlayerRestoreSystems(contexts))
                 .Add(new PlayerAbilitySystems(contexts))
+                .Add(new WorldEndlessSystems(contexts))
                 .Add(new WorldInitResourceMapSystem(contexts))
                 .Add(new WorldUpdateTimeScaleSystem(contexts))
                 .Add(new WorldInitDestroyZoneSystem(contexts))
