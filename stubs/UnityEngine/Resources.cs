@@ -227,6 +227,10 @@ namespace UnityEngine
         {
             if (type.IsValueType || value is Object)
                 return value;
+            // A new component starts with empty arrays and lists, so an empty one of references is
+            // one that the prefab left unset.
+            if (value is IList unset && unset.Count == 0 && (type.IsArray ? IsReference(type.GetElementType()) : Serializer.IsList(type) && IsReference(type.GetGenericArguments()[0])))
+                value = null;
             if (value != null)
             {
                 if (!(value is string) && !(value is IList))
