@@ -36,8 +36,21 @@ namespace MinisRun.Tests
             PlayerLoop.Tick();
         }
 
+        static void RunFor(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
+        static void Restart()
+        {
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            GameStart.Run();
+        }
+
         [Fact]
-        public void AFreshStartGoesThroughTheFirstLaunchScreensToTheHomeScreen()
+        public void AFreshStartGoesThroughTheFirstLaunchScreensAndTheIntroRunToTheHomeScreen()
         {
             GameStart.Run();
 
@@ -45,12 +58,22 @@ namespace MinisRun.Tests
             RunUntilShown<GenderGateScreen>(5f).GenderSelected(1);
             Tap(RunUntilShown<GDPRSelectionScreen>(5f), "selectedButton");
 
-            // The intro plays over the first run, which ends when the hero, never told to jump,
-            // runs out of stamina; its result screen leads home.
-            Tap(RunUntilShown<EndlessWinScreen>(180f), "replayButton");
+            // The intro run, ended from the debug panel; its result screen shows its buttons and
+            // its home button leads home.
+            RunUntilShown<IngameHUD>(5f);
+            SROptions.Current.FinishEndless();
+            EndlessWinScreen result = RunUntilShown<EndlessWinScreen>(5f);
+            RunFor(2f);
+            Tap(result, "replayButton");
 
             Assert.Same(RunUntilShown<HomeScreen>(5f), Contexts.sharedInstance.uI.uIEntity.hUD.hud);
             Assert.Null(UnityEngine.Object.FindObjectOfType<InitialStartScene>());
+
+            // The intro run was counted, so the next start on the same data goes straight home.
+            Restart();
+            Assert.Same(RunUntilShown<HomeScreen>(5f), Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<AgeGateScreen>());
+            Assert.Null(UnityEngine.Object.FindObjectOfType<IngameHUD>());
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Selrolor.MinisRun
             // finished level animation, is reported as a cancel.
             string endReason = gameContext.playerEntity.isDead ? "no-energy" : "cancel";
 
-            int selectedCharacterId = gameContext.worldEntity.selectedCharacter.charId;
+            int selectedCharacterId = gameContext.playerEntity.currentCharacterId.CharId;
             int playedScore = gameContext.worldEntity.score.Value;
             // SingleEntity requires exactly one entity named "EndlessRunCount" and throws if there
             // are none or several.

@@ -30,11 +30,15 @@ namespace Selrolor.MinisRun
             Add(new ChestListDataProviderSystem(contexts));
             Add(new ChestRewardDataProvider(contexts));
             Add(new DailyMissionsDataProviderSystem(contexts));
+            Add(new TrophyProgressionListDataProviderSystem(contexts));
+            Add(new TrophyProgressionStateDataProviderSystem(contexts));
+            Add(new WinScreenCharactersDataProviderSystem(contexts));
 
             Add(new DisplayAbilityDescriptionSystem(contexts));
             Add(new DisplayChestShopSystem(contexts));
             Add(new DisplayCurrencyUpdateAnimSystem(contexts));
             Add(new DisplayDailyMissionSystem(contexts));
+            Add(new DisplayEndScreenSystem(contexts));
             Add(new DisplayExplanationSystem(contexts));
             Add(new DisplayMissionDetailsSystem(contexts));
             Add(new DisplayTransactionConfirmationSystem(contexts));
