@@ -60,6 +60,8 @@ public sealed class AddPoolableViewSystem : ReactiveSystem<GameEntity>, IInitial
                 // container's world position.
                 go.transform.SetParent(poolableContainer, false);
                 go.Link(e, gameContext);
+            e.LinkViewComponents(go);
+                e.LinkViewComponents(go);
             }
         }
     }
@@ -146,6 +148,7 @@ public sealed class AddPoolableViewSystem : ReactiveSystem<GameEntity>, IInitial
             go.transform.SetParent(poolableContainer, false);
 
             go.Link(e, gameContext);
+            e.LinkViewComponents(go);
         }
     }
 }

@@ -5,8 +5,8 @@ using UnityEngine;
 namespace Selrolor.MinisRun
 {
     /// <summary>
-    /// Loads the endless stages keyed by stage id, which is the row in the sheet: stage 0 is the
-    /// tutorial stage and 1 the first stage of a run.
+    /// Loads the endless stages keyed by stage id: stage -1 is the tunnel, 0 the tutorial stage
+    /// and 1 the first stage of a run.
     /// </summary>
     public class BalancingDataEndlessStagesSystem : IInitializeSystem
     {
@@ -35,7 +35,7 @@ namespace Selrolor.MinisRun
 
             for (int i = 0; i < balancing.DataArray.Length; i++)
             {
-                balancingEntity.endlessStagesBalancingData.Map.Add(i, balancing.DataArray[i]);
+                balancingEntity.endlessStagesBalancingData.Map.Add(balancing.DataArray[i].Stageid, balancing.DataArray[i]);
             }
         }
     }

@@ -55,6 +55,7 @@ namespace Selrolor.MinisRun
                 // The systems move the camera's parent along the run.
                 var cameraRig = new GameObject("CameraRig");
                 new GameObject("Main Camera", typeof(Camera)).transform.SetParent(cameraRig.transform, false);
+                Object.Instantiate(Resources.Load<bgParallaxBehaviour>("Ingame/Background"), cameraRig.transform).name = "Background";
                 new GameObject("GameController", typeof(IngameController));
             }
             else

@@ -8,6 +8,12 @@ namespace Selrolor.MinisRun
     /// </summary>
     public class OutgameController : GameController
     {
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            Contexts.sharedInstance.game.Reset();
+        }
+
         protected override Systems createSystems(Contexts contexts)
         {
             // Order matters: the session and the balancing data come before the services and the

@@ -12,6 +12,7 @@ namespace Selrolor.MinisRun
         {
             Add(new ReplaceLandAssetSystem(contexts));
             Add(new AddPoolableViewSystem(contexts));
+            Add(new AddViewSystem(contexts));
             Add(new PoolOnSpawnSystem(contexts));
             Add(new PooledViewPerformanceOptimizationSystem(contexts));
             Add(new ResetPoolableViewSystem(contexts));

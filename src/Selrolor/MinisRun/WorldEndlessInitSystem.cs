@@ -59,6 +59,7 @@ namespace Selrolor.MinisRun
             // the tunnel.
             world.AddEndlessPrevStage(1);
             world.AddEndlessCurrentStage(1);
+            world.AddDifficulty(0, 0);
 
             // The initial flag forces the first elements-empty pass to take a new stage at once.
             world.isEndlessInitial = true;
