@@ -32,6 +32,7 @@ namespace Selrolor.MinisRun
             Add(new ChestRewardDataProvider(contexts));
             Add(new DailyMissionsDataProviderSystem(contexts));
             Add(new SpecialOffersDataProviderSystem(contexts));
+            Add(new TotalCurrencyDataProviderSystem(contexts));
             Add(new TrophyProgressionListDataProviderSystem(contexts));
             Add(new TrophyProgressionStateDataProviderSystem(contexts));
             Add(new WinScreenCharactersDataProviderSystem(contexts));
