@@ -169,8 +169,10 @@ namespace MinisRun.Player
         static void Screen()
         {
             foreach (GameObject root in PlayerLoop.Roots)
-                foreach (BaseDialog screen in root.GetComponentsInChildren<BaseDialog>())
+                foreach (MonoBehaviour screen in root.GetComponentsInChildren<MonoBehaviour>())
                 {
+                    if (!(screen is BaseDialog || screen is MidenoDialogControllerAbstract))
+                        continue;
                     Console.WriteLine("screen " + screen.GetType().Name + " " + PathOf(screen.transform));
                     PrintContents(screen.transform);
                 }
@@ -189,7 +191,7 @@ namespace MinisRun.Player
             if (tappable)
                 Console.WriteLine("  button " + PathOf(t));
             foreach (Transform child in t)
-                if (child.gameObject.activeSelf && child.GetComponent<BaseDialog>() == null)
+                if (child.gameObject.activeSelf && child.GetComponent<BaseDialog>() == null && child.GetComponent<MidenoDialogControllerAbstract>() == null)
                     PrintContents(child);
         }
 

@@ -33,6 +33,11 @@ namespace Selrolor.MinisRun
         {
             SceneManager.sceneLoaded -= OnSceneLoaded;
             SceneManager.sceneLoaded += OnSceneLoaded;
+            // The Mideno dialogs open on a canvas of their own, with its camera, kept for the game.
+            var midenoCanvas = new GameObject("MidenoCanvas", typeof(RectTransform), typeof(Canvas));
+            Object.DontDestroyOnLoad(midenoCanvas);
+            new GameObject("Camera", typeof(Camera)).transform.SetParent(midenoCanvas.transform, false);
+            new GameObject("DialogPanel", typeof(RectTransform)).transform.SetParent(midenoCanvas.transform, false);
             SceneManager.LoadScene(FirstScene);
         }
 

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Entitas;
+using Selrolor.MinisRun;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace MinisRun.Tests
+{
+    public class MidenoJobsTests
+    {
+        public MidenoJobsTests()
+        {
+            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+        }
+
+        // The game started as the player does; the helper keeps the dialog panel it found first,
+        // which an earlier test's reset has destroyed.
+        static void Start()
+        {
+            GameStart.Run();
+            MidenoUIHelper.Instance.dialogParent = GameObject.Find("MidenoCanvas/DialogPanel").transform;
+        }
+
+        // A second start (one run counted) goes straight to the home screen.
+        static HomeScreen StartAtHome()
+        {
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 1);
+            PlayerPrefs.Save();
+            Start();
+            return RunUntilShown<HomeScreen>(5f);
+        }
+
+        static T RunUntilShown<T>(float seconds) where T : Component
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+            {
+                T screen = UnityEngine.Object.FindObjectOfType<T>();
+                PlayerLoop.Tick();
+                if (screen != null)
+                    return screen;
+            }
+            throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
+        }
+
+        static void RunFor(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
+        static void Tap(Component dialog, string button)
+        {
+            dialog.transform.Find(button).GetComponent<MidenoGameActionButton>().OnPointerClick(new PointerEventData(EventSystem.current));
+            PlayerLoop.Tick();
+        }
+
+        // The rewards of the chest transactions made meanwhile.
+        static List<ChestRewardData> RunCollectingGifts(float seconds)
+        {
+            IGroup<StateEntity> gifts = Contexts.sharedInstance.state.GetGroup(StateMatcher.BoughtChest);
+            var seen = new HashSet<StateEntity>();
+            var rewards = new List<ChestRewardData>();
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+            {
+                foreach (StateEntity gift in gifts.GetEntities())
+                    if (seen.Add(gift))
+                        rewards.AddRange(gift.boughtChest.Chest.RewardsData);
+                PlayerLoop.Tick();
+            }
+            return rewards;
+        }
+
+        [Fact]
+        public void ACheckInGivesTheFirstDaysCoinsOnceAndIsKeptAcrossAStart()
+        {
+            StartAtHome();
+            MidenoDialogStateManage.Instance.OpenDialog(MidenoDialogEnum.CheckIn);
+            CheckInDlgController checkIn = RunUntilShown<CheckInDlgController>(1f);
+            Assert.Same(GameObject.Find("MidenoCanvas/DialogPanel").transform, checkIn.transform.parent);
+
+            // The first day's 100 coins come as a one-reward chest transaction.
+            Tap(checkIn, "allContent/content/checkinCell_0/ButtonCheckIn");
+            ChestRewardData reward = Assert.Single(RunCollectingGifts(3f));
+            Assert.Equal(GroupType.SC, reward.Group);
+            Assert.Equal(100, reward.AmountMin);
+            Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
+
+            // The next start on the same day keeps the check-in: today's cell is done and no
+            // second reward comes.
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            StartAtHome();
+            MidenoDialogStateManage.Instance.OpenDialog(MidenoDialogEnum.CheckIn);
+            checkIn = RunUntilShown<CheckInDlgController>(1f);
+            Assert.True(checkIn.transform.Find("allContent/content/checkinCell_0/alreadyCheckin").gameObject.activeSelf);
+            Tap(checkIn, "allContent/content/checkinCell_0/ButtonCheckIn");
+            Tap(checkIn, "allContent/content/checkinCell_1/ButtonCheckIn");
+            Assert.Empty(RunCollectingGifts(3f));
+            Assert.Equal(1, TTCR_CheckInManage.instance.AlreadyCheckInDay);
+        }
+
+        [Fact]
+        public void TheExplanationDialogShowsItsMessageAndCloses()
+        {
+            StartAtHome();
+            MidenoDialogStateManage.Instance.OpenDialog(MidenoDialogEnum.Explaination, new[] { "Title", "Message" });
+            ExplanationDlgController explanation = RunUntilShown<ExplanationDlgController>(1f);
+            Assert.Equal("Title", explanation.transform.Find("Title").GetComponent<Text>().text);
+            Assert.Equal("Message", explanation.transform.Find("Content").GetComponent<Text>().text);
+
+            Tap(explanation, "ButtonClose");
+            RunFor(3f);
+            Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
+            Assert.Null(UnityEngine.Object.FindObjectOfType<ExplanationDlgController>());
+        }
+
+        [Fact]
+        public void ThePreferenceBundleGoesToBillingUnpaidAndTheStoreNotAvailableExplanationShows()
+        {
+            StartAtHome();
+            MidenoDialogStateManage.Instance.FireAction(ActionEnum.TTCR_OpenPreference);
+            PreferenceDlgController preference = RunUntilShown<PreferenceDlgController>(1f);
+            Assert.Equal("XX", preference.transform.Find("ButtonBuy/Price").GetComponent<Text>().text);
+
+            Tap(preference, "ButtonBuy");
+            Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
+            ExplanationPopup popup = RunUntilShown<ExplanationPopup>(3f);
+            Assert.Contains(popup.GetComponentsInChildren<TMPro.TMP_Text>(), text => text.text == I2.Loc.ScriptLocalization.iap_not_available_title);
+            Assert.Equal(0, PlayerPrefs.GetInt("MidenoIap_PreferenceEpicChest", 0));
+        }
+
+        [Fact]
+        public void AtDeathTheUnpricedReviveOfferIsNotOfferedAndItsPurchaseStaysUnpaid()
+        {
+            Start();
+            RunUntilShown<AgeGateScreen>(5f).OnOkClicked();
+            RunUntilShown<GenderGateScreen>(5f).GenderSelected(1);
+            RunUntilShown<GDPRSelectionScreen>(5f).transform.Find("selectedButton").GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+            RunUntilShown<IngameHUD>(5f);
+
+            // The store priced no revive offer, so the death goes on to the restore offer.
+            RunUntilShown<RestorePlayerScreen>(40f);
+            Assert.False(MidenoIapHelper.CanBuyFreeReviveOffer);
+            Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
+
+            MidenoDialogStateManage.Instance.OpenDialog(MidenoDialogEnum.ReviveOffer);
+            ReviveOfferDlgController offer = RunUntilShown<ReviveOfferDlgController>(1f);
+            Tap(offer, "ButtonBuy");
+            RunFor(1f);
+            Assert.False(MidenoIapHelper.alreadyBuyFreeReviveOffer);
+        }
+    }
+}
