@@ -12,7 +12,7 @@ namespace MinisRun.Player
 {
     // The Unity player's part: starts the game at its first scene, runs frames, passes taps and keys
     // to it and prints what the screen shows. Commands, one a line: wait <seconds>, tap <path>,
-    // tap <Type>.<Method> [argument], key <KeyCode>, screen, quit.
+    // tap <Type>.<Method> [argument], tap <path of a text> <words>, key <KeyCode>, screen, quit.
     public static class Program
     {
         public static int Main()
@@ -69,7 +69,7 @@ namespace MinisRun.Player
                 GameObject target = GameObject.Find(argument);
                 if (target != null)
                     TapObject(target);
-                else if (!CallMethod(argument))
+                else if (!CallMethod(argument) && !TapWord(argument))
                 {
                     Console.WriteLine("nothing to tap: " + argument);
                     return;
@@ -81,6 +81,28 @@ namespace MinisRun.Player
                 Console.Error.WriteLine("Exception: " + cause.GetType().Name + ": " + cause.Message + "\n" + cause.StackTrace);
             }
             PlayerLoop.Tick();
+        }
+
+        // <path of a text> <words>: a tap on the middle of the last letter of those words where they
+        // first appear in the text (so "See our partners" taps the word partners after "See our").
+        static bool TapWord(string argument)
+        {
+            string[] words = argument.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            GameObject target = words.Length > 1 ? GameObject.Find(words[0]) : null;
+            TMP_Text text = target != null ? target.GetComponent<TMP_Text>() : null;
+            if (text == null)
+                return false;
+            TMP_CharacterInfo[] chars = text.textInfo.characterInfo;
+            var plain = new System.Text.StringBuilder();
+            foreach (TMP_CharacterInfo c in chars)
+                plain.Append(c.character);
+            int index = plain.ToString().IndexOf(words[1], StringComparison.Ordinal);
+            if (index < 0)
+                return false;
+            index += words[1].Length - 1;
+            Input.mousePosition = text.transform.position + (chars[index].bottomLeft + chars[index].topRight) / 2f;
+            TapObject(target);
+            return true;
         }
 
         static void TapObject(GameObject target)

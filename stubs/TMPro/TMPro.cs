@@ -193,9 +193,32 @@ namespace TMPro
 
     public static class TMP_TextUtilities
     {
-        // The index of the <link> under position, -1 for none. Nothing is drawn on a screen here,
-        // so no link is ever under a point.
-        public static int FindIntersectingLink(TMP_Text text, Vector3 position, Camera camera) => -1;
+        // The index of the <link> under position, -1 for none: the point is taken in the plain
+        // layout of textInfo, placed at the text's position (the camera is not needed for that).
+        public static int FindIntersectingLink(TMP_Text text, Vector3 position, Camera camera)
+        {
+            Vector3 local = position - text.transform.position;
+            TMP_CharacterInfo[] chars = text.textInfo.characterInfo;
+            int links = -1, start = -1, removed = 0;
+            foreach (Match tag in Regex.Matches(text.text ?? "", "<[^>]*>"))
+            {
+                int plainIndex = tag.Index - removed;
+                removed += tag.Length;
+                if (tag.Value.StartsWith("<link"))
+                {
+                    links++;
+                    start = plainIndex;
+                }
+                else if (tag.Value == "</link>" && start >= 0)
+                {
+                    for (int i = start; i < plainIndex && i < chars.Length; i++)
+                        if (local.x >= chars[i].bottomLeft.x && local.x <= chars[i].topRight.x && local.y >= chars[i].bottomLeft.y && local.y <= chars[i].topRight.y)
+                            return links;
+                    start = -1;
+                }
+            }
+            return -1;
+        }
     }
 
     public class FastAction<A>

@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using Selrolor.MinisRun;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace MinisRun.Tests
+{
+    // The jobs of the first launch, each started as the player starts the game on a fresh data
+    // folder.
+    public class FirstLaunchJobsTests
+    {
+        public FirstLaunchJobsTests()
+        {
+            Start();
+        }
+
+        static void Start()
+        {
+            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            GameStart.Run();
+        }
+
+        static T RunUntilShown<T>(float seconds) where T : Component
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+            {
+                T shown = UnityEngine.Object.FindObjectOfType<T>();
+                PlayerLoop.Tick();
+                if (shown != null)
+                    return shown;
+            }
+            throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
+        }
+
+        static void RunFor(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
+        static void Tap(Component screen, string path)
+        {
+            var eventData = new PointerEventData(EventSystem.current);
+            Transform target = screen.transform.Find(path);
+            foreach (IPointerClickHandler handler in target.gameObject.GetComponents<IPointerClickHandler>())
+                handler.OnPointerClick(eventData);
+            PlayerLoop.Tick();
+        }
+
+        static GDPRSelectionScreen PassAgeAndGenderGates()
+        {
+            RunUntilShown<AgeGateScreen>(5f).OnOkClicked();
+            RunUntilShown<GenderGateScreen>(5f).GenderSelected(1);
+            return RunUntilShown<GDPRSelectionScreen>(5f);
+        }
+
+        static string StoredProviders => PlayerPrefs.GetString("VALVATOR.GdprConsentProviders", null);
+
+        [Fact]
+        public void BootShowsTheSplashThenTheFirstRunWithTheGatesAndLaterTheHomeScreen()
+        {
+            PlayerLoop.Tick();
+            Assert.IsType<SplashScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+
+            RunUntilShown<AgeGateScreen>(5f);
+            Assert.IsType<IngameHUD>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+
+            // A counted run, as the intro run saves it: the next start goes home.
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 1);
+            PlayerPrefs.Save();
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            GameStart.Run();
+            Assert.Same(RunUntilShown<HomeScreen>(5f), Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<InitialStartScene>());
+        }
+
+        [Fact]
+        public void TheAgeGateRefusesThePlaceholderAndSendsAChosenYear()
+        {
+            AgeGateScreen ageGate = RunUntilShown<AgeGateScreen>(5f);
+            // The column as the editor lays it out, the "----" placeholder in the middle.
+            Transform years = ageGate.transform.Find("Years");
+            for (int i = 0; i < years.childCount; i++)
+                years.GetChild(i).localPosition = Vector3.up * (3 - i) * 100f;
+            RunFor(0.1f);
+
+            Assert.False(ageGate.IsAgeSelected);
+            ageGate.OnOkClicked();
+            RunFor(0.5f);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<GenderGateScreen>());
+            Assert.False(PlayerPrefs.HasKey("VALVATOR.BirthYear"));
+
+            // Scrolled one year down, 1999 is in the middle and is sent on.
+            years.localPosition = Vector3.up * 100f;
+            RunFor(0.1f);
+            ageGate.OnOkClicked();
+            RunUntilShown<GenderGateScreen>(5f);
+            Assert.Equal(1999, PlayerPrefs.GetInt("VALVATOR.BirthYear"));
+        }
+
+        [Fact]
+        public void TheGenderGateTakesTheChoiceAndMovesOnToGdpr()
+        {
+            RunUntilShown<AgeGateScreen>(5f).OnOkClicked();
+            Assert.False(PlayerPrefs.HasKey("VALVATOR.Gender"));
+            RunUntilShown<GenderGateScreen>(5f).GenderSelected(2);
+
+            RunUntilShown<GDPRSelectionScreen>(5f);
+            Assert.Equal(2, PlayerPrefs.GetInt("VALVATOR.Gender"));
+        }
+
+        [Fact]
+        public void GdprDeclineAndTheProvidersChoicesAreStored()
+        {
+            Tap(PassAgeAndGenderGates(), "declinedButton");
+            Assert.Contains("\"consentProvided\":false", StoredProviders);
+            RunUntilShown<IntroController>(5f);
+
+            // A fresh start; the partners link leads to the per-partner list.
+            Start();
+            GDPRSelectionScreen gdpr = PassAgeAndGenderGates();
+            TMP_Text description = gdpr.transform.Find("descriptionText").GetComponent<TMP_Text>();
+            TMP_CharacterInfo link = description.textInfo.characterInfo[description.textInfo.characterCount - 1];
+            Input.mousePosition = description.transform.position + (link.bottomLeft + link.topRight) / 2f;
+            gdpr.OnPointerDown(new PointerEventData(EventSystem.current));
+            GDPRProvidersSelectionScreen providers = RunUntilShown<GDPRProvidersSelectionScreen>(5f);
+            Toggle toggle = providers.GetComponentInChildren<GDPRToggleItem>().transform.Find("toggle").GetComponent<Toggle>();
+            AdProvider provider = Contexts.sharedInstance.state.valvaTorEntity.valvaTorGdprAdProviders.providers[0];
+
+            Tap(providers, "selectAllButton");
+            Assert.True(toggle.isOn && provider.IsConsentProvided);
+            Tap(providers, "unSelectAllButton");
+            Assert.False(toggle.isOn || provider.IsConsentProvided);
+            Tap(providers, "parentForToggles/ToggleTemplate(Clone)/toggle");
+            Assert.True(toggle.isOn && provider.IsConsentProvided);
+            Assert.Null(StoredProviders);
+
+            Tap(providers, "submitButton");
+            Assert.Contains("\"consentProvided\":true", StoredProviders);
+        }
+
+        [Fact]
+        public void ANewUserWithNoRemoteStateGetsNoRestoreChoice()
+        {
+            Tap(PassAgeAndGenderGates(), "selectedButton");
+            var scene = UnityEngine.Object.FindObjectOfType<InitialStartScene>();
+            for (int frame = 0; frame < 10; frame++)
+            {
+                Assert.False(scene.transform.Find("RestoreScreen").gameObject.activeSelf);
+                Assert.False(scene.transform.Find("RestoreConfirmPopup").gameObject.activeSelf);
+                PlayerLoop.Tick();
+            }
+            Assert.Equal(200, Contexts.sharedInstance.state.valvaTorEntity.remoteUserState.ResponseCode);
+            Assert.True(scene.IntroController.transform.Find("Intro").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void TheIntroPlaysThenTheInitialStartSceneUnloadsAndTheRunGoesOn()
+        {
+            Tap(PassAgeAndGenderGates(), "selectedButton");
+            Transform intro = RunUntilShown<InitialStartScene>(1f).IntroController.transform.Find("Intro");
+            RunFor(0.1f);
+            Assert.True(intro.gameObject.activeInHierarchy);
+
+            RunFor(1.5f);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<InitialStartScene>());
+            Assert.Same(UnityEngine.Object.FindObjectOfType<IngameHUD>(), Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+        }
+    }
+}
