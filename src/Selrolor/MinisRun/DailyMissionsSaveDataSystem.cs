@@ -524,7 +524,7 @@ public class DailyMissionsSaveDataSystem : ReactiveSystem<StateEntity>, IInitial
         {
             StateEntity localNotification = stateContext.CreateEntity();
             localNotification.isLocalNotification = true;
-            localNotification.ReplaceLocalNotificationDailyMissionsRefresh((long)totalSecondsToWait);
+            localNotification.ReplaceLocalNotificationDailyMissionsRefresh((long)(totalSecondsToWait * 1000));
         }
     }
 

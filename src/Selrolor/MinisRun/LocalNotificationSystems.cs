@@ -2,7 +2,7 @@ namespace Selrolor.MinisRun
 {
     /// <summary>
     /// Local notifications. The systems that reschedule a reminder ask for the old one to be
-    /// cancelled first, so the cancel system comes after them.
+    /// cancelled first, so the cancel system comes after them, and the schedule system last.
     /// </summary>
     public class LocalNotificationSystems : Feature
     {
@@ -12,6 +12,7 @@ namespace Selrolor.MinisRun
             Add(new LocalNotificationDailyMissionsRefreshSystem(contexts));
             Add(new LocalNotificationBackToGameSystem(contexts));
             Add(new LocalNotificationCancelSystem(contexts));
+            Add(new LocalNotificationScheduleSystem(contexts));
         }
     }
 }

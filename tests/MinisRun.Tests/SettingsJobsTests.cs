@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using DarkTonic.MasterAudio;
+using Entitas;
+using Net.Agasper;
+using Selrolor.MinisRun;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using VALVATOR;
+using Xunit;
+
+namespace MinisRun.Tests
+{
+    public class SettingsJobsTests
+    {
+        public SettingsJobsTests()
+        {
+            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
+            // Two runs played: the game starts at home and its reminders and push settings are on.
+            PlayerLoop.Reset();
+            PlayerPrefs.SetInt("EndlessRunCount", 2);
+            Start();
+        }
+
+        static void Start()
+        {
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            GameStart.Run();
+            RunUntilShown<HomeScreen>(5f);
+        }
+
+        static T RunUntilShown<T>(float seconds) where T : Component
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+            {
+                T screen = UnityEngine.Object.FindObjectOfType<T>();
+                PlayerLoop.Tick();
+                if (screen != null)
+                    return screen;
+            }
+            throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
+        }
+
+        // A button wired in the editor to a method: the click, then the frames that handle it.
+        static void Tap(Action click)
+        {
+            click();
+            RunFor(0.5f);
+        }
+
+        static void Tap(Component screen, string button)
+        {
+            screen.transform.Find(button).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+            RunFor(0.5f);
+        }
+
+        static void Key(KeyCode key)
+        {
+            Input.PressKey(key);
+            RunFor(0.5f);
+        }
+
+        static void RunFor(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
+        static SettingsScreen OpenSettings()
+        {
+            Tap(RunUntilShown<HomeScreen>(1f).OnSettingsButton);
+            return RunUntilShown<SettingsScreen>(1f);
+        }
+
+        static bool Saved(string name) => Contexts.sharedInstance.state.GetEntitiesWithName(name).SingleEntity().boolean.Value;
+
+        static bool Shows(SettingsScreen settings, string toggle) => settings.transform.Find(toggle + "/On").gameObject.activeSelf;
+
+        [Fact]
+        public void SoundAndMusicSwitchedOffInTheSettingsStayOffAfterARestart()
+        {
+            SettingsScreen settings = OpenSettings();
+            Tap(settings.GetComponentInChildren<ToggleSoundsButton>().OnToggleSounds);
+            Tap(settings.GetComponentInChildren<ToggleMusicButton>().OnToggleMusic);
+            Assert.True(PersistentAudioSettings.MixerMuted);
+            Assert.True(PersistentAudioSettings.MusicMuted);
+            Assert.False(Shows(settings, "SoundsButton"));
+            Assert.False(Shows(settings, "MusicButton"));
+
+            Start();
+            settings = OpenSettings();
+            Assert.False(Saved("Sounds"));
+            Assert.False(Saved("Music"));
+            Assert.False(Shows(settings, "SoundsButton"));
+            Assert.False(Shows(settings, "MusicButton"));
+        }
+
+        [Fact]
+        public void PushNotificationsSwitchedOffReachTheSdkAndAreSaved()
+        {
+            SettingsScreen settings = OpenSettings();
+            Tap(settings.GetComponentInChildren<TogglePushNotificationsButton>().OnToggleNotifications);
+            Assert.False(Shows(settings, "NotificationsButton"));
+
+            Start();
+            settings = OpenSettings();
+            Assert.False(Saved("PushNotificationEnabled"));
+            Assert.False(Shows(settings, "NotificationsButton"));
+        }
+
+        [Fact]
+        public void TheContactButtonOpensItsAddressAndThePrivacyPagesLeadBackToEachOther()
+        {
+            TextWriter stdout = Console.Out;
+            var printed = new StringWriter();
+            Console.SetOut(printed);
+            try
+            {
+                Tap(OpenSettings().OnContactsClicked);
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+            }
+            Assert.Equal("OpenURL " + Contexts.sharedInstance.state.balancingDataEntity.privacyAndLegacyBalancingData.Data.Contactadressandroid,
+                printed.ToString().Trim());
+
+            Tap(UnityEngine.Object.FindObjectOfType<SettingsScreen>().OnPrivacyAndLegalClicked);
+            Tap(RunUntilShown<PrivacyAndLegalPopup>(1f), "ePrivacyButton");
+            RunUntilShown<EPrivacyPopup>(1f);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<PrivacyAndLegalPopup>());
+
+            // Back closes each page and goes to the one it was opened from.
+            Key(KeyCode.Escape);
+            RunUntilShown<PrivacyAndLegalPopup>(1f);
+            Key(KeyCode.Escape);
+            RunUntilShown<SettingsScreen>(1f);
+        }
+
+        [Fact]
+        public void BackOnTheHomeScreenAsksToQuitAndOnlyTheConfirmationQuits()
+        {
+            Key(KeyCode.Escape);
+            Tap(RunUntilShown<QuitPopup>(1f).OnNoPressed);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<QuitPopup>());
+            Assert.False(PlayerLoop.QuitRequested);
+
+            Key(KeyCode.Escape);
+            Tap(RunUntilShown<QuitPopup>(1f).OnYesPressed);
+            Assert.True(PlayerLoop.QuitRequested);
+        }
+
+        [Fact]
+        public void TheBackToGameRemindersAreScheduledAtTheStartAndRescheduledOnLeavingTheHomeScreen()
+        {
+            int[] reminders = { LocalNotificationHelper.GetLocalNotificationId(LocalNotificationType.BackToGame, 0), LocalNotificationHelper.GetLocalNotificationId(LocalNotificationType.BackToGame, 1) };
+            foreach (int id in reminders)
+                Assert.True(LocalNotification.Scheduled.ContainsKey(id));
+
+            LocalNotification.CancelNotification(reminders[0]);
+            Tap(RunUntilShown<HomeScreen>(1f).OnEndlessButton);
+            RunUntilShown<IngameHUD>(5f);
+            Assert.Equal("Talking Tom Candy Run: Your candy is waiting for you!", LocalNotification.Scheduled[reminders[0]]);
+        }
+
+        [Fact]
+        public void SettingsReachTheLocalUserStateAndComeBackFromPlayerPrefsAfterARestart()
+        {
+            SettingsScreen settings = OpenSettings();
+            Tap(settings.GetComponentInChildren<ToggleMusicButton>().OnToggleMusic);
+            Assert.False(Contexts.sharedInstance.state.localUserStateEntity.localUserState.StateData.Music);
+            Assert.Equal(0, PlayerPrefs.GetInt("Music", 1));
+
+            Start();
+            Assert.False(Contexts.sharedInstance.state.localUserStateEntity.localUserState.StateData.Music);
+            Assert.True(Contexts.sharedInstance.state.localUserStateEntity.localUserState.StateData.Sounds);
+        }
+    }
+}
