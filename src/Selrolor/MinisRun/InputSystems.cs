@@ -12,9 +12,10 @@ namespace Selrolor.MinisRun
             Add(new HUDGoBackSystem(contexts));
 
             Add(new HomeScreenInputSystem(contexts));
+            // Each notifier follows its screen's input, which creates the selection it turns into
+            // a save request.
             Add(new CharacterSelectInputSystem(contexts));
-            // The notifier follows the companion screen input, which creates the selection it
-            // turns into a save request.
+            Add(new CharacterSelectedNotifierSystem(contexts));
             Add(new CompanionSelectInputSystem(contexts));
             Add(new CompanionSelectedNotifierSystem(contexts));
             Add(new ChestRevealScreenInputSystem(contexts));

@@ -77,6 +77,7 @@ namespace Selrolor.MinisRun
             for (int i = 0; i < trophyLevels.Count; i++)
             {
                 Button landButton = Instantiate(landButtonPrefab, landsContainer);
+                landButton.name = "Land" + i;
                 landButton.transform.localScale = Vector3.one;
 
                 TextMeshProUGUI nameText = landButton.GetComponentInChildren<TextMeshProUGUI>();

@@ -17,15 +17,17 @@ namespace Selrolor.MinisRun
         protected override Systems createSystems(Contexts contexts)
         {
             // Order matters: the session and the balancing data come before the services and the
-            // state systems that read them at initialization; a refresh asks for data before the
-            // providers in ViewSystems answer it and before the answers are handed to the screens.
+            // state systems that read them at initialization; the selection logs read the previous
+            // selection before the state systems save the new one; a refresh asks for data before
+            // the providers in ViewSystems answer it and before the answers are handed to the
+            // screens.
             return new Feature("Systems")
                 .Add(new InputSystems(contexts))
                 .Add(new SessionInitializeSystem(contexts))
                 .Add(new BalancingDataSystems(contexts))
                 .Add(new VALVATORSystem(contexts))
-                .Add(new StateSystems(contexts))
                 .Add(new LogOutgameSystems(contexts))
+                .Add(new StateSystems(contexts))
                 .Add(new LogRouterSystems(contexts))
                 .Add(new UIEventSystems(contexts))
                 .Add(new AsyncLoadSystem(contexts))

@@ -31,6 +31,7 @@ namespace Selrolor.MinisRun
             Add(new ChestListDataProviderSystem(contexts));
             Add(new ChestRewardDataProvider(contexts));
             Add(new DailyMissionsDataProviderSystem(contexts));
+            Add(new HighScoreDataProviderSystem(contexts));
             Add(new SpecialOffersDataProviderSystem(contexts));
             Add(new TotalCurrencyDataProviderSystem(contexts));
             Add(new TrophyProgressionListDataProviderSystem(contexts));
