@@ -33,6 +33,8 @@ namespace Selrolor.MinisRun
 
             Add(new RestorePlayerInputSystem(contexts));
             Add(new RelayPlayerInputSystem(contexts));
+            Add(new PlayerReviveSystem(contexts));
+            Add(new PlayerResurrectSystem(contexts));
             Add(new PlayGameMusicSystem(contexts));
         }
     }

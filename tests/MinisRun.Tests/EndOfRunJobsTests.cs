@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Linq;
+using Entitas;
+using Selrolor.MinisRun;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace MinisRun.Tests
+{
+    public class EndOfRunJobsTests
+    {
+        public EndOfRunJobsTests()
+        {
+            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+        }
+
+        // An endless run started from the home screen, as after the first launch.
+        static void StartEndlessRun()
+        {
+            GameStart.Run();
+            PlayerLoop.Tick();
+            SceneManager.LoadScene("homeScreen");
+            RunFor(0.5f);
+            ((HomeScreen)Contexts.sharedInstance.uI.uIEntity.hUD.hud).OnEndlessButton();
+            RunFor(1f);
+        }
+
+        static T Shown<T>(float seconds) where T : BaseDialog
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+            {
+                T screen = UnityEngine.Object.FindObjectOfType<T>();
+                PlayerLoop.Tick();
+                if (screen != null && screen.gameObject.activeInHierarchy)
+                    return screen;
+            }
+            throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
+        }
+
+        static void RunFor(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
+        static void Tap(Component screen, string button)
+        {
+            screen.transform.Find(button).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+            RunFor(0.5f);
+        }
+
+        static void RunUntil(Func<bool> condition, float seconds)
+        {
+            for (float t = 0; !condition(); t += PlayerLoop.FrameTime)
+            {
+                if (t > seconds)
+                    throw new Xunit.Sdk.XunitException("not within " + seconds + " s");
+                PlayerLoop.Tick();
+            }
+        }
+
+        static string[] Texts(Component screen)
+        {
+            return screen.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).Where(t => t != "").ToArray();
+        }
+
+        static StateEntity Saved(string name)
+        {
+            return Contexts.sharedInstance.state.GetEntitiesWithName(name).SingleEntity();
+        }
+
+        [Fact]
+        public void TheEndlessResultShowsScoreAndCoinsSavesTheHighScoreAndItsButtonsReplayOrGoHome()
+        {
+            StartEndlessRun();
+            GameEntity world = Contexts.sharedInstance.game.worldEntity;
+            world.ReplaceScore(1234);
+            world.ReplaceCoins(56);
+
+            SROptions.Current.FinishEndless();
+            EndlessWinScreen result = Shown<EndlessWinScreen>(5f);
+            RunFor(3f);
+            Assert.Equal(new[] { "56", "1 234" }, Texts(result));
+            Assert.Equal(1234, Saved("EndlessHighScore").integer.Amount);
+
+            Tap(result, "nextButton");
+            RunFor(1f);
+            Assert.IsType<IngameHUD>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+            Assert.Equal(0, Contexts.sharedInstance.game.worldEntity.score.Value);
+
+            SROptions.Current.FinishEndless();
+            Tap(Shown<EndlessWinScreen>(5f), "replayButton");
+            RunFor(1f);
+            Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+            Assert.Equal("1 234", UnityEngine.Object.FindObjectOfType<HomeScreen>().transform.Find("highScoreText").GetComponent<TextMeshProUGUI>().text);
+        }
+
+        [Fact]
+        public void TheReviveOfferBringsTheHeroBackForAVideoOrHardCurrencyAndIsRefusedWithout()
+        {
+            StartEndlessRun();
+            GameEntity player = Contexts.sharedInstance.game.playerEntity;
+
+            // No platforms are built here, so the hero keeps falling under the map. First a video.
+            RestorePlayerScreen offer = Shown<RestorePlayerScreen>(20f);
+            Assert.False(offer.transform.Find("payButton").gameObject.activeSelf);
+            Tap(offer, "freeButton");
+            RunUntil(() => !player.isDead, 2f);
+            Assert.Equal(SettingsService.SettingsSO.PlayerCameraOffset.y, player.view.gameObject.transform.localPosition.y, 1);
+            Assert.False(offer.gameObject.activeInHierarchy);
+
+            // The one video of a play is used: 10 diamonds pay the next revive.
+            offer = Shown<RestorePlayerScreen>(20f);
+            Assert.False(offer.transform.Find("freeButton").gameObject.activeSelf);
+            Tap(offer, "payButton");
+            RunUntil(() => !player.isDead, 2f);
+            Assert.Equal(0, Saved("HardCurrency").integer.Amount);
+
+            // The third costs 20, which the player lacks: the hero stays dead.
+            offer = Shown<RestorePlayerScreen>(20f);
+            Tap(offer, "payButton");
+            RunFor(2f);
+            Assert.True(player.isDead);
+        }
+    }
+}
