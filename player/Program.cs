@@ -15,9 +15,13 @@ namespace MinisRun.Player
     // tap <Type>.<Method> [argument], tap <path of a text> <words>, key <KeyCode>, screen, quit.
     public static class Program
     {
-        public static int Main()
+        public static int Main(string[] args)
         {
-            GameStart.Run();
+            // The first argument, if any, names the scene to start at instead of the first one.
+            if (args.Length > 0)
+                GameStart.Run(args[0]);
+            else
+                GameStart.Run();
             PlayerLoop.Tick();
             Console.WriteLine("MinisRun started");
             string line;

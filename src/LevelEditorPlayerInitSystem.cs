@@ -47,6 +47,8 @@ public class LevelEditorPlayerInitSystem : IInitializeSystem
         character1.AddSetupAbility(selectedCharacter);
         character1.AddPlayedCharacters(new List<int>() { selectedCharacter });
         character1.AddCurrentCharacterId(selectedCharacter);
+        string characterAbilityName = stateContext.balancingDataEntity.abilitiesBalancingData.Names[DataProviderHelper.GetCharData(selectedCharacter).Ability.ABILITYTYPE];
+        character1.ReplaceCurrentCharacterAbiltyName(characterAbilityName);
 
         var upgradeEntities = stateContext.GetEntitiesWithName("CharUpgradeData" + selectedCharacter);
         float currentStamina = settings.StartingStamina;

@@ -18,6 +18,7 @@ namespace Selrolor.MinisRun
         private const string HomeScene = "homeScreen";
         private const string IngameScene = "ingame";
         private const string InitialStartSceneName = "initialStart";
+        public const string LevelEditorTestingScene = "levelEditorTesting";
 
         private static readonly Dictionary<string, Type> sceneHUDs = new Dictionary<string, Type>
         {
@@ -29,7 +30,7 @@ namespace Selrolor.MinisRun
             { "landsCollection", typeof(LevelCollectionScreen) }
         };
 
-        public static void Run()
+        public static void Run(string sceneName = FirstScene)
         {
             SceneManager.sceneLoaded -= OnSceneLoaded;
             SceneManager.sceneLoaded += OnSceneLoaded;
@@ -38,7 +39,7 @@ namespace Selrolor.MinisRun
             Object.DontDestroyOnLoad(midenoCanvas);
             new GameObject("Camera", typeof(Camera)).transform.SetParent(midenoCanvas.transform, false);
             new GameObject("DialogPanel", typeof(RectTransform)).transform.SetParent(midenoCanvas.transform, false);
-            SceneManager.LoadScene(FirstScene);
+            SceneManager.LoadScene(sceneName);
         }
 
         private static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
@@ -46,6 +47,23 @@ namespace Selrolor.MinisRun
             if (scene.name == InitialStartSceneName)
             {
                 Object.Instantiate(Resources.Load<InitialStartScene>("UI/InitialStartScene")).name = "InitialStartScene";
+                return;
+            }
+
+            if (scene.name == LevelEditorTestingScene)
+            {
+                // The level editor's test scene is entered from the running game: the balancing
+                // and saved data that the splash scene's systems load are there before it starts.
+                Contexts contexts = Contexts.sharedInstance;
+                Entitas.Systems gameState = new Feature("Systems")
+                    .Add(new SessionInitializeSystem(contexts))
+                    .Add(new BalancingDataSystems(contexts))
+                    .Add(new StateSystems(contexts));
+                gameState.Initialize();
+                gameState.Execute();
+                gameState.TearDown();
+                CreateCameraRig();
+                new GameObject("GameController", typeof(LevelEditorTestingController));
                 return;
             }
 
@@ -57,10 +75,7 @@ namespace Selrolor.MinisRun
 
             if (scene.name == IngameScene)
             {
-                // The systems move the camera's parent along the run.
-                var cameraRig = new GameObject("CameraRig");
-                new GameObject("Main Camera", typeof(Camera)).transform.SetParent(cameraRig.transform, false);
-                Object.Instantiate(Resources.Load<bgParallaxBehaviour>("Ingame/Background"), cameraRig.transform).name = "Background";
+                CreateCameraRig();
                 new GameObject("GameController", typeof(IngameController));
             }
             else
@@ -84,6 +99,14 @@ namespace Selrolor.MinisRun
             {
                 SceneManager.LoadScene(InitialStartSceneName, LoadSceneMode.Additive);
             }
+        }
+
+        private static void CreateCameraRig()
+        {
+            // The systems move the camera's parent along the run.
+            var cameraRig = new GameObject("CameraRig");
+            new GameObject("Main Camera", typeof(Camera)).transform.SetParent(cameraRig.transform, false);
+            Object.Instantiate(Resources.Load<bgParallaxBehaviour>("Ingame/Background"), cameraRig.transform).name = "Background";
         }
 
         private static void CreateCanvas(Type hudType)

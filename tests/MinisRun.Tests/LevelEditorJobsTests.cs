@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using Selrolor.MinisRun;
+using UnityEngine;
+using Xunit;
+
+namespace MinisRun.Tests
+{
+    public class LevelEditorJobsTests
+    {
+        public LevelEditorJobsTests()
+        {
+            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            // What the level editor hands to its test scene before starting it.
+            PlayerPrefs.SetString("TestLevel", "LevelEditorTest");
+            PlayerPrefs.SetString("TestingSettings", "{\"worldSpeed\":10,\"godMode\":false,\"endlessParts\":[]}");
+            GameStart.Run(GameStart.LevelEditorTestingScene);
+            PlayerLoop.Tick();
+        }
+
+        static void RunFor(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
+        [Fact]
+        public void TheLevelEditorSceneRunsTheNamedLevelWithGodModeFirstAndLoopsIt()
+        {
+            GameContext game = Contexts.sharedInstance.game;
+            GameEntity world = game.worldEntity;
+            Assert.False(PlayerPrefs.HasKey("TestLevel"));
+            Assert.Equal(10, world.missionData.MissionData.Worldspeed);
+            Assert.Contains(game.GetGroup(GameMatcher.Position).GetEntities(), e => e.hasAsset && e.asset.name == "LevelElements/Platform" && e.position.Value.x == -7.8f);
+            Assert.True(game.playerEntity.isGodMode);
+
+            // The settings ask for no god mode: it ends after the first two seconds. Once the level
+            // is all spawned, a copy of it is queued 30 past the distance run.
+            float distance = 0f;
+            for (float t = 0; t < 2.5f && world.world.levelElements.Count < 19; t += PlayerLoop.FrameTime)
+            {
+                distance = world.world.Distance;
+                PlayerLoop.Tick();
+            }
+            Assert.Equal(19, world.world.levelElements.Count);
+            Assert.Equal(distance + 30f - 7.8f, world.world.levelElements.Min(e => e.Position.x), 2);
+            RunFor(2.5f);
+            Assert.False(game.playerEntity.isGodMode);
+        }
+
+        [Fact]
+        public void TheDebugPanelsActivateAbilityStartsTheHerosAbility()
+        {
+            RunFor(1f);
+            GameEntity player = Contexts.sharedInstance.game.playerEntity;
+            Assert.False(player.isAbilityRun);
+
+            SROptions.Current.ActivateAbility();
+            PlayerLoop.Tick();
+
+            Assert.True(player.isAbilityRun);
+            Assert.True(player.invulnerability.TimeLeft > 0f);
+            Assert.Equal(1, player.endlessAbilityCollectionDictionary.Map[player.currentCharacterAbiltyName.AbilityName]);
+        }
+    }
+}
