@@ -52,6 +52,8 @@ public sealed class AddViewSystem : ReactiveSystem<GameEntity>
         }
 
         GameObject go = Object.Instantiate(asset);
+        if (e.isCameraAttached)
+            go.transform.SetParent(Camera.main.transform.parent);
         e.AddView(go);
         go.Link(e, gameContext);
         e.LinkViewComponents(go);

@@ -14,6 +14,7 @@ namespace Selrolor.MinisRun
             Add(new RaccoonCollectibleAnimationSystem(contexts));
             Add(new RaccoonCollectibleOnDestroySystem(contexts));
 
+            Add(new PlayerCollectSystem(contexts));
             Add(new PlayCollectSoundSystem(contexts));
             Add(new ShowGainedScoreSystem(contexts));
         }
