@@ -60,7 +60,6 @@ public sealed class AddPoolableViewSystem : ReactiveSystem<GameEntity>, IInitial
                 // container's world position.
                 go.transform.SetParent(poolableContainer, false);
                 go.Link(e, gameContext);
-            e.LinkViewComponents(go);
                 e.LinkViewComponents(go);
             }
         }
