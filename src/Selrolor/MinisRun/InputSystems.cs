@@ -20,6 +20,7 @@ namespace Selrolor.MinisRun
             Add(new CompanionSelectedNotifierSystem(contexts));
             Add(new ChestRevealScreenInputSystem(contexts));
             Add(new ResultScreenInputSystem(contexts));
+            Add(new ShopScreenInputSystem(contexts));
             Add(new SettingsScreenInputSystem(contexts));
             Add(new SettingsFooterInputSystem(contexts));
             Add(new TogglePushNotificationSystem(contexts));

@@ -30,6 +30,8 @@ namespace Selrolor.MinisRun
             Add(new CompSingleDataProviderSystem(contexts));
             Add(new ChestListDataProviderSystem(contexts));
             Add(new ChestRewardDataProvider(contexts));
+            Add(new ShopIAPsListDataProviderSystem(contexts));
+            Add(new ShopSoftCurrencyPacksDataProviderSystem(contexts));
             Add(new DailyMissionsDataProviderSystem(contexts));
             Add(new HighScoreDataProviderSystem(contexts));
             Add(new SpecialOffersDataProviderSystem(contexts));

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Linq;
+using Entitas;
+using Selrolor.MinisRun;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace MinisRun.Tests
+{
+    public class ShopJobsTests
+    {
+        public ShopJobsTests()
+        {
+            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+        }
+
+        // A start of the game that goes home after the splash frame.
+        static HomeScreen StartAtHome()
+        {
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            GameStart.Run();
+            PlayerLoop.Tick();
+            SceneManager.LoadScene("homeScreen");
+            RunFor(0.5f);
+            return Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+        }
+
+        static void RunFor(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
+        static void Tap(Component button)
+        {
+            button.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+            RunFor(0.5f);
+        }
+
+        static ShopScreen OpenShop(HomeScreen home)
+        {
+            home.OnChestButton();
+            RunFor(0.5f);
+            return Assert.IsType<ShopScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+        }
+
+        static int Saved(string name)
+        {
+            return Contexts.sharedInstance.state.GetEntitiesWithName(name).SingleEntity().integer.Amount;
+        }
+
+        static FreeChest TheFreeChest()
+        {
+            return Contexts.sharedInstance.state.GetEntities(StateMatcher.FreeChest).Single().freeChest;
+        }
+
+        [Fact]
+        public void TheFreeChestWaitStartsOnTheFirstShopVisitAndItOpensOnceItsTimeHasCome()
+        {
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            OpenShop(StartAtHome());
+
+            // The shipped free chest waits 60 s after the first visit; the time is saved.
+            Assert.True(TheFreeChest().IsLocked);
+            Assert.InRange(TheFreeChest().UnlockTime, before.AddSeconds(60), DateTime.Now.AddSeconds(61));
+            Assert.Equal(1, PlayerPrefs.GetInt("FreeChestInitialData"));
+            Assert.Equal(TheFreeChest().UnlockTime, DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("FreeChestData"))));
+
+            // A later start, by the splash screen, after the saved time: the chest is ready.
+            PlayerPrefs.SetString("FreeChestData", DateTime.Now.AddSeconds(-5).ToBinary().ToString());
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 1);
+            PlayerPrefs.Save();
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            GameStart.Run();
+            RunFor(3f);
+            Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+            Assert.False(TheFreeChest().IsLocked);
+        }
+
+        [Fact]
+        public void TheShopListsTheShippedCoinPacksAndSellsOneForDiamondsOnlyWhileThereAreEnough()
+        {
+            ShopScreen shop = OpenShop(StartAtHome());
+            Transform coins = shop.transform.Find("Content/SoftCurrency");
+            Button[] packs = coins.GetComponentsInChildren<Button>();
+            Assert.Equal("10", coins.GetComponentsInChildren<TextMeshProUGUI>().First().text);
+            Assert.Equal(500, Saved("Coins"));
+            Assert.Equal(10, Saved("HardCurrency"));
+
+            // The small pack: 1000 coins for 10 diamonds.
+            Tap(packs[0]);
+            Assert.Equal(1500, Saved("Coins"));
+            Assert.Equal(0, Saved("HardCurrency"));
+            Assert.Equal(1500, PlayerPrefs.GetInt("Coins"));
+
+            // No diamonds left: refused, nothing changes.
+            Tap(packs[0]);
+            Assert.Equal(1500, Saved("Coins"));
+            Assert.Equal(0, Saved("HardCurrency"));
+        }
+
+        [Fact]
+        public void TheDailyMissionsScreenShowsTodaysThreeMissionsWithTheirProgress()
+        {
+            StartAtHome().OnDailyMissionsButton();
+            RunFor(0.5f);
+            var screen = Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+
+            DailyMissionsCollection dealt = Contexts.sharedInstance.state.GetEntitiesWithName(DailyMissionsSaveDataSystem.dailyMissionKey)
+                .SingleEntity().dailyMissionsCollection.Collection;
+            string[] texts = screen.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).ToArray();
+            Assert.Equal(3, dealt.DailyMissions.Length);
+            foreach (DailyMissionData mission in dealt.DailyMissions)
+                Assert.Contains("0/" + NumbersHelper.GetNumberSplitedBySpaces(mission.MissionData.Dailymissiongoal), texts);
+        }
+    }
+}
