@@ -28,6 +28,15 @@ namespace Selrolor.MinisRun
             tutorial.isTutorial = true;
             tutorial.AddTutorialTriggersList(steps.SelectMany(step => new[] { step.EnableTrigger, step.DisableTrigger }).Where(trigger => trigger != null).Distinct().ToList());
             tutorial.AddTutorialPossibleGroups(steps.GroupBy(step => step.GroupId).ToDictionary(group => group.Key, group => group.ToList()));
+            foreach (var step in steps)
+            {
+                foreach (var trigger in new[] { step.EnableTrigger, step.DisableTrigger }.Where(trigger => trigger != null))
+                {
+                    trigger.Step = step;
+                    trigger.IsEnabled = true;
+                }
+            }
+
             tutorial.isTutorialInitialized = true;
         }
     }

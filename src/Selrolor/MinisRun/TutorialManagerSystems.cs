@@ -14,6 +14,7 @@ namespace Selrolor.MinisRun
             Add(new TutorialTriggerEndlessScreenDoneSystem(contexts));
             Add(new TutorialNotifyTriggersChangeSystem(contexts));
             Add(new TutorialSkipStepSystem(contexts));
+            Add(new TutorialEnableStepSystem(contexts));
 
             Add(new TutorialFindTargetSystem(contexts));
             Add(new TutorialSafetyDisableStepSystem(contexts));
