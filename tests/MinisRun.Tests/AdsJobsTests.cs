@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Entitas;
+using Selrolor.MinisRun;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace MinisRun.Tests
+{
+    public class AdsJobsTests
+    {
+        public AdsJobsTests()
+        {
+            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+        }
+
+        // A start of the game that goes home after the splash frame.
+        static HomeScreen StartAtHome()
+        {
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            GameStart.Run();
+            PlayerLoop.Tick();
+            SceneManager.LoadScene("homeScreen");
+            RunFor(0.5f);
+            return Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+        }
+
+        // A later start of the game, by the splash screen, after enough runs to end the tutorial.
+        static List<string> StartAtHomeAfterTheTutorial(bool paidUser)
+        {
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 7);
+            PlayerPrefs.SetInt(PaidUserSaveDataSystem.PAID_USER_KEY, paidUser ? 1 : 0);
+            PlayerPrefs.Save();
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            var asked = new List<string>();
+            Application.logMessageReceived += (line, stack, type) =>
+            {
+                if (line.StartsWith("[VALVATOR] interstitial") || line.Contains("banner"))
+                    asked.Add(line);
+            };
+            GameStart.Run();
+            RunFor(3f);
+            Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+            return asked;
+        }
+
+        static void RunFor(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
+        static void Tap(Component button)
+        {
+            button.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+            RunFor(0.5f);
+        }
+
+        static DailyMissionData[] Dealt()
+        {
+            return Contexts.sharedInstance.state.GetEntitiesWithName(DailyMissionsSaveDataSystem.dailyMissionKey)
+                .SingleEntity().dailyMissionsCollection.Collection.DailyMissions;
+        }
+
+        [Fact]
+        public void ADailyMissionIsExchangedOnlyOnceTheVideoOfferedForItHasEnded()
+        {
+            StartAtHome().OnDailyMissionsButton();
+            RunFor(0.5f);
+            var screen = Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+            int first = Dealt()[0].GetMissionDataId();
+
+            // The popup offers a video; while it plays the mission stays, when it ends it is replaced.
+            screen.transform.Find("Content/Mission0").GetComponent<DailyMissionEntry>().OnExchangeDailyMissionPressed();
+            RunFor(0.5f);
+            var video = Assert.IsType<ExplanationPopup>(Contexts.sharedInstance.uI.FindCurrentScreen());
+            Assert.Equal(I2.Loc.ScriptLocalization.daily_mission_free_video, video.transform.Find("regularButtonText").GetComponent<TextMeshProUGUI>().text);
+            Tap(video.transform.Find("regualarButton"));
+            Assert.Equal(first, Dealt()[0].GetMissionDataId());
+            RunFor(1.5f);
+            Assert.NotEqual(first, Dealt()[0].GetMissionDataId());
+            Assert.Equal(0, Dealt()[0].CurrentProgress);
+        }
+        [Fact]
+        public void ScreenChangesShowInterstitialsAndBannersButNotToAPaidUser()
+        {
+            List<string> asked = StartAtHomeAfterTheTutorial(false);
+            Assert.Equal("[VALVATOR] interstitial ad SplashScreen -> HomeScreen", asked.Last(l => l.Contains("interstitial")));
+            Assert.Equal("[VALVATOR] banner on HomeScreen", asked.Last(l => l.Contains("banner")));
+            asked.Clear();
+            UnityEngine.Object.FindObjectOfType<HomeScreen>().OnDailyMissionsButton();
+            RunFor(0.5f);
+            Assert.Equal(new[] { "[VALVATOR] banner on DailyMissionScreen", "[VALVATOR] interstitial ad HomeScreen -> DailyMissionScreen" }, asked);
+
+            // A start with the paid user kept: no banner and no interstitial on the same changes. A
+            // new start is a new process, where the banner system's static "data loaded" is unset.
+            typeof(ValvaTorBannerAdSystem).GetField("dataLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+            asked = StartAtHomeAfterTheTutorial(true);
+            UnityEngine.Object.FindObjectOfType<HomeScreen>().OnDailyMissionsButton();
+            RunFor(0.5f);
+            Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+            Assert.DoesNotContain(asked, l => l.Contains("interstitial") || l.Contains("banner on"));
+        }
+    }
+}
