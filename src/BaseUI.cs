@@ -5,7 +5,7 @@ using UnityEngine;
 /// and hides through SetVisible, and SetData receives the setup entity that carries the responses
 /// to its data requests.
 /// </summary>
-public abstract class BaseUI : MonoBehaviour
+public abstract class BaseUI : Sirenix.OdinInspector.SerializedMonoBehaviour
 {
   protected RectTransform rectTransform;
 

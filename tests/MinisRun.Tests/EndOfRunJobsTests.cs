@@ -129,5 +129,36 @@ namespace MinisRun.Tests
             RunFor(2f);
             Assert.True(player.isDead);
         }
+
+        [Fact]
+        public void ABoughtChestIsRolledGrantedSavedAndRevealedRewardByReward()
+        {
+            GameStart.Run();
+            PlayerLoop.Tick();
+            SceneManager.LoadScene("homeScreen");
+            RunFor(0.5f);
+            ((HomeScreen)Contexts.sharedInstance.uI.uIEntity.hUD.hud).OnChestButton();
+            RunFor(0.5f);
+
+            // The first chest of the shop, the basic one: 100 coins.
+            Contexts.sharedInstance.uI.FindCurrentScreen().transform.Find("Content/Chests").GetComponentsInChildren<Button>()[0].OnPointerClick(new PointerEventData(EventSystem.current));
+            RunFor(0.5f);
+            ChestRevealScreen reveal = Assert.IsType<ChestRevealScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+            StateEntity chest = Contexts.sharedInstance.state.GetEntities(StateMatcher.BoughtChestPrepared).Single();
+            var rewards = chest.boughtChestPrepared.PreparedChestRewards;
+            // Its coins, and parts of both its Parts rows (it draws 5 to 10 of them): all saved.
+            Assert.Equal(3, rewards.Count);
+            int coins = rewards.Where(r => r.Type == ItemType.Currency).Sum(r => r.Amount);
+            Assert.InRange(coins, 40, 100);
+            Assert.Equal(500 - 100 + coins, PlayerPrefs.GetInt("Coins"));
+            foreach (var parts in rewards.Where(r => r.Type != ItemType.Currency))
+                Assert.Equal(parts.Amount, PlayerPrefs.GetInt((parts.Type == ItemType.Character ? "CharPartsData" : "CompPartsData") + parts.Index));
+
+            // A tap opens the chest, one more for each next reward, the last closes the reveal.
+            for (int i = 0; i <= rewards.Count; i++)
+                Tap(reveal, "TapButton");
+            Assert.False(reveal.gameObject.activeInHierarchy);
+            Assert.IsType<ShopScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+        }
     }
 }

@@ -28,6 +28,7 @@ namespace Selrolor.MinisRun {
       foreach (var e in entities) {
         if (e.hasBoughtChestPrepared) {
           GrantChest(e.boughtChestPrepared.PreparedChestRewards);
+          ShowChest(e.boughtChest.Chest, e.boughtChestPrepared.PreparedChestRewards);
         }
       }
     }
@@ -46,6 +47,16 @@ namespace Selrolor.MinisRun {
       var newRewards = rewardsData.OrderByDescending(x => x.IsNew).ToList();
       rewardsData.Clear();
       rewardsData.InsertRange(0, newRewards);
+    }
+
+    /// <summary>
+    /// Opens the reveal on top; its setup carries the chest and the rewards in their new order.
+    /// </summary>
+    private void ShowChest(ChestData chest, List<GeneratedReward> rewardsData) {
+      uiContext.OpenDialog<ChestRevealScreen>();
+      UIEntity setupEntity = uiContext.CreateEntity();
+      setupEntity.AddUIChestRewardRequest(chest, rewardsData);
+      setupEntity.isRefreshScreen = true;
     }
 
     /// <summary>

@@ -9,6 +9,7 @@ namespace Selrolor.MinisRun
     {
         public TransactionSystems(Contexts contexts) : base("Transaction Systems")
         {
+            Add(new PrepareBoughtChestTransactionSystem(contexts));
             Add(new BeginRewardVideoTransactionSystem(contexts));
             Add(new BeginValidationTransactionSystem(contexts));
 
