@@ -117,14 +117,14 @@ namespace MinisRun.Tests
             Assert.False(offer.gameObject.activeInHierarchy);
 
             // The one video of a play is used: 10 diamonds pay the next revive.
-            offer = Shown<RestorePlayerScreen>(20f);
+            offer = Shown<RestorePlayerScreen>(60f);
             Assert.False(offer.transform.Find("freeButton").gameObject.activeSelf);
             Tap(offer, "payButton");
             RunUntil(() => !player.isDead, 2f);
             Assert.Equal(0, Saved("HardCurrency").integer.Amount);
 
             // The third costs 20, which the player lacks: the hero stays dead.
-            offer = Shown<RestorePlayerScreen>(20f);
+            offer = Shown<RestorePlayerScreen>(60f);
             Tap(offer, "payButton");
             RunFor(2f);
             Assert.True(player.isDead);

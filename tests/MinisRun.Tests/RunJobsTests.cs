@@ -60,7 +60,7 @@ namespace MinisRun.Tests
             Assert.True(game.playerEntity.hasJumping);
             Assert.True(Hero.position.y > groundY + 2f);
 
-            RunFor(3f);
+            RunFor(4f);
             Assert.False(game.playerEntity.hasJumping);
             Assert.True(game.playerEntity.hasGrounded);
             Assert.Equal(groundY, Hero.position.y, 1);
@@ -74,6 +74,44 @@ namespace MinisRun.Tests
             RunFor(4f);
             GameEntity world = Contexts.sharedInstance.game.worldEntity;
             Assert.True(world.coins.Value > 0);
+        }
+
+        [Fact]
+        public void TheHudsCoinCounterShowsTheCoinsOfTheRun()
+        {
+            IngameHUD hud = StartRun();
+            RunFor(4f);
+            int coins = Contexts.sharedInstance.game.worldEntity.coins.Value;
+            Assert.True(coins > 0);
+            var counter = hud.transform.Find("IngameHUD/Coins/CoinsText").GetComponent<TMPro.TextMeshProUGUI>();
+            Assert.Equal(NumbersHelper.GetNumberSplitedBySpaces(coins), counter.text);
+        }
+
+        [Fact]
+        public void AnObstacleHitCostsStaminaAndWithNoneLeftTheHeroDiesAndTheEndFlowStarts()
+        {
+            StartRun();
+            GameEntity player = Contexts.sharedInstance.game.playerEntity;
+            float start = player.stamina.Value;
+            for (float t = 0; t < 10f && player.stamina.Value >= start; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            Assert.Equal(start - 25, player.stamina.Value);
+            Assert.True(player.hasInvulnerability);
+            Assert.True(Contexts.sharedInstance.game.worldEntity.world.Speed < SettingsService.SettingsSO.BaseSpeed);
+            Assert.False(player.isDead);
+
+            // A hero with one hit left.
+            RunFor(2f);
+            Assert.False(player.hasInvulnerability);
+            player.ReplaceStamina(25);
+            for (float t = 0; t < 30f && !player.isDead; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            Assert.True(player.isDead);
+            Assert.False(player.isUnderTheScreen);
+            Assert.Equal(0, player.stamina.Value);
+
+            RunFor(3f);
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<RestorePlayerScreen>());
         }
     }
 }

@@ -59,6 +59,7 @@ namespace Selrolor.MinisRun
             Add(new RefreshSoundComponentsSystem(contexts));
             Add(new RefreshUDIDDisplaySystem(contexts));
             Add(new RefreshScoreSystem(contexts));
+            Add(new RefreshCoinsSystem(contexts));
             Add(new ValvaTorAdTrackingRefreshSystem(contexts));
             Add(new FlyingElementEffectSystem(contexts));
             Add(new FlyingChestResultsSystem(contexts));
