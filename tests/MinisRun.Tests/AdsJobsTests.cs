@@ -11,28 +11,17 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
+using static MinisRun.Tests.Game;
+
 namespace MinisRun.Tests
 {
     public class AdsJobsTests
     {
         public AdsJobsTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
         }
 
-        // A start of the game that goes home after the splash frame.
-        static HomeScreen StartAtHome()
-        {
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
-            GameStart.Run();
-            PlayerLoop.Tick();
-            SceneManager.LoadScene("homeScreen");
-            RunFor(0.5f);
-            return Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
-        }
 
         // A later start of the game, by the splash screen, after enough runs to end the tutorial.
         static List<string> StartAtHomeAfterTheTutorial(bool paidUser)
@@ -54,11 +43,6 @@ namespace MinisRun.Tests
             return asked;
         }
 
-        static void RunFor(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
 
         static void Tap(Component button)
         {

@@ -13,9 +13,7 @@ namespace MinisRun.Tests
     {
         public DailyMissionTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
         }
 
         static void Run(float seconds)

@@ -10,15 +10,15 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
+using static MinisRun.Tests.Game;
+
 namespace MinisRun.Tests
 {
     public class EndOfRunJobsTests
     {
         public EndOfRunJobsTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
         }
 
         // An endless run started from the home screen, as after the first launch.
@@ -44,11 +44,6 @@ namespace MinisRun.Tests
             throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
         }
 
-        static void RunFor(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
 
         static void Tap(Component screen, string button)
         {

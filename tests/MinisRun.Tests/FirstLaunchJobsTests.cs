@@ -7,6 +7,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
+using static MinisRun.Tests.Game;
+
 namespace MinisRun.Tests
 {
     // The jobs of the first launch, each started as the player starts the game on a fresh data
@@ -20,9 +22,7 @@ namespace MinisRun.Tests
 
         static void Start()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
             GameStart.Run();
         }
 
@@ -38,11 +38,6 @@ namespace MinisRun.Tests
             throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
         }
 
-        static void RunFor(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
 
         static void Tap(Component screen, string path)
         {

@@ -10,39 +10,23 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
+using static MinisRun.Tests.Game;
+
 namespace MinisRun.Tests
 {
     public class HomeJobsTests
     {
         public HomeJobsTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
         }
 
-        // A start of the game that goes home after the splash frame.
-        static HomeScreen StartAtHome()
-        {
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
-            GameStart.Run();
-            PlayerLoop.Tick();
-            SceneManager.LoadScene("homeScreen");
-            RunFor(0.5f);
-            return Hud<HomeScreen>();
-        }
 
         static T Hud<T>() where T : BaseDialog
         {
             return Assert.IsType<T>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
         }
 
-        static void RunFor(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
 
         // A tap on the button, then half a second of frames.
         static void Tap(Component button)

@@ -5,15 +5,15 @@ using Selrolor.MinisRun;
 using UnityEngine;
 using Xunit;
 
+using static MinisRun.Tests.Game;
+
 namespace MinisRun.Tests
 {
     public class LevelEditorJobsTests
     {
         public LevelEditorJobsTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
             // What the level editor hands to its test scene before starting it.
             PlayerPrefs.SetString("TestLevel", "LevelEditorTest");
             PlayerPrefs.SetString("TestingSettings", "{\"worldSpeed\":10,\"godMode\":false,\"endlessParts\":[]}");
@@ -21,11 +21,6 @@ namespace MinisRun.Tests
             PlayerLoop.Tick();
         }
 
-        static void RunFor(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
 
         [Fact]
         public void TheLevelEditorSceneRunsTheNamedLevelWithGodModeFirstAndLoopsIt()

@@ -13,9 +13,7 @@ namespace MinisRun.Tests
 
         public MidenoDialogTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
             // The scene object the Mideno dialogs open under; the helper keeps the one it found
             // first, which an earlier test's reset has destroyed.
             dialogPanel = new GameObject("DialogPanel", typeof(RectTransform)).transform;

@@ -8,15 +8,15 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
+using static MinisRun.Tests.Game;
+
 namespace MinisRun.Tests
 {
     public class MidenoJobsTests
     {
         public MidenoJobsTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
         }
 
         // The game started as the player does; the helper keeps the dialog panel it found first,
@@ -48,11 +48,6 @@ namespace MinisRun.Tests
             throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
         }
 
-        static void RunFor(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
 
         static void Tap(Component dialog, string button)
         {

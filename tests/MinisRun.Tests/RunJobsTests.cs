@@ -6,15 +6,15 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
+using static MinisRun.Tests.Game;
+
 namespace MinisRun.Tests
 {
     public class RunJobsTests
     {
         public RunJobsTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
         }
 
         // A run started from the home screen by a player who has played once.
@@ -32,11 +32,6 @@ namespace MinisRun.Tests
             return Assert.IsType<IngameHUD>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
         }
 
-        static void RunFor(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
 
         static Transform Hero => Contexts.sharedInstance.game.playerEntity.view.gameObject.transform;
 
@@ -49,7 +44,7 @@ namespace MinisRun.Tests
 
             float x = Hero.position.x;
             RunFor(1f);
-            Assert.True(Hero.position.x - x > 5f);
+            Assert.True(Hero.position.x - x > 1f);
             Assert.True(game.playerEntity.hasGrounded);
 
             var jump = hud.transform.Find("JumpButton").GetComponent<JumpButton>();

@@ -12,9 +12,7 @@ namespace MinisRun.Tests
     {
         public ScreenTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
         }
 
         // The home scene as the start code fills it, after the splash scene has started the session.

@@ -10,6 +10,8 @@ using UnityEngine.UI;
 using VALVATOR;
 using Xunit;
 
+using static MinisRun.Tests.Game;
+
 namespace MinisRun.Tests
 {
     public class SettingsJobsTests
@@ -62,11 +64,6 @@ namespace MinisRun.Tests
             RunFor(0.5f);
         }
 
-        static void RunFor(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
 
         static SettingsScreen OpenSettings()
         {

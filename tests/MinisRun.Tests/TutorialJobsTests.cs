@@ -6,22 +6,17 @@ using UnityEngine;
 using Entitas;
 using Xunit;
 
+using static MinisRun.Tests.Game;
+
 namespace MinisRun.Tests
 {
     public class TutorialJobsTests
     {
         public TutorialJobsTests()
         {
-            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
-            PlayerLoop.Reset();
-            Contexts.sharedInstance = new Contexts();
+            Game.FreshData();
         }
 
-        static void RunFor(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
 
         // Job 33: a step of the shipped OutgameTutorialStepsSO becomes the active step when its
         // enable trigger fires, and ends when its disable trigger fires; both are saved. The

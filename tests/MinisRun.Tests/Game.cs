@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using Selrolor.MinisRun;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace MinisRun.Tests
+{
+    // How the tests start and run the game: as the player does, on the stand-in's frames.
+    static class Game
+    {
+        // A fresh data folder and a fresh world.
+        public static void FreshData()
+        {
+            Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+        }
+
+        // A start of the game that goes home after the splash frame.
+        public static HomeScreen StartAtHome()
+        {
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            GameStart.Run();
+            PlayerLoop.Tick();
+            SceneManager.LoadScene("homeScreen");
+            RunFor(0.5f);
+            return Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
+        }
+
+        public static void RunFor(float seconds)
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+    }
+}
