@@ -26,17 +26,6 @@ namespace MinisRun.Tests
             GameStart.Run();
         }
 
-        static T RunUntilShown<T>(float seconds) where T : Component
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-            {
-                T shown = UnityEngine.Object.FindObjectOfType<T>();
-                PlayerLoop.Tick();
-                if (shown != null)
-                    return shown;
-            }
-            throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
-        }
 
 
         static void Tap(Component screen, string path)

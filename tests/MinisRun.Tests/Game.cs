@@ -30,6 +30,19 @@ namespace MinisRun.Tests
             return Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
         }
 
+        // A screen shown during a frame can be tapped from the next one on.
+        public static T RunUntilShown<T>(float seconds) where T : Component
+        {
+            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
+            {
+                T screen = UnityEngine.Object.FindObjectOfType<T>();
+                PlayerLoop.Tick();
+                if (screen != null)
+                    return screen;
+            }
+            throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
+        }
+
         public static void RunFor(float seconds)
         {
             for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)

@@ -36,17 +36,6 @@ namespace MinisRun.Tests
             return RunUntilShown<HomeScreen>(5f);
         }
 
-        static T RunUntilShown<T>(float seconds) where T : Component
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-            {
-                T screen = UnityEngine.Object.FindObjectOfType<T>();
-                PlayerLoop.Tick();
-                if (screen != null)
-                    return screen;
-            }
-            throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
-        }
 
 
         static void Tap(Component dialog, string button)

@@ -33,17 +33,6 @@ namespace MinisRun.Tests
             RunUntilShown<HomeScreen>(5f);
         }
 
-        static T RunUntilShown<T>(float seconds) where T : Component
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-            {
-                T screen = UnityEngine.Object.FindObjectOfType<T>();
-                PlayerLoop.Tick();
-                if (screen != null)
-                    return screen;
-            }
-            throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
-        }
 
         // A button wired in the editor to a method: the click, then the frames that handle it.
         static void Tap(Action click)

@@ -17,18 +17,6 @@ namespace MinisRun.Tests
             Game.FreshData();
         }
 
-        // A screen shown during a frame can be tapped from the next one on.
-        static T RunUntilShown<T>(float seconds) where T : BaseDialog
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-            {
-                T screen = UnityEngine.Object.FindObjectOfType<T>();
-                PlayerLoop.Tick();
-                if (screen != null)
-                    return screen;
-            }
-            throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
-        }
 
         static void Tap(Component screen, string button)
         {
