@@ -29,10 +29,10 @@ namespace Selrolor.MinisRun
 
         protected override Systems createSystems(Contexts contexts)
         {
-            // Order matters: the player is created before the world (as in the level-editor scene), and both before the systems
-            // that read them at initialization (the raccoon intro in LevelElementSystems, missions,
-            // tutorial); the movement, ability and world systems run before the collisions,
-            // triggers and power-ups that react to them.
+            // Order matters: the player is created before the world (as in the level-editor scene),
+            // and both before the systems that read them at initialization (the raccoon intro in
+            // LevelElementSystems, missions, tutorial); the movement, ability and world systems run
+            // before the collisions, triggers and power-ups that react to them.
             return new Feature("Systems")
                 .Add(new InputSystems(contexts))
                 .Add(new SessionInitializeSystem(contexts))
