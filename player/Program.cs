@@ -62,7 +62,7 @@ namespace MinisRun.Player
                 PlayerLoop.Tick();
         }
 
-        // A path names an active GameObject, which gets a pointer down, up and click; else
+        // A path names an active GameObject, which gets a pointer down, a frame, up and click; else
         // Type.Method [argument] is the click of a button wired in the editor to that public method
         // of the active component of that type, or of SROptions.Current as the debug panel calls it.
         // The frame of the tap then runs. As in Unity, an exception in a handler is logged.
@@ -114,6 +114,8 @@ namespace MinisRun.Player
             var eventData = new PointerEventData(EventSystem.current);
             foreach (IPointerDownHandler handler in Handlers<IPointerDownHandler>(target))
                 handler.OnPointerDown(eventData);
+            // A finger stays down for at least a frame: what is held (HoldableButton) sees it.
+            PlayerLoop.Tick();
             foreach (IPointerUpHandler handler in Handlers<IPointerUpHandler>(target))
                 handler.OnPointerUp(eventData);
             foreach (IPointerClickHandler handler in Handlers<IPointerClickHandler>(target))

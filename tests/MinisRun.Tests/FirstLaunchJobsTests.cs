@@ -39,7 +39,7 @@ namespace MinisRun.Tests
 
         static GDPRSelectionScreen PassAgeAndGenderGates()
         {
-            RunUntilShown<AgeGateScreen>(5f).OnOkClicked();
+            PassAgeGate();
             RunUntilShown<GenderGateScreen>(5f).GenderSelected(1);
             return RunUntilShown<GDPRSelectionScreen>(5f);
         }
@@ -66,33 +66,31 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void TheAgeGateRefusesThePlaceholderAndSendsAChosenYear()
+        public void TheAgeGateRefusesThePlaceholderAndSendsAScrolledToYear()
         {
             AgeGateScreen ageGate = RunUntilShown<AgeGateScreen>(5f);
-            // The column as the editor lays it out, the "----" placeholder in the middle.
-            Transform years = ageGate.transform.Find("Years");
-            for (int i = 0; i < years.childCount; i++)
-                years.GetChild(i).localPosition = Vector3.up * (3 - i) * 100f;
-            RunFor(0.1f);
-
             Assert.False(ageGate.IsAgeSelected);
             ageGate.OnOkClicked();
             RunFor(0.5f);
             Assert.Null(UnityEngine.Object.FindObjectOfType<GenderGateScreen>());
             Assert.False(PlayerPrefs.HasKey("VALVATOR.BirthYear"));
 
-            // Scrolled one year down, 1999 is in the middle and is sent on.
-            years.localPosition = Vector3.up * 100f;
-            RunFor(0.1f);
+            // Held for a frame, the down arrow scrolls the column: a later year comes to the middle.
+            HoldableButton downArrow = ageGate.transform.Find("downArrowButton").GetComponent<HoldableButton>();
+            downArrow.OnPointerDown(new PointerEventData(EventSystem.current));
+            PlayerLoop.Tick();
+            downArrow.OnPointerUp(new PointerEventData(EventSystem.current));
+            RunFor(2f);
+            Assert.True(ageGate.IsAgeSelected);
             ageGate.OnOkClicked();
             RunUntilShown<GenderGateScreen>(5f);
-            Assert.Equal(1999, PlayerPrefs.GetInt("VALVATOR.BirthYear"));
+            Assert.Equal(2001, PlayerPrefs.GetInt("VALVATOR.BirthYear"));
         }
 
         [Fact]
         public void TheGenderGateTakesTheChoiceAndMovesOnToGdpr()
         {
-            RunUntilShown<AgeGateScreen>(5f).OnOkClicked();
+            PassAgeGate();
             Assert.False(PlayerPrefs.HasKey("VALVATOR.Gender"));
             RunUntilShown<GenderGateScreen>(5f).GenderSelected(2);
 

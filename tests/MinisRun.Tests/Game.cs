@@ -43,6 +43,15 @@ namespace MinisRun.Tests
             throw new Xunit.Sdk.XunitException(typeof(T).Name + " was not shown within " + seconds + " s");
         }
 
+        // The column opens on the "----" placeholder: the down arrow scrolls a year into the middle.
+        public static void PassAgeGate()
+        {
+            AgeGateScreen ageGate = RunUntilShown<AgeGateScreen>(5f);
+            ageGate.OnDownArrow();
+            RunFor(2f);
+            ageGate.OnOkClicked();
+        }
+
         public static void RunFor(float seconds)
         {
             for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)

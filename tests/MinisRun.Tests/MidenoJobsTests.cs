@@ -123,7 +123,7 @@ namespace MinisRun.Tests
         public void AtDeathTheUnpricedReviveOfferIsNotOfferedAndItsPurchaseStaysUnpaid()
         {
             Start();
-            RunUntilShown<AgeGateScreen>(5f).OnOkClicked();
+            PassAgeGate();
             RunUntilShown<GenderGateScreen>(5f).GenderSelected(1);
             RunUntilShown<GDPRSelectionScreen>(5f).transform.Find("selectedButton").GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
             RunUntilShown<IngameHUD>(5f);

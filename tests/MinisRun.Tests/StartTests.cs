@@ -37,7 +37,7 @@ namespace MinisRun.Tests
         {
             GameStart.Run();
 
-            RunUntilShown<AgeGateScreen>(5f).OnOkClicked();
+            PassAgeGate();
             RunUntilShown<GenderGateScreen>(5f).GenderSelected(1);
             Tap(RunUntilShown<GDPRSelectionScreen>(5f), "selectedButton");
 

@@ -151,8 +151,22 @@ namespace UnityEngine.UI
         }
     }
 
+    // Inertia only: the content moves by the velocity, which slows by decelerationRate a second.
     public class ScrollRect : UIBehaviour
     {
+        public RectTransform content;
+        public float decelerationRate = 0.135f;
+
         public Vector2 velocity { get; set; }
+
+        void LateUpdate()
+        {
+            if (content == null || velocity == Vector2.zero)
+                return;
+            content.localPosition += (Vector3)(velocity * Time.deltaTime);
+            velocity *= (float)System.Math.Pow(decelerationRate, Time.deltaTime);
+            if (((Vector3)velocity).magnitude < 1f)
+                velocity = Vector2.zero;
+        }
     }
 }
