@@ -38,6 +38,8 @@ namespace MinisRun.Tests
 
 
 
+        static int Coins => Contexts.sharedInstance.state.GetEntitiesWithName("Coins").SingleEntity().integer.Amount;
+
         static void Tap(Component dialog, string button)
         {
             dialog.transform.Find(button).GetComponent<MidenoGameActionButton>().OnPointerClick(new PointerEventData(EventSystem.current));
@@ -69,11 +71,13 @@ namespace MinisRun.Tests
             Assert.Same(GameObject.Find("MidenoCanvas/DialogPanel").transform, checkIn.transform.parent);
 
             // The first day's 100 coins come as a one-reward chest transaction.
+            int coins = Coins;
             Tap(checkIn, "allContent/content/checkinCell_0/ButtonCheckIn");
             ChestRewardData reward = Assert.Single(RunCollectingGifts(3f));
             Assert.Equal(GroupType.SC, reward.Group);
             Assert.Equal(100, reward.AmountMin);
             Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
+            Assert.Equal(coins + 100, Coins);
 
             // The next start on the same day keeps the check-in: today's cell is done and no
             // second reward comes.
@@ -107,8 +111,8 @@ namespace MinisRun.Tests
         [Fact]
         public void ThePreferenceBundleGoesToBillingUnpaidAndTheStoreNotAvailableExplanationShows()
         {
-            StartAtHome();
-            MidenoDialogStateManage.Instance.FireAction(ActionEnum.TTCR_OpenPreference);
+            HomeScreen home = StartAtHome();
+            Tap(home, "PreferenceButton");
             PreferenceDlgController preference = RunUntilShown<PreferenceDlgController>(1f);
             Assert.Equal("XX", preference.transform.Find("ButtonBuy/Price").GetComponent<Text>().text);
 
@@ -117,6 +121,31 @@ namespace MinisRun.Tests
             ExplanationPopup popup = RunUntilShown<ExplanationPopup>(3f);
             Assert.Contains(popup.GetComponentsInChildren<TMPro.TMP_Text>(), text => text.text == I2.Loc.ScriptLocalization.iap_not_available_title);
             Assert.Equal(0, PlayerPrefs.GetInt("MidenoIap_PreferenceEpicChest", 0));
+        }
+
+        [Fact]
+        public void FromTheHomeScreenAnEmptyGiftCodeGoesToTheUnreachableServerAndGivesNothing()
+        {
+            HomeScreen home = StartAtHome();
+            home.GetComponentInChildren<giftCodeClickButton>().OnClick();
+            GiftCodeDlgController giftCode = RunUntilShown<GiftCodeDlgController>(1f);
+            Assert.Same(GameObject.Find("MidenoCanvas/DialogPanel").transform, giftCode.transform.parent);
+            Assert.Equal("", giftCode.GiftCodeText.text);
+
+            Tap(giftCode, "ButtonExchange");
+            Assert.Empty(RunCollectingGifts(2f));
+            Assert.IsType<GiftCodeDlgState>(MidenoDialogStateManage._CurrentState);
+        }
+
+        [Fact]
+        public void WithoutTheEventsDataFromTheServerTheChristmasButtonLeavesTheHomeScreen()
+        {
+            StartAtHome();
+            RunFor(0.5f);
+            // Its start ran: the day it keeps the collected parts for is today.
+            Assert.Equal(DateTime.Now.Day, JKSaveUserPrefs.Instance.GetInt("LastDayDate", 0));
+            Assert.Null(GameObject.Find("ChristmasBtn"));
+            Assert.False(MidenoUIGlobal.ChristmasData);
         }
 
         [Fact]
