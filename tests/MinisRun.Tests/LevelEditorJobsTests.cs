@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Entitas;
 using Selrolor.MinisRun;
 using UnityEngine;
 using Xunit;
@@ -17,6 +18,8 @@ namespace MinisRun.Tests
             // What the level editor hands to its test scene before starting it.
             PlayerPrefs.SetString("TestLevel", "LevelEditorTest");
             PlayerPrefs.SetString("TestingSettings", "{\"worldSpeed\":10,\"godMode\":false,\"endlessParts\":[]}");
+            // A profile past its first run, as the editor's is: the run's own intro brings the hero in.
+            PlayerPrefs.SetInt("EndlessRunCount", 1);
             GameStart.Run(GameStart.LevelEditorTestingScene);
             PlayerLoop.Tick();
         }
@@ -44,21 +47,40 @@ namespace MinisRun.Tests
             Assert.Equal(distance + 30f - 7.8f, world.world.levelElements.Min(e => e.Position.x), 2);
             RunFor(2.5f);
             Assert.False(game.playerEntity.isGodMode);
+
+            // Past the obstacle and the point where the camera used to leave the hero behind.
+            RunFor(5f);
+            Assert.Equal(RaccoonIntroStep.HUDRevealed, game.playerEntity.raccoonIntro.Step);
+            Assert.False(game.playerEntity.isDead);
+            Assert.True(game.playerEntity.view.gameObject.transform.position.x > 40f);
         }
 
         [Fact]
-        public void TheDebugPanelsActivateAbilityStartsTheHerosAbility()
+        public void TheDebugPanelsOptionsTriggerTheAbilitySetCurrencyAndWinTheLevel()
         {
-            RunFor(1f);
+            StartAtHome().OnEndlessButton();
+            RunFor(2f);
             GameEntity player = Contexts.sharedInstance.game.playerEntity;
             Assert.False(player.isAbilityRun);
 
             SROptions.Current.ActivateAbility();
             PlayerLoop.Tick();
-
             Assert.True(player.isAbilityRun);
             Assert.True(player.invulnerability.TimeLeft > 0f);
             Assert.Equal(1, player.endlessAbilityCollectionDictionary.Map[player.currentCharacterAbiltyName.AbilityName]);
+
+            SROptions.Current.Coins = 5000;
+            PlayerLoop.Tick();
+            Assert.Equal(5000, Contexts.sharedInstance.state.GetEntitiesWithName("Coins").SingleEntity().integer.Amount);
+
+            // The win screen counts to one past the third star's goal and fills the three stars.
+            SROptions.Current.WinLevelWithThreeStars();
+            RunFor(3f);
+            Assert.Equal(0f, Time.timeScale);
+            Assert.Equal(3, player.missionResult.Stars);
+            WinScreen win = UnityEngine.Object.FindObjectOfType<WinScreen>();
+            Assert.True(win.gameObject.activeInHierarchy);
+            Assert.All(win.GetComponentsInChildren<WinScreenProgressBarStarController>(), s => Assert.True(s.transform.Find("fullStarImage").GetComponent<UnityEngine.UI.Image>().enabled));
         }
     }
 }
