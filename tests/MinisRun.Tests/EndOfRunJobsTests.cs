@@ -103,8 +103,8 @@ namespace MinisRun.Tests
             StartEndlessRun();
             GameEntity player = Contexts.sharedInstance.game.playerEntity;
 
-            // No platforms are built here, so the hero keeps falling under the map. First a video.
-            RestorePlayerScreen offer = Shown<RestorePlayerScreen>(20f);
+            // Nobody jumps: the hero runs into obstacles until his stamina is gone. First a video.
+            RestorePlayerScreen offer = Shown<RestorePlayerScreen>(90f);
             Assert.False(offer.transform.Find("payButton").gameObject.activeSelf);
             Tap(offer, "freeButton");
             RunUntil(() => !player.isDead, 2f);
