@@ -148,7 +148,7 @@ namespace MinisRun.Tests
             LocalNotification.CancelNotification(reminders[0]);
             Tap(RunUntilShown<HomeScreen>(1f).OnEndlessButton);
             RunUntilShown<IngameHUD>(5f);
-            Assert.Equal("Talking Tom Candy Run: Your candy is waiting for you!", LocalNotification.Scheduled[reminders[0]]);
+            Assert.Equal("MinisRun: Your candy is waiting for you!", LocalNotification.Scheduled[reminders[0]]);
         }
 
         [Fact]
