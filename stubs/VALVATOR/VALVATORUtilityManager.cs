@@ -17,7 +17,9 @@ namespace VALVATOR
             VALVATORRunner.Print("stack trace: " + condition);
         }
 
-        public bool IsAdTrackingDisabled() => PlayerPrefs.GetInt(AdTrackingDisabledKey) != 0;
+        // The game passes and reads this flag as its "AdTrackingEnabled" setting (ValvaTorAdTrackingSystem),
+        // so a device that was never set answers as that setting starts: on.
+        public bool IsAdTrackingDisabled() => PlayerPrefs.GetInt(AdTrackingDisabledKey, 1) != 0;
 
         public void DisableAdTracking(bool disable)
         {

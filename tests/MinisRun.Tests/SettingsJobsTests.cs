@@ -4,6 +4,7 @@ using DarkTonic.MasterAudio;
 using Entitas;
 using Net.Agasper;
 using Selrolor.MinisRun;
+using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -14,8 +15,10 @@ using static MinisRun.Tests.Game;
 
 namespace MinisRun.Tests
 {
-    public class SettingsJobsTests
+    public class SettingsJobsTests : IDisplayUDIDListener
     {
+        int udidToggles;
+
         public SettingsJobsTests()
         {
             Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
@@ -97,6 +100,22 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void AdTrackingSwitchedOffReachesTheSdkAndIsSaved()
+        {
+            SettingsScreen settings = OpenSettings();
+            Assert.True(Shows(settings, "AdTrackingButton"));
+            Tap(settings.GetComponentInChildren<ToggleAdTrackingButton>().OnToggleTracking);
+            Assert.False(Shows(settings, "AdTrackingButton"));
+            // The SDK holds the flag as the game passes it: the "AdTrackingEnabled" setting.
+            Assert.False(Contexts.sharedInstance.state.valvaTorEntity.valvaTorUtilityManager.Manager.IsAdTrackingDisabled());
+
+            Start();
+            settings = OpenSettings();
+            Assert.False(Saved("AdTrackingEnabled"));
+            Assert.False(Shows(settings, "AdTrackingButton"));
+        }
+
+        [Fact]
         public void TheContactButtonOpensItsAddressAndThePrivacyPagesLeadBackToEachOther()
         {
             TextWriter stdout = Console.Out;
@@ -125,6 +144,24 @@ namespace MinisRun.Tests
             RunUntilShown<SettingsScreen>(1f);
         }
 
+        void IDisplayUDIDListener.Toggle()
+        {
+            udidToggles++;
+        }
+
+        [Fact]
+        public void TheFootersAppNameLinkTogglesTheDeviceIdDisplay()
+        {
+            Contexts.sharedInstance.uI.CreateEntity().AddDisplayUDIDListener(this);
+            SettingsFooter footer = OpenSettings().GetComponentInChildren<SettingsFooter>();
+            TMP_Text text = footer.GetComponentInChildren<TMP_Text>();
+            TMP_CharacterInfo name = text.textInfo.characterInfo[0];
+            Input.mousePosition = text.transform.position + (name.bottomLeft + name.topRight) / 2f;
+            footer.OnPointerDown(new PointerEventData(EventSystem.current));
+            RunFor(0.5f);
+            Assert.Equal(1, udidToggles);
+        }
+
         [Fact]
         public void BackOnTheHomeScreenAsksToQuitAndOnlyTheConfirmationQuits()
         {
@@ -149,6 +186,15 @@ namespace MinisRun.Tests
             Tap(RunUntilShown<HomeScreen>(1f).OnEndlessButton);
             RunUntilShown<IngameHUD>(5f);
             Assert.Equal("Talking Tom Candy Run: Your candy is waiting for you!", LocalNotification.Scheduled[reminders[0]]);
+        }
+
+        [Fact]
+        public void TheFreeChestTimerStartedOnTheFirstShopVisitSchedulesItsReminder()
+        {
+            LocalNotification.CancelNotification(0);
+            Tap(RunUntilShown<HomeScreen>(1f).OnChestButton);
+            RunUntilShown<ShopScreen>(1f);
+            Assert.Equal("Free chest: Your free chest is ready to open!", LocalNotification.Scheduled[0]);
         }
 
         [Fact]

@@ -45,8 +45,8 @@ namespace Selrolor.MinisRun
                 {
                     var localNotification = stateContext.CreateEntity();
                     localNotification.isLocalNotification = true;
-                    // The cast to long cuts off the fraction, so 90.7 s becomes a 90 s delay.
-                    localNotification.ReplaceLocalNotificationFreeChest((long) timeDifferenceTotalSeconds);
+                    // The cast to long cuts off the fraction, so 90.7005 s becomes a 90700 ms delay.
+                    localNotification.ReplaceLocalNotificationFreeChest((long) (timeDifferenceTotalSeconds * 1000));
                 }
             }
         }

@@ -9,6 +9,7 @@ namespace Selrolor.MinisRun
         public LocalNotificationSystems(Contexts contexts) : base("Local Notification Systems")
         {
             Add(new LocalNotificationFreeChestInitializeSystem(contexts));
+            Add(new LocalNotificationFreeChestSystem(contexts));
             Add(new LocalNotificationDailyMissionsRefreshSystem(contexts));
             Add(new LocalNotificationBackToGameSystem(contexts));
             Add(new LocalNotificationCancelSystem(contexts));
