@@ -15,10 +15,8 @@ using static MinisRun.Tests.Game;
 
 namespace MinisRun.Tests
 {
-    public class SettingsJobsTests : IDisplayUDIDListener
+    public class SettingsJobsTests
     {
-        int udidToggles;
-
         public SettingsJobsTests()
         {
             Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
@@ -144,22 +142,18 @@ namespace MinisRun.Tests
             RunUntilShown<SettingsScreen>(1f);
         }
 
-        void IDisplayUDIDListener.Toggle()
-        {
-            udidToggles++;
-        }
-
         [Fact]
         public void TheFootersAppNameLinkTogglesTheDeviceIdDisplay()
         {
-            Contexts.sharedInstance.uI.CreateEntity().AddDisplayUDIDListener(this);
             SettingsFooter footer = OpenSettings().GetComponentInChildren<SettingsFooter>();
-            TMP_Text text = footer.GetComponentInChildren<TMP_Text>();
+            TMP_Text text = footer.transform.Find("Text").GetComponent<TMP_Text>();
             TMP_CharacterInfo name = text.textInfo.characterInfo[0];
             Input.mousePosition = text.transform.position + (name.bottomLeft + name.topRight) / 2f;
             footer.OnPointerDown(new PointerEventData(EventSystem.current));
             RunFor(0.5f);
-            Assert.Equal(1, udidToggles);
+            TMP_Text udid = footer.transform.Find("UDIDText").GetComponent<TMP_Text>();
+            Assert.True(udid.gameObject.activeSelf);
+            Assert.Equal(Contexts.sharedInstance.state.valvaTorEntity.uDIDHash.UDID, udid.text);
         }
 
         [Fact]
