@@ -161,7 +161,8 @@ namespace MinisRun.Tests
         public void AnUpgradeWithEnoughCoinsAndPartsRaisesTheLevelAndTakesThePriceAndWithoutPartsIsRefused()
         {
             Click(StartAtHome().OnCharButton);
-            Transform upgradeButton = Hud<CharSelectScreen>().transform.Find("ScrollRect/Content").GetChild(0).Find("upgradePart/upgradeButton/button");
+            Transform card = Hud<CharSelectScreen>().transform.Find("ScrollRect/Content").GetChild(0);
+            Transform upgradeButton = card.Find("upgradePart/upgradeButton/button");
 
             // Tom's first upgrade costs 200 coins and 10 parts; he has 500 coins and no parts.
             Tap(upgradeButton);
@@ -173,6 +174,8 @@ namespace MinisRun.Tests
             Assert.Equal(2, Saved("CharUpgradeData0").integer.Amount);
             Assert.Equal(300, Saved("Coins").integer.Amount);
             Assert.Equal(2, Saved("CharPartsData0").integer.Amount);
+            // The card shows the parts towards the next level.
+            Assert.Equal("2/20", card.Find("partsBar/counterText").GetComponent<TextMeshProUGUI>().text);
         }
     }
 }

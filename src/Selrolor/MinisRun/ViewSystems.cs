@@ -3,7 +3,8 @@ namespace Selrolor.MinisRun
     /// <summary>
     /// Views of the game entities and the data and refreshes of the screens, so it belongs in
     /// every scene. The land variant of an asset is chosen before a view is taken from the pool;
-    /// the low-performance check sees the reset flag before the reset clears it; the views of
+    /// the low-performance check sees the reset flag before the reset clears it; a selection
+    /// screen's refresh asks for its card before the providers answer; the views of
     /// destroyed entities are released last, before the entities themselves are destroyed.
     /// </summary>
     public class ViewSystems : Feature
@@ -20,6 +21,9 @@ namespace Selrolor.MinisRun
             Add(new MovePositionSystem(contexts));
             Add(new ResetCharacterMaterialSystem(contexts));
             Add(new ClearPoolViewSystem(contexts));
+
+            Add(new RefreshCharacterSelectionSystem(contexts));
+            Add(new RefreshCompanionSelectionSystem(contexts));
 
             Add(new ChapterListDataProviderSystem(contexts));
             Add(new CharListDataProviderSystem(contexts));
@@ -50,8 +54,6 @@ namespace Selrolor.MinisRun
             Add(new DisplayTransactionConfirmationSystem(contexts));
             Add(new SpecialOffersActivateSystem(contexts));
 
-            Add(new RefreshCharacterSelectionSystem(contexts));
-            Add(new RefreshCompanionSelectionSystem(contexts));
             Add(new RefreshCoinsCounterSystem(contexts));
             Add(new RefreshHardCurrencyCounterSystem(contexts));
             Add(new RefreshFreeChestSystem(contexts));
