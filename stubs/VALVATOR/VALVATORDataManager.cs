@@ -1,4 +1,4 @@
-// Plain stand-in of the VALVATOR services SDK (written from the callers in src/): the SDK's remote data; with no network the grid, the CDN and the packs answer empty. The device hash is of an id made once and kept in PlayerPrefs.
+// Plain stand-in of the VALVATOR services SDK (written from the callers in src/): the SDK's remote data; with no network the grid and the CDN answer empty; the in-app packs are the store catalogue's (VALVATORStore). The device hash is of an id made once and kept in PlayerPrefs.
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -14,7 +14,7 @@ namespace VALVATOR
 
         public string GetAppConfiguration() => string.Empty;
 
-        public string GetIAPuPacks() => string.Empty;
+        public string GetIAPuPacks() => VALVATORStore.Packs();
 
         public string GetValidCountryCodes() => string.Empty;
 

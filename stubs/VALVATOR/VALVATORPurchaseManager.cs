@@ -1,4 +1,4 @@
-// Plain stand-in of the VALVATOR services SDK (written from the callers in src/): billing; it answers unpaid. It knows the product ids the game checks but no prices, and every purchase fails unless a test sets TestPurchasesSucceed.
+// Plain stand-in of the VALVATOR services SDK (written from the callers in src/): billing; it answers unpaid. It knows the product ids the game checks, priced from the store catalogue (VALVATORStore), and every purchase fails unless a test sets TestPurchasesSucceed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -46,8 +46,7 @@ namespace VALVATOR
 
         public bool IsPurchasingAvailable() => configured;
 
-        // No store here, so no product has a price.
-        public string GetPrice(string productId) => null;
+        public string GetPrice(string productId) => productIds.Contains(productId) ? VALVATORStore.Price(productId) : null;
 
         public string GetValidIAPProducts() => "[]";
 

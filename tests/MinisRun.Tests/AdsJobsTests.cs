@@ -95,5 +95,45 @@ namespace MinisRun.Tests
             Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
             Assert.DoesNotContain(asked, l => l.Contains("interstitial") || l.Contains("banner on"));
         }
+        [Fact]
+        public void TheRateMePopupCountsEachAnswerAndRateNowEndsItsOffersForGood()
+        {
+            StartAtHome();
+            var asked = new List<string>();
+            Application.logMessageReceived += (line, stack, type) => { if (line == "[VALVATOR] rate this app") asked.Add(line); };
+
+            // The debug panel opens it; later counts a showing and leaves it possible.
+            SROptions.Current.ShowRateMePopup();
+            RunUntilShown<RateMePopup>(1f).OnRateMeLaterClicked();
+            RunFor(0.5f);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<RateMePopup>());
+            Assert.Equal(1, PlayerPrefs.GetInt("RateMeShown"));
+            Assert.Equal(0, PlayerPrefs.GetInt("RateMeDontLike"));
+            Assert.Empty(asked);
+
+            // Now asks the store's rating prompt and is kept as answered.
+            SROptions.Current.ShowRateMePopup();
+            RunUntilShown<RateMePopup>(1f).OnRateMeNowClicked();
+            RunFor(0.5f);
+            Assert.Single(asked);
+            Assert.Equal(2, PlayerPrefs.GetInt("RateMeShown"));
+            Assert.Equal(1, PlayerPrefs.GetInt("RateMeDontLike"));
+            Assert.False(ValvaTorHelper.RateMePopupShowPossible());
+        }
+
+        [Fact]
+        public void TheRemoteTuningFindsNoOverrideSoTheShippedBalancingStaysInForce()
+        {
+            ICollector<StateEntity> overridden = Contexts.sharedInstance.state.CreateCollector(StateMatcher.OverrideBalancingConfiguration);
+            GameStart.Run();
+            RunFor(1f);
+
+            // The CDN items and the app configuration answer empty: both combine as no change.
+            StateContext state = Contexts.sharedInstance.state;
+            Assert.True(state.valvaTorEntity.hasValvaTorConfigItems && state.valvaTorEntity.hasValvaTorExtConfig);
+            Assert.True(overridden.count > 0);
+            ChestData free = state.balancingDataEntity.gatchaBalancingData.Map[0];
+            Assert.Equal(new[] { 60, 14400 }, new[] { free.InitialWaitTime, free.WaitTime });
+        }
     }
 }

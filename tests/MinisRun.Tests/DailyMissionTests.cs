@@ -3,8 +3,11 @@ using System.IO;
 using System.Linq;
 using Entitas;
 using Selrolor.MinisRun;
+using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 namespace MinisRun.Tests
@@ -23,6 +26,56 @@ namespace MinisRun.Tests
         }
 
         static StateEntity Named(string name) => Contexts.sharedInstance.state.GetEntitiesWithName(name).SingleEntity();
+
+        static DailyMissionData[] Dealt() => Named(DailyMissionsSaveDataSystem.dailyMissionKey).dailyMissionsCollection.Collection.DailyMissions;
+
+        [Fact]
+        public void ARunCountsTowardsTodaysMissionsOnceTheirTutorialStageIsReachedAndTheScreenSeen()
+        {
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 7);
+            PlayerPrefs.Save();
+            HomeScreen home = Game.StartAtHome();
+            home.OnDailyMissionsButton();
+            Run(0.5f);
+            home.OnEndlessButton();
+            Run(15f);
+            SROptions.Current.FinishEndless();
+            Run(3f);
+            UnityEngine.Object.FindObjectOfType<EndlessWinScreen>().transform.Find("replayButton").GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+            Run(1f);
+            ((HomeScreen)Contexts.sharedInstance.uI.uIEntity.hUD.hud).OnDailyMissionsButton();
+            Run(0.5f);
+
+            // The first mission collects coins or counts runs: both grow in one run.
+            DailyMissionData first = Dealt()[0];
+            Assert.True(first.CurrentProgress > 0);
+            Assert.Contains(first.CurrentProgress + "/" + NumbersHelper.GetNumberSplitedBySpaces(first.MissionData.Dailymissiongoal),
+                Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen()).GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text));
+        }
+
+        [Fact]
+        public void OnceEveryMissionIsClaimedTheScreenRevealsTheDailyChestAndDealsTheNextMissions()
+        {
+            HomeScreen home = Game.StartAtHome();
+            foreach (DailyMissionData mission in Dealt())
+            {
+                StateEntity progress = Contexts.sharedInstance.state.CreateEntity();
+                progress.isSavedData = true;
+                progress.AddName(DailyMissionsSaveDataSystem.dailyMissionSendKey);
+                progress.AddDailyMissionProgressUpdate(mission.MissionData.DAILYMISSIONGROUP, mission.MissionData.Dailymissiongoal);
+            }
+            int[] claimed = Dealt().Select(m => m.GetMissionDataId()).ToArray();
+            home.OnDailyMissionsButton();
+            Run(0.5f);
+            var screen = Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+            foreach (DailyMissionEntry entry in screen.GetComponentsInChildren<DailyMissionEntry>())
+                entry.OnClaimButtonPressed();
+            Run(3f);
+
+            Assert.IsType<ChestRevealScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+            Assert.NotEqual(claimed, Dealt().Select(m => m.GetMissionDataId()).ToArray());
+            Assert.All(Dealt(), m => Assert.False(m.IsClaimed));
+        }
 
         [Fact]
         public void ClaimingACompletedCurrencyMissionGrantsItsSoftCurrencyAndSavesItClaimed()

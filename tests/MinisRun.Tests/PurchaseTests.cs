@@ -37,18 +37,23 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void ABuyRequestEndsUnpaidOnTheStoreNotAvailableExplanationAndGrantsNothing()
+        public void ABuyRequestGoesToBillingWhichAnswersUnpaidAndGrantsNothing()
         {
+            var billing = new System.Collections.Generic.List<string>();
+            Application.logMessageReceived += (line, stack, type) => { if (line.StartsWith("[VALVATOR] purchase")) billing.Add(line); };
             Run(0.1f);
             StateContext state = contexts.state;
-            Assert.True(state.valvaTorEntity.valvaTorPurchaseManager.Manager.IsPurchasingAvailable());
+            Assert.Equal("$0.99", state.valvaTorEntity.valvaTorIapItemPriceData.pricesDictionary["minisrun.diamonds.small"]);
 
             state.CreateEntity().AddValvaTorIapBuyRequest("minisrun.diamonds.small", null);
             Run(0.1f);
 
-            Assert.Equal(new[] { ExplanationType.IapNotAvailable },
-                contexts.uI.GetEntities().Where(e => e.hasUIDisplayExplanation).Select(e => e.uIDisplayExplanation.ExplanationType));
-            Assert.Empty(state.GetEntities().Where(e => e.hasValvaTorIapBuyRequest || e.hasValvaTorIapBuySuccess || e.isTransaction));
+            // The spinner shown while billing answers is hidden again on its failure.
+            Assert.Equal(new[] { "[VALVATOR] purchase minisrun.diamonds.small: not paid" }, billing);
+            Assert.Single(contexts.uI.GetEntities(), e => e.hasLoadingSpinnerShow);
+            Assert.Single(contexts.uI.GetEntities(), e => e.isLoadingSpinnerHide);
+            Assert.DoesNotContain(contexts.uI.GetEntities(), e => e.hasUIDisplayExplanation);
+            Assert.DoesNotContain(state.GetEntities(), e => e.hasValvaTorIapBuySuccess || e.hasValvaTorIapBuyError || e.isTransaction);
         }
     }
 }

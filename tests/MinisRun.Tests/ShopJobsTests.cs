@@ -93,6 +93,26 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void ADiamondPackBoughtFromTheShopIsGrantedWhenATestSetsBillingToSucceed()
+        {
+            ShopScreen shop = OpenShop(StartAtHome());
+            Transform diamonds = shop.transform.Find("Content/HardCurrency");
+            Assert.Equal("$0.99", diamonds.GetComponentsInChildren<TextMeshProUGUI>().First().text);
+            VALVATOR.VALVATORPurchaseManager.TestPurchasesSucceed = true;
+            try
+            {
+                Tap(diamonds.GetComponentInChildren<Button>());
+            }
+            finally
+            {
+                VALVATOR.VALVATORPurchaseManager.TestPurchasesSucceed = false;
+            }
+
+            Assert.Equal(110, Saved("HardCurrency"));
+            Assert.Equal(110, PlayerPrefs.GetInt("HardCurrency"));
+        }
+
+        [Fact]
         public void TheDailyMissionsScreenShowsTodaysThreeMissionsWithTheirProgress()
         {
             StartAtHome().OnDailyMissionsButton();

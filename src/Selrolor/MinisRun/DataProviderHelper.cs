@@ -113,7 +113,7 @@ namespace Selrolor.MinisRun
 			Dictionary<int, ShopIAPsBalancingData> iaps = balancing.shopIAPsBalancingData.Map;
 
 			ShopIAPsBalancingData iap = iaps.Values.FirstOrDefault(x => (int) x.IAPSHOPTYPE == (int) itemType && Sells(x, itemType, id));
-			CSSpecialOfferData specialOfferData = null;
+			CSSpecialOfferData specialOfferData = new CSSpecialOfferData { IsActive = false, EndTime = DateTime.MinValue };
 
 			foreach (SpecialOffersBalancingData offer in balancing.specialOffersBalancingData.Map.Values)
 			{
