@@ -28,6 +28,8 @@ namespace MinisRun.Tests
         {
             PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 7);
             PlayerPrefs.SetInt(PaidUserSaveDataSystem.PAID_USER_KEY, paidUser ? 1 : 0);
+            // Answered before: the rate-me popup doesn't come up on the home screen.
+            PlayerPrefs.SetInt("RateMeDontLike", 1);
             PlayerPrefs.Save();
             PlayerLoop.Reset();
             Contexts.sharedInstance = new Contexts();
@@ -98,12 +100,13 @@ namespace MinisRun.Tests
         [Fact]
         public void TheRateMePopupCountsEachAnswerAndRateNowEndsItsOffersForGood()
         {
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 7);
+            PlayerPrefs.Save();
             StartAtHome();
             var asked = new List<string>();
             Application.logMessageReceived += (line, stack, type) => { if (line == "[VALVATOR] rate this app") asked.Add(line); };
 
-            // The debug panel opens it; later counts a showing and leaves it possible.
-            SROptions.Current.ShowRateMePopup();
+            // Enough runs played: the home screen offers it; later counts a showing and leaves it possible.
             RunUntilShown<RateMePopup>(1f).OnRateMeLaterClicked();
             RunFor(0.5f);
             Assert.Null(UnityEngine.Object.FindObjectOfType<RateMePopup>());
@@ -111,7 +114,7 @@ namespace MinisRun.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("RateMeDontLike"));
             Assert.Empty(asked);
 
-            // Now asks the store's rating prompt and is kept as answered.
+            // Now (from the debug panel) asks the store's rating prompt and is kept as answered.
             SROptions.Current.ShowRateMePopup();
             RunUntilShown<RateMePopup>(1f).OnRateMeNowClicked();
             RunFor(0.5f);

@@ -71,6 +71,8 @@ namespace Selrolor.MinisRun
             // Asks for a refresh straight away so the screen fills even if save data was loaded
             // before these listeners were registered.
             OnDataLoaded();
+            StartCoroutine(ShowRateMePopupIfNeeded());
+            StartCoroutine(openDialog());
         }
 
         /// <summary>
