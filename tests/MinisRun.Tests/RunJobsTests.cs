@@ -63,6 +63,97 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void ASecondJumpTapInTheAirJumpsAgainAndTheSlideButtonSlidesWhileHeld()
+        {
+            IngameHUD hud = StartRun();
+            GameEntity player = Contexts.sharedInstance.game.playerEntity;
+            RunFor(3f);
+            var jump = hud.transform.Find("JumpButton").GetComponent<JumpButton>();
+            var slide = hud.transform.Find("SlideButton").GetComponent<SlideButton>();
+            var pointer = new PointerEventData(EventSystem.current);
+
+            jump.OnPointerDown(pointer);
+            jump.OnPointerUp(pointer);
+            RunFor(0.2f);
+            float firstJumpY = Hero.position.y;
+            jump.OnPointerDown(pointer);
+            jump.OnPointerUp(pointer);
+            RunFor(0.3f);
+            Assert.Equal(2, player.jumping.Quantity);
+            Assert.True(Hero.position.y > firstJumpY + 1f);
+
+            RunFor(4f);
+            Assert.True(player.hasGrounded);
+            slide.OnPointerDown(pointer);
+            RunFor(0.5f);
+            Assert.True(player.isSliding);
+            Assert.Equal(SettingsService.SettingsSO.ColliderSlide.y, player.colliderSize.SizeY);
+            slide.OnPointerUp(pointer);
+            RunFor(0.2f);
+            Assert.False(player.isSliding);
+            Assert.Equal(SettingsService.SettingsSO.ColliderNormal.y, player.colliderSize.SizeY);
+        }
+
+        [Fact]
+        public void PauseShowsThePauseScreenResumeCountsDownBackPausesAndResumesAndGivingUpEndsTheRun()
+        {
+            IngameHUD hud = StartRun();
+            GameEntity world = Contexts.sharedInstance.game.worldEntity;
+            RunFor(2f);
+
+            hud.transform.Find("IngameHUD/Pause/Button").GetComponent<UnityEngine.UI.Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+            PauseScreen pause = RunUntilShown<PauseScreen>(1f);
+            float x = Hero.position.x;
+            RunFor(1f);
+            Assert.Equal(0f, Time.timeScale);
+            Assert.Equal(x, Hero.position.x);
+            Assert.False(hud.transform.Find("JumpButton").GetComponent<UnityEngine.UI.Button>().interactable);
+
+            pause.OnResumePressed();
+            RunFor(0.7f);
+            Assert.False(pause.gameObject.activeInHierarchy);
+            Assert.Equal("2", hud.transform.Find("PauseCounterShadow/PauseCounter").GetComponent<TMPro.TextMeshProUGUI>().text);
+            Assert.True(world.isPaused);
+            RunFor(1f);
+            Assert.False(world.isPaused);
+            Assert.True(Hero.position.x > x);
+
+            Input.PressKey(KeyCode.Escape);
+            RunUntilShown<PauseScreen>(1f);
+            Assert.True(world.isPaused);
+            Input.PressKey(KeyCode.Escape);
+            RunFor(2f);
+            Assert.False(world.isPaused);
+
+            Input.PressKey(KeyCode.Escape);
+            RunUntilShown<PauseScreen>(1f).OnGiveUpPressed();
+            RunUntilShown<GiveUpConfirmationPopup>(1f).OnYesPressed();
+            RunUntilShown<EndlessWinScreen>(2f);
+        }
+
+        [Fact]
+        public void AnAbilityTokenTheHeroTouchesTriggersTheCharactersAbility()
+        {
+            StartRun();
+            GameContext game = Contexts.sharedInstance.game;
+            GameEntity player = game.playerEntity;
+            RunFor(1f);
+            Assert.False(player.isAbilityRun);
+
+            GameEntity token = game.CreateEntity();
+            token.isCollectible = true;
+            token.isCollectibleAbility = true;
+            InputEntity touch = Contexts.sharedInstance.input.CreateEntity();
+            touch.isInput = true;
+            touch.AddCollision(player, token, Hero.position);
+            RunFor(0.5f);
+
+            Assert.Equal(AbilityType.GiantSpeedup, player.ability.AbilityType);
+            Assert.True(player.isAbilityRun);
+            Assert.True(player.abilityDurationProgress.CurrentDuration > 0);
+        }
+
+        [Fact]
         public void CoinsTheHeroRunsThroughRaiseTheRunsCoins()
         {
             StartRun();

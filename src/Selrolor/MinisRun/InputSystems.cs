@@ -9,6 +9,8 @@ namespace Selrolor.MinisRun
         public InputSystems(Contexts contexts) : base("Input Systems")
         {
             Add(new InitialSceneDeciderSystem(contexts));
+            // The end screen raises the lost input before the systems that save the run read it.
+            Add(new DisplayEndScreenSystem(contexts));
             Add(new HUDGoBackSystem(contexts));
 
             Add(new HomeScreenInputSystem(contexts));
@@ -28,6 +30,8 @@ namespace Selrolor.MinisRun
             Add(new ClaimRewardInputSystem(contexts));
             Add(new ClaimDailyMissionRewardInputSystem(contexts));
             Add(new GiveDailyMissionsDailyRewardSystem(contexts));
+
+            Add(new InputCleanupSystem(contexts));
         }
     }
 }

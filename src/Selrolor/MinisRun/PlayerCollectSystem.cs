@@ -5,7 +5,7 @@ namespace Selrolor.MinisRun
 {
     /// <summary>
     /// A collectible the player touches is collected: its coins, score and stamina go to the world
-    /// and the player, and it leaves the level.
+    /// and the player, an ability token triggers the player's ability, and it leaves the level.
     /// </summary>
     public class PlayerCollectSystem : ReactiveSystem<InputEntity>
     {
@@ -41,6 +41,8 @@ namespace Selrolor.MinisRun
                     world.ReplaceScore(world.score.Value + collectible.collectibleScore.Value);
                 if (collectible.hasCollectibleStamina)
                     player.ReplaceStamina(player.stamina.Value + collectible.collectibleStamina.Value);
+                if (collectible.isCollectibleAbility)
+                    player.isAbilityTriggered = true;
 
                 collectible.isCollected = true;
                 collectible.isDestroyed = true;

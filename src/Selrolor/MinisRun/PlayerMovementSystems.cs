@@ -26,6 +26,9 @@ namespace Selrolor.MinisRun
             Add(new PlayerSlideSafetyCheckSystem(contexts));
             Add(new PlayerFallingSystem(contexts));
             Add(new PlayerFlyingSystems(contexts));
+            // Inputs last one frame: the hits come before the animation, sound and obstacle
+            // feedback that read their CollisionFeedback.
+            Add(new PlayerObstacleHitSystem(contexts));
             Add(new PlayerUnderMapSystem(contexts));
 
             Add(new PlayerSpecialRunStartSystem(contexts));

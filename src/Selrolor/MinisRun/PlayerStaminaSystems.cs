@@ -1,14 +1,13 @@
 namespace Selrolor.MinisRun
 {
     /// <summary>
-    /// Feature for the player's stamina: obstacle hits cost stamina, and the invulnerability a hit
-    /// gives runs out.
+    /// Feature for the player's stamina: the invulnerability an obstacle hit gives runs out. The hit
+    /// itself is taken with the movement, before the feedback systems that read it.
     /// </summary>
     public class PlayerStaminaSystems : Feature
     {
         public PlayerStaminaSystems(Contexts contexts) : base("Player Stamina Systems")
         {
-            Add(new PlayerObstacleHitSystem(contexts));
             Add(new PlayerInvulnerabilitySystem(contexts));
         }
     }

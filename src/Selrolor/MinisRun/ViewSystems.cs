@@ -44,7 +44,6 @@ namespace Selrolor.MinisRun
             Add(new DisplayChestShopSystem(contexts));
             Add(new DisplayCurrencyUpdateAnimSystem(contexts));
             Add(new DisplayDailyMissionSystem(contexts));
-            Add(new DisplayEndScreenSystem(contexts));
             Add(new DisplayExplanationSystem(contexts));
             Add(new DisplayMissionDetailsSystem(contexts));
             Add(new DisplayTransactionConfirmationSystem(contexts));
