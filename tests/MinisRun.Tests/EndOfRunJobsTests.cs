@@ -155,5 +155,48 @@ namespace MinisRun.Tests
             Assert.False(reveal.gameObject.activeInHierarchy);
             Assert.IsType<ShopScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
         }
+
+        [Fact]
+        public void TheRunsScoreFillsTheTrophyBarAndReachingALevelUnlocksItsLand()
+        {
+            // The trophy bar is introduced with the third run.
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 3);
+            StartEndlessRun();
+            Contexts.sharedInstance.game.worldEntity.ReplaceScore(3500);
+
+            // 3 500 trophies pass the 1 000 and 3 000 of levels 1 and 2: level 2's land is shown.
+            SROptions.Current.FinishEndless();
+            EndlessWinScreen result = Shown<EndlessWinScreen>(5f);
+            LandUnlockedScreen landUnlocked = Shown<LandUnlockedScreen>(10f);
+            Assert.Equal(Land.SkyscrapersBg, landUnlocked.UnlockedLand);
+            Assert.Equal(2, Saved("TrophyLevel").integer.Amount);
+            Assert.Equal(3500, Saved("TrophyAmount").integer.Amount);
+
+            landUnlocked.OnContinueClicked();
+            RunFor(2f);
+            Assert.Contains("3 500/6 000", Texts(result));
+            Assert.True(result.transform.Find("nextButton").gameObject.activeInHierarchy);
+        }
+
+        [Fact]
+        public void AFallenHeroIsRelayedByTheNextUnlockedCharacterWhoRunsOn()
+        {
+            // A later run, with Angela unlocked beside Tom: the free relay of a play is hers.
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 1);
+            PlayerPrefs.SetInt("CharUnlockData1", 1);
+            StartEndlessRun();
+            GameEntity player = Contexts.sharedInstance.game.playerEntity;
+            GameObject tom = player.view.gameObject;
+
+            // Tom falls under the map, and Angela comes in.
+            tom.transform.position = new Vector3(0f, SettingsService.SettingsSO.MinPositionY - 1f, 0f);
+            RunUntil(() => player.currentCharacterId.CharId == 1, 3f);
+            RunFor(0.5f);
+            Assert.False(player.isDead);
+            Assert.Equal(new[] { 0, 1 }, player.playedCharacters.CharIds);
+            Assert.StartsWith("Angela", player.view.gameObject.name);
+            Assert.True(tom == null);
+            Assert.True(player.hasAbilityFairy);
+        }
     }
 }

@@ -34,6 +34,7 @@ namespace Selrolor.MinisRun
             Add(new RestorePlayerInputSystem(contexts));
             Add(new RelayPlayerInputSystem(contexts));
             Add(new PlayerReviveSystem(contexts));
+            Add(new PlayerRelaySystem(contexts));
             Add(new PlayerResurrectSystem(contexts));
             Add(new PlayGameMusicSystem(contexts));
         }

@@ -4,7 +4,7 @@ using Entitas;
 namespace Selrolor.MinisRun
 {
 	/// <summary>
-	/// Saves the endless-run score when the player loses.
+	/// Saves the endless-run score when the player loses, and grants it as trophy score.
 	/// </summary>
 	public class SaveEndlessScoreResultSystem : ReactiveSystem<InputEntity>
 	{
@@ -22,6 +22,7 @@ namespace Selrolor.MinisRun
 		protected override void Execute(List<InputEntity> entities)
 		{
 			SaveHighScore();
+			GrantTrophyScore();
 		}
 
 		private void SaveHighScore()
@@ -36,6 +37,19 @@ namespace Selrolor.MinisRun
 			stateEntity.AddName("EndlessHighScoreSend");
 			// The value is saved as-is; it is not compared with an earlier high score here.
 			stateEntity.AddInteger(newHighScore);
+		}
+
+		/// <summary>
+		/// The run's score counts as trophies once the trophy progression is introduced, as the
+		/// result screen shows them only from then on.
+		/// </summary>
+		private void GrantTrophyScore()
+		{
+			if (TutorialHelpers.IsTutorialLevelUnlocked(TutorialOutgameLevel.TrophyProgression))
+			{
+				var worldEntity = Contexts.sharedInstance.game.worldEntity;
+				Contexts.sharedInstance.state.CreateEntity().AddGrantTrophyScore(worldEntity.hasScore ? worldEntity.score.Value : 0);
+			}
 		}
 	}
 }

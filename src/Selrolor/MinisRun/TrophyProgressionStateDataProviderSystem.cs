@@ -4,9 +4,9 @@ using Entitas;
 namespace Selrolor.MinisRun
 {
     /// <summary>
-    /// Answers trophy progression state requests with the saved trophy level and amount and the
-    /// score the next level requires; nothing has changed them since, so the last state is the
-    /// same.
+    /// Answers trophy progression state requests with the trophy level and amount and the score
+    /// the next level requires, now and before the last grant; before any grant, both are the
+    /// saved ones.
     /// </summary>
     public class TrophyProgressionStateDataProviderSystem : ReactiveSystem<UIEntity> {
         private readonly StateContext stateContext;
@@ -24,6 +24,21 @@ namespace Selrolor.MinisRun
         }
 
         protected override void Execute(List<UIEntity> entities) {
+            StateEntity progression = stateContext.GetGroup(StateMatcher.TrophyProgression).GetSingleEntity();
+            if (progression != null) {
+                foreach (UIEntity entity in entities) {
+                    entity.AddUITrophyProgressionStateResponse(new TrophyProgressionStateData {
+                        CurrentLevel = progression.currentProgress.Level,
+                        CurrentAmount = progression.currentProgress.Amount,
+                        CurrentRequired = progression.currentProgress.Required,
+                        LastLevel = progression.progressBeforeLastUpdate.Level,
+                        LastAmount = progression.progressBeforeLastUpdate.Amount,
+                        LastRequired = progression.progressBeforeLastUpdate.Required
+                    });
+                }
+                return;
+            }
+
             int level = GetSavedInt(TrophyProgressionLevelSaveDataSystem.TROPHY_LEVEL_SAVE_KEY);
             int amount = GetSavedInt(TrophyProgressionAmountSaveDataSystem.TROPHY_AMOUNT_SAVE_KEY);
             int required = GetRequiredScore(level + 1);

@@ -2,7 +2,7 @@ namespace Selrolor.MinisRun
 {
     /// <summary>
     /// The lands of the trophy progression: starting a run in a land chosen in the lands preview,
-    /// and the events of choosing and unlocking lands.
+    /// the trophy score that unlocks them, and the events of choosing and unlocking lands.
     /// </summary>
     public class TrophyProgressionSystems : Feature
     {
@@ -10,6 +10,7 @@ namespace Selrolor.MinisRun
         {
             Add(new LogLandSelectSystem(contexts));
             Add(new LandsPreviewInputSystem(contexts));
+            Add(new GrantTrophyScoreSystem(contexts));
             Add(new LogLandUnlockSystem(contexts));
         }
     }
