@@ -138,6 +138,8 @@ public sealed class StateSystems : Feature
 		// for the frame.
 		Add(new SaveDataToPlayerPrefsSystem(contexts));
 		Add(new LoadDataFromPlayerPrefsSystem(contexts));
+		// The screen triggers read the loaded run count and tutorial progress when the scene starts.
+		Add(new TutorialTriggerScreenSystem(contexts));
 
 		Add(new InitializeLocalUserStateSystem(contexts));
 		Add(new UpdateLocalUserStateSystem(contexts));

@@ -18,31 +18,37 @@ namespace MinisRun.Tests
         }
 
 
-        // Job 33: a step of the shipped OutgameTutorialStepsSO becomes the active step when its
-        // enable trigger fires, and ends when its disable trigger fires; both are saved. The
-        // triggers are set by hand: no system sets TimeToPlay or ScreenOpened triggers.
+        // Job 33: on the home screen after two runs, the shipped SelectCharacter step finds the
+        // home screen's CharacterButton, highlights it, shows the hand over it and locks the rest;
+        // opening the character screen ends the step; once a character is picked, the saved
+        // progress keeps the step off after a restart.
         [Fact]
-        public void AnOutgameStepStartsOnItsEnableTriggerEndsOnItsDisableTriggerAndIsSaved()
+        public void TheSelectCharacterStepPointsAtTheCharacterButtonAndEndsWhenTheCharacterScreenOpens()
         {
-            GameStart.Run();
-            RunFor(3f);
-            StateContext state = Contexts.sharedInstance.state;
-            TutorialBaseStep step = SettingsService.OutgameTutorialStepsSO.Steps.First(s => s.Id == "SelectCharacter");
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 2);
+            HomeScreen home = StartAtHome();
+            RunFor(1.5f);
+            StateEntity tutorial = Contexts.sharedInstance.state.tutorialEntity;
+            TutorialLayer layer = TutorialHelpers.TutorialLayer;
 
-            step.EnableTrigger.IsTriggered = true;
-            state.CreateEntity().isTutorialTriggerTriggered = true;
-            PlayerLoop.Tick();
+            Assert.Equal("SelectCharacter", tutorial.tutorialActiveStep.Step.Id);
+            Transform target = tutorial.tutorialTargetElement.Target;
+            Assert.Equal("CharacterButton", target.GetComponent<TutorialTarget>().TargetId);
+            Assert.Same(layer.transform, target.parent);
+            Assert.NotNull(target.GetComponent<HighlightWithPulsating>());
+            Assert.NotNull(layer.transform.Find("TutorialHand(Clone)"));
+            Assert.True(layer.OverlayImage.enabled);
 
-            Assert.Same(step, state.tutorialEntity.tutorialActiveStep.Step);
-            Assert.True(TutorialHelpers.IsTutorialActive());
-            Assert.Contains("\"Progress\":0", state.GetEntitiesWithName("TutorialProgress").SingleEntity().stringData.Value);
+            home.OnCharButton();
+            RunUntilShown<CharSelectScreen>(5f).SelectCharacter();
+            RunFor(1f);
+            Assert.False(tutorial.hasTutorialActiveStep);
+            Assert.True(TutorialHelpers.IsTutorialLevelPassed(TutorialOutgameLevel.SelectCharacter));
 
-            step.DisableTrigger.IsTriggered = true;
-            state.CreateEntity().isTutorialTriggerTriggered = true;
-            PlayerLoop.Tick();
-
-            Assert.False(state.tutorialEntity.hasTutorialActiveStep);
-            Assert.Contains("{\"GroupId\":\"SelectCharacter\",\"Progress\":1}", state.GetEntitiesWithName("TutorialProgress").SingleEntity().stringData.Value);
+            StartAtHome();
+            RunFor(1.5f);
+            Assert.False(Contexts.sharedInstance.state.tutorialEntity.hasTutorialActiveStep);
+            Assert.Contains("{\"GroupId\":\"SelectCharacter\",\"Progress\":1}", Contexts.sharedInstance.state.GetEntitiesWithName("TutorialProgress").SingleEntity().stringData.Value);
         }
     }
 }
