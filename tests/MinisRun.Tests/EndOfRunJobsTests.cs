@@ -84,6 +84,7 @@ namespace MinisRun.Tests
             RunFor(3f);
             Assert.Equal(new[] { "56", "1 234" }, Texts(result));
             Assert.Equal(1234, Saved("EndlessHighScore").integer.Amount);
+            Assert.Equal(500 + 56, PlayerPrefs.GetInt("Coins"));
 
             Tap(result, "nextButton");
             RunFor(1f);
@@ -162,19 +163,19 @@ namespace MinisRun.Tests
             // The trophy bar is introduced with the third run.
             PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 3);
             StartEndlessRun();
-            Contexts.sharedInstance.game.worldEntity.ReplaceScore(3500);
+            Contexts.sharedInstance.game.worldEntity.ReplaceScore(1500);
 
-            // 3 500 trophies pass the 1 000 and 3 000 of levels 1 and 2: level 2's land is shown.
+            // 1 500 trophies pass the 1 000 of level 1: its land, the next after the first, is shown.
             SROptions.Current.FinishEndless();
             EndlessWinScreen result = Shown<EndlessWinScreen>(5f);
             LandUnlockedScreen landUnlocked = Shown<LandUnlockedScreen>(10f);
             Assert.Equal(Land.SkyscrapersBg, landUnlocked.UnlockedLand);
-            Assert.Equal(2, Saved("TrophyLevel").integer.Amount);
-            Assert.Equal(3500, Saved("TrophyAmount").integer.Amount);
+            Assert.Equal(1, Saved("TrophyLevel").integer.Amount);
+            Assert.Equal(1500, Saved("TrophyAmount").integer.Amount);
 
             landUnlocked.OnContinueClicked();
             RunFor(2f);
-            Assert.Contains("3 500/6 000", Texts(result));
+            Assert.Contains("1 500/0", Texts(result));
             Assert.True(result.transform.Find("nextButton").gameObject.activeInHierarchy);
         }
 

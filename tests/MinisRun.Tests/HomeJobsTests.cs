@@ -99,7 +99,7 @@ namespace MinisRun.Tests
             Transform lands = Hud<LevelCollectionScreen>().transform.Find("landsContainer");
 
             // At trophy level 0 only the first land is open.
-            Tap(lands.Find("Land2"));
+            Tap(lands.Find("Land1"));
             Assert.Null(UnityEngine.Object.FindObjectOfType<LandsPreviewScreen>());
 
             Tap(lands.Find("Land0"));

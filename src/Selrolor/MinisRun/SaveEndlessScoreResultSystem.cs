@@ -4,7 +4,8 @@ using Entitas;
 namespace Selrolor.MinisRun
 {
 	/// <summary>
-	/// Saves the endless-run score when the player loses, and grants it as trophy score.
+	/// Saves the endless-run score when the player loses, and grants it as trophy score and the
+	/// run's coins to the saved coins.
 	/// </summary>
 	public class SaveEndlessScoreResultSystem : ReactiveSystem<InputEntity>
 	{
@@ -23,6 +24,7 @@ namespace Selrolor.MinisRun
 		{
 			SaveHighScore();
 			GrantTrophyScore();
+			GrantCoins();
 		}
 
 		private void SaveHighScore()
@@ -50,6 +52,13 @@ namespace Selrolor.MinisRun
 				var worldEntity = Contexts.sharedInstance.game.worldEntity;
 				Contexts.sharedInstance.state.CreateEntity().AddGrantTrophyScore(worldEntity.hasScore ? worldEntity.score.Value : 0);
 			}
+		}
+
+		private void GrantCoins()
+		{
+			var coinsEntity = Contexts.sharedInstance.state.GetEntitiesWithName("Coins").SingleEntity();
+			coinsEntity.ReplaceInteger(coinsEntity.integer.Amount + Contexts.sharedInstance.game.worldEntity.coins.Value);
+			coinsEntity.isToSave = true;
 		}
 	}
 }
