@@ -71,6 +71,65 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void TheFreeChestCountsDownInTheShopAndOpensForAVideoAtOnceOrForFreeOnceReady()
+        {
+            ShopScreen shop = OpenShop(StartAtHome());
+            Transform chest = shop.transform.Find("Content/Chests/FreeChest");
+            Transform video = chest.Find("videoButton"), open = chest.Find("openButton");
+            Assert.Contains(chest.Find("timerView/timerText").GetComponent<TextMeshProUGUI>().text, new[] { "00:01:00", "00:00:59" });
+            Assert.False(open.gameObject.activeSelf);
+
+            // The video plays about a second; the chest then opens (20 to 50 coins) and waits 4 h again.
+            Tap(video);
+            RunFor(1f);
+            Assert.IsType<ChestRevealScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+            Assert.InRange(Saved("Coins"), 520, 550);
+            Assert.InRange(TheFreeChest().UnlockTime, DateTime.Now.AddHours(4).AddSeconds(-5), DateTime.Now.AddHours(4));
+
+            // Ready (the debug panel's skip of the wait): it opens for free and waits again.
+            SROptions.Current.ForceFreeChestFinish();
+            RunFor(0.5f);
+            Assert.False(video.gameObject.activeSelf);
+            Tap(open);
+            Assert.InRange(Saved("Coins"), 540, 600);
+            Assert.True(TheFreeChest().IsLocked);
+            Assert.True(video.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void ASpecialOfferRunsOnceACharacterIsUpgradedAndItsPurchaseGoesToBillingWhichAnswersUnpaid()
+        {
+            HomeScreen home = StartAtHome();
+            Assert.False(home.transform.Find("SpecialOfferButtonHolder").gameObject.activeSelf);
+            home.OnCharButton();
+            RunFor(0.5f);
+            SROptions.Current.TomParts = 12;
+            RunFor(0.5f);
+            Tap(Contexts.sharedInstance.uI.uIEntity.hUD.hud.transform.Find("ScrollRect/Content").GetChild(0).Find("upgradePart/upgradeButton/button"));
+
+            // Back home with Tom at level 2 and Angela locked: the Angela offer runs for 48 h.
+            Input.PressKey(KeyCode.Escape);
+            RunFor(1f);
+            Transform offer = Contexts.sharedInstance.uI.uIEntity.hUD.hud.transform.Find("SpecialOfferButtonHolder");
+            Assert.True(offer.gameObject.activeSelf);
+            Assert.Contains(offer.Find("timerView/timerText").GetComponent<TextMeshProUGUI>().text, new[] { "48:00:00", "47:59:59" });
+
+            var billing = new System.Collections.Generic.List<string>();
+            Application.LogCallback log = (line, stack, type) => { if (line.StartsWith("[VALVATOR] purchase")) billing.Add(line); };
+            Application.logMessageReceived += log;
+            try
+            {
+                Tap(offer.Find("button"));
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+            }
+            Assert.Equal(new[] { "[VALVATOR] purchase minisrun.unlock.angela: not paid" }, billing);
+            Assert.False(DataProviderHelper.GetCharData(1).Unlocked);
+        }
+
+        [Fact]
         public void TheShopListsTheShippedCoinPacksAndSellsOneForDiamondsOnlyWhileThereAreEnough()
         {
             ShopScreen shop = OpenShop(StartAtHome());

@@ -23,6 +23,7 @@ namespace Selrolor.MinisRun
             Add(new ChestRevealScreenInputSystem(contexts));
             Add(new ResultScreenInputSystem(contexts));
             Add(new ShopScreenInputSystem(contexts));
+            Add(new SpecialOfferInputSystem(contexts));
             Add(new SettingsScreenInputSystem(contexts));
             Add(new SettingsFooterInputSystem(contexts));
             Add(new TogglePushNotificationSystem(contexts));

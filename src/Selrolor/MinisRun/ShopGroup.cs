@@ -41,6 +41,10 @@ namespace Selrolor.MinisRun
                     {
                         SetChests(parameters.uIChestListResponse.ChestDataList);
                     }
+                    if (parameters.hasUIFreeChestResponse)
+                    {
+                        GetComponentInChildren<FreeChestView>(true).SetData(parameters);
+                    }
                     break;
                 case ShopGroupType.SoftCurrency:
                     if (parameters.hasUIShopSoftCurrencyPacksResponse)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Entitas;
 using UnityEngine;
 
@@ -43,6 +44,10 @@ namespace Selrolor.MinisRun
                 {
                     stateContext.CreateEntity().AddValvaTorIapBuyRequest(e.uIIAPBought.productId, e.uIIAPBought.origin);
                 }
+                else if (e.isUIFreeChestOpened)
+                {
+                    OpenFreeChest(stateContext.GetEntities(StateMatcher.FreeChest).First().freeChest);
+                }
 				e.isDestroyed = true;
             }
         }
@@ -63,6 +68,33 @@ namespace Selrolor.MinisRun
             transaction.AddTransactionImage(chestData.AssetName);
             transaction.AddTransactionName(chestData.Name, chestData.ContentDescription);
             transaction.isTransactionBegin = true;
+        }
+
+        /// <summary>
+        /// A chest that is still locked opens for a rewarded video, which resets its wait once
+        /// granted; an unlocked one opens for free and its wait starts again at once.
+        /// </summary>
+        private void OpenFreeChest(FreeChest freeChest)
+        {
+            ChestData chestData = stateContext.balancingDataEntity.gatchaBalancingData.Map.Values
+                .First(x => x.WaitTime > 0 && x.PriceHC <= 0 && x.PriceSC <= 0);
+            StateEntity transaction = stateContext.CreateEntity();
+            transaction.isTransaction = true;
+            transaction.AddTransactionImage(chestData.AssetName);
+            transaction.AddTransactionName(chestData.Name, chestData.ContentDescription);
+            if (freeChest.IsLocked)
+            {
+                transaction.AddBoughtChest(chestData, ChestType.Video);
+                transaction.isValvaTorRewardAdsShow = true;
+                transaction.AddValvaTorRewardOfferType(ValvaTorRewardOfferType.Chest_Reward);
+            }
+            else
+            {
+                transaction.isFreePrice = true;
+                transaction.AddBoughtChest(chestData, ChestType.Shop);
+                transaction.isTransactionBegin = true;
+                stateContext.CreateEntity().isOpenFreeChest = true;
+            }
         }
 
         private void BuySoftCurrencyPack(ShopSoftCurrencyPacksBalancingData pack, RectTransform origin)

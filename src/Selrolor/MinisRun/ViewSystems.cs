@@ -34,6 +34,7 @@ namespace Selrolor.MinisRun
             Add(new CompSingleDataProviderSystem(contexts));
             Add(new ChestListDataProviderSystem(contexts));
             Add(new ChestRewardDataProvider(contexts));
+            Add(new FreeChestDataProviderSystem(contexts));
             Add(new ShopIAPsListDataProviderSystem(contexts));
             Add(new ShopSoftCurrencyPacksDataProviderSystem(contexts));
             Add(new DailyMissionsDataProviderSystem(contexts));
