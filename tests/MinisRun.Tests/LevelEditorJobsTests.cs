@@ -32,7 +32,7 @@ namespace MinisRun.Tests
             GameEntity world = game.worldEntity;
             Assert.False(PlayerPrefs.HasKey("TestLevel"));
             Assert.Equal(10, world.missionData.MissionData.Worldspeed);
-            Assert.Contains(game.GetGroup(GameMatcher.Position).GetEntities(), e => e.hasAsset && e.asset.name == "LevelElements/Platform" && e.position.Value.x == -7.8f);
+            Assert.Contains(game.GetGroup(GameMatcher.Position).GetEntities(), e => e.hasAsset && e.asset.name == "LevelElements/Platform_CityStreet" && e.position.Value.x == -7.8f);
             Assert.True(game.playerEntity.isGodMode);
 
             // The settings ask for no god mode: it ends after the first two seconds. Once the level

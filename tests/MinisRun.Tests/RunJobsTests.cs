@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Selrolor.MinisRun;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -132,25 +133,73 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void AnAbilityTokenTheHeroTouchesTriggersTheCharactersAbility()
+        public void AnAbilityTokenTheLevelSpawnsChargesTheCharactersAbilityWhenTheHeroRunsThroughIt()
         {
             StartRun();
             GameContext game = Contexts.sharedInstance.game;
             GameEntity player = game.playerEntity;
-            RunFor(1f);
-            Assert.False(player.isAbilityRun);
+            RunFor(3f);
+            SROptions.Current.GodMode();
+            // The chance the spots have gathered by now: the next ability spot turns into a token.
+            game.worldEntity.ReplaceAbilityTokenSpawnProbability(1f);
 
-            GameEntity token = game.CreateEntity();
-            token.isCollectible = true;
-            token.isCollectibleAbility = true;
-            InputEntity touch = Contexts.sharedInstance.input.CreateEntity();
-            touch.isInput = true;
-            touch.AddCollision(player, token, Hero.position);
-            RunFor(0.5f);
-
-            Assert.Equal(AbilityType.GiantSpeedup, player.ability.AbilityType);
+            GameEntity token = null;
+            for (float t = 0; t < 30f && !player.isAbilityRun; t += PlayerLoop.FrameTime)
+            {
+                PlayerLoop.Tick();
+                token ??= game.GetGroup(GameMatcher.CollectibleAbility).GetEntities().FirstOrDefault(e => e.hasView);
+            }
+            Assert.NotNull(token);
             Assert.True(player.isAbilityRun);
-            Assert.True(player.abilityDurationProgress.CurrentDuration > 0);
+            Assert.Equal(AbilityType.GiantSpeedup, player.ability.AbilityType);
+            Assert.True(player.hasSizeIncreased);
+            Assert.True(player.invulnerability.TimeLeft > 0f);
+            Assert.Equal(1, player.endlessAbilityCollectionDictionary.Map["Giant"]);
+        }
+
+        static void RunUntilStage(int stage)
+        {
+            GameEntity world = Contexts.sharedInstance.game.worldEntity;
+            for (float t = 0; t < 30f && world.endlessCurrentStage.StageId != stage; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            Assert.Equal(stage, world.endlessCurrentStage.StageId);
+        }
+
+        [Fact]
+        public void EndlessStagesFollowOneAnotherThroughTunnelsFasterEachTimeAndTheLandSkinChanges()
+        {
+            // A profile at trophy level 2, where a second land is open.
+            PlayerPrefs.SetInt(TrophyProgressionLevelSaveDataSystem.TROPHY_LEVEL_SAVE_KEY, 2);
+            StartRun();
+            GameContext game = Contexts.sharedInstance.game;
+            GameEntity world = game.worldEntity;
+            string firstLand = world.missionData.MissionData.Worldskin;
+            // Past the intro, which ends its own god mode.
+            RunFor(3f);
+            SROptions.Current.GodMode();
+
+            RunUntilStage(-1);
+            RunFor(0.5f);
+            Assert.Equal("_Tunnel", world.newWorldSkin.WorldSuffix);
+            RunUntilStage(1);
+            RunFor(1.5f);
+            string land = world.newWorldSkin.WorldSuffix;
+            Assert.NotEqual(firstLand, land);
+            Assert.NotEqual("_Tunnel", land);
+            float x = Hero.position.x;
+            RunFor(1f);
+            Assert.Equal(9f, Hero.position.x - x, 0);
+
+            RunUntilStage(2);
+            RunFor(1.5f);
+            x = Hero.position.x;
+            RunFor(1f);
+            Assert.Equal(10f, Hero.position.x - x, 0);
+            Assert.Equal(land, world.newWorldSkin.WorldSuffix);
+            Assert.Contains(game.GetGroup(GameMatcher.Platform).GetEntities(), e => e.asset.name == "LevelElements/Platform" + land && e.hasView);
+
+            RunUntilStage(-1);
+            RunUntilStage(3);
         }
 
         [Fact]
