@@ -103,7 +103,12 @@ namespace MinisRun.Tests
             StartEndlessRun();
             GameEntity player = Contexts.sharedInstance.game.playerEntity;
 
-            // Nobody jumps: the hero runs into obstacles until his stamina is gone. First a video.
+            // The tutorial holds the hero before his first obstacle until he jumps; then nobody
+            // jumps: the hero runs into obstacles until his stamina is gone. First a video.
+            RunUntil(() => Contexts.sharedInstance.game.worldEntity.worldTimeScale.scale == 0f, 10f);
+            var jump = GameObject.Find("Canvas/HUDLayer/JumpButton").GetComponent<JumpButton>();
+            jump.OnPointerDown(new PointerEventData(EventSystem.current));
+            jump.OnPointerUp(new PointerEventData(EventSystem.current));
             RestorePlayerScreen offer = Shown<RestorePlayerScreen>(90f);
             Assert.False(offer.transform.Find("payButton").gameObject.activeSelf);
             Tap(offer, "freeButton");

@@ -157,8 +157,15 @@ namespace MinisRun.Tests
             RunUntilShown<GDPRSelectionScreen>(5f).transform.Find("selectedButton").GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
             RunUntilShown<IngameHUD>(5f);
 
+            // The tutorial holds the hero before his first obstacle until he jumps.
+            for (float t = 0; t < 10f && Contexts.sharedInstance.game.worldEntity.worldTimeScale.scale > 0f; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            var jump = GameObject.Find("Canvas/HUDLayer/JumpButton").GetComponent<JumpButton>();
+            jump.OnPointerDown(new PointerEventData(EventSystem.current));
+            jump.OnPointerUp(new PointerEventData(EventSystem.current));
+
             // The store priced no revive offer, so the death goes on to the restore offer.
-            RunUntilShown<RestorePlayerScreen>(40f);
+            RunUntilShown<RestorePlayerScreen>(60f);
             Assert.False(MidenoIapHelper.CanBuyFreeReviveOffer);
             Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
 

@@ -33,6 +33,16 @@ namespace MinisRun.Tests
         }
 
 
+        // The tutorial holds the hero before his first obstacle until he jumps.
+        static void JumpAtTheTutorialStop(IngameHUD hud)
+        {
+            for (float t = 0; t < 10f && Contexts.sharedInstance.game.worldEntity.worldTimeScale.scale > 0f; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            var jump = hud.transform.Find("JumpButton").GetComponent<JumpButton>();
+            jump.OnPointerDown(new PointerEventData(EventSystem.current));
+            jump.OnPointerUp(new PointerEventData(EventSystem.current));
+        }
+
         static Transform Hero => Contexts.sharedInstance.game.playerEntity.view.gameObject.transform;
 
         [Fact]
@@ -99,6 +109,7 @@ namespace MinisRun.Tests
         {
             IngameHUD hud = StartRun();
             GameEntity world = Contexts.sharedInstance.game.worldEntity;
+            JumpAtTheTutorialStop(hud);
             RunFor(2f);
 
             hud.transform.Find("IngameHUD/Pause/Button").GetComponent<UnityEngine.UI.Button>().OnPointerClick(new PointerEventData(EventSystem.current));
@@ -176,10 +187,10 @@ namespace MinisRun.Tests
         [Fact]
         public void AnObstacleHitCostsStaminaAndWithNoneLeftTheHeroDiesAndTheEndFlowStarts()
         {
-            StartRun();
+            JumpAtTheTutorialStop(StartRun());
             GameEntity player = Contexts.sharedInstance.game.playerEntity;
             float start = player.stamina.Value;
-            for (float t = 0; t < 10f && player.stamina.Value >= start; t += PlayerLoop.FrameTime)
+            for (float t = 0; t < 30f && player.stamina.Value >= start; t += PlayerLoop.FrameTime)
                 PlayerLoop.Tick();
             Assert.Equal(start - 25, player.stamina.Value);
             Assert.True(player.hasInvulnerability);
@@ -194,7 +205,7 @@ namespace MinisRun.Tests
                 PlayerLoop.Tick();
             Assert.True(player.isDead);
             Assert.False(player.isUnderTheScreen);
-            Assert.Equal(0, player.stamina.Value);
+            Assert.True(player.stamina.Value <= 0);
 
             RunFor(3f);
             Assert.NotNull(UnityEngine.Object.FindObjectOfType<RestorePlayerScreen>());

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using Selrolor.MinisRun;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Entitas;
 using Xunit;
 
@@ -49,6 +51,40 @@ namespace MinisRun.Tests
             RunFor(1.5f);
             Assert.False(Contexts.sharedInstance.state.tutorialEntity.hasTutorialActiveStep);
             Assert.Contains("{\"GroupId\":\"SelectCharacter\",\"Progress\":1}", Contexts.sharedInstance.state.GetEntitiesWithName("TutorialProgress").SingleEntity().stringData.Value);
+        }
+
+        // Job 34: in the intro run the first tutorial part holds the hero before his first
+        // obstacle with TutorialScreen's jump hint; a jump tap resumes the run and closes the
+        // screen, and reaching the part's end saves the next part as the tutorial's progress.
+        [Fact]
+        public void TheIntroRunsTutorialWaitsForTheJumpAndItsEndSavesTheProgress()
+        {
+            GameStart.Run();
+            PassAgeGate();
+            RunUntilShown<GenderGateScreen>(5f).GenderSelected(1);
+            RunUntilShown<GDPRSelectionScreen>(5f).transform.Find("selectedButton").GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+            IngameHUD hud = RunUntilShown<IngameHUD>(5f);
+            GameContext game = Contexts.sharedInstance.game;
+            for (float t = 0; t < 10f && game.worldEntity.worldTimeScale.scale > 0f; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            RunFor(1f);
+
+            Assert.Equal(0f, game.worldEntity.worldTimeScale.scale);
+            Assert.Equal(TutorialStep.SingleJump, game.playerEntity.tutorialPlayStep.Step);
+            TutorialScreen screen = Contexts.sharedInstance.uI.GetDialog<TutorialScreen>();
+            Assert.True(screen.gameObject.activeInHierarchy);
+            Assert.True(screen.transform.Find("SingleJumpTutorial").gameObject.activeSelf);
+
+            var jump = hud.transform.Find("JumpButton").GetComponent<JumpButton>();
+            jump.OnPointerDown(new PointerEventData(EventSystem.current));
+            jump.OnPointerUp(new PointerEventData(EventSystem.current));
+            RunFor(1f);
+            Assert.Equal(1f, game.worldEntity.worldTimeScale.scale);
+            Assert.False(game.playerEntity.hasTutorialPlayStep);
+            Assert.False(screen.gameObject.activeInHierarchy);
+
+            RunFor(3f);
+            Assert.Equal(1, Contexts.sharedInstance.state.GetEntitiesWithName(TutorialIngameSaveProgressSystem.progressKey).SingleEntity().integer.Amount);
         }
     }
 }

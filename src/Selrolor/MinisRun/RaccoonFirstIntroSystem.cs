@@ -249,6 +249,7 @@ namespace Selrolor.MinisRun
             characterPos = new Vector3(SettingsService.SettingsSO.PlayerCameraOffset.x, characterPos.y, characterPos.z);
             gameContext.playerEntity.ReplacePosition(characterPos);
             gameContext.playerEntity.ReplaceRaccoonIntro(RaccoonIntroStep.HUDRevealed);
+            gameContext.playerEntity.isAngryRun = false;
             // Listeners are notified again, now with HUDRevealed on the player.
             InformUI();
             if (raccoonEntity != null) {

@@ -11,6 +11,7 @@ namespace Selrolor.MinisRun
 		public TutorialSystems(Contexts contexts) : base("Tutorial Systems")
 		{
 			Add(new TutorialLevelInitializeSystem(contexts));
+			Add(new TutorialTriggerReachedSystem(contexts));
 			Add(new TutorialTimeControlSystem(contexts));
 			Add(new TutorialInformUiSystem(contexts));
 
