@@ -10,9 +10,10 @@ namespace MinisRun.Tests
     // How the tests start and run the game: as the player does, on the stand-in's frames.
     static class Game
     {
-        // A fresh data folder and a fresh world.
+        // A fresh data folder and a fresh world, with the same random draws each time.
         public static void FreshData()
         {
+            UnityEngine.Random.InitState(1);
             Environment.SetEnvironmentVariable("MINISRUN_DATA", Path.Combine(Path.GetTempPath(), "minisrun-" + Guid.NewGuid().ToString("N")));
             PlayerLoop.Reset();
             Contexts.sharedInstance = new Contexts();

@@ -146,7 +146,7 @@ namespace MinisRun.Tests
         [Fact]
         public void AnAbilityTokenTheLevelSpawnsChargesTheCharactersAbilityWhenTheHeroRunsThroughIt()
         {
-            StartRun();
+            JumpAtTheTutorialStop(StartRun());
             GameContext game = Contexts.sharedInstance.game;
             GameEntity player = game.playerEntity;
             RunFor(3f);
@@ -179,24 +179,17 @@ namespace MinisRun.Tests
         [Fact]
         public void EndlessStagesFollowOneAnotherThroughTunnelsFasterEachTimeAndTheLandSkinChanges()
         {
-            // A profile at trophy level 2, where a second land is open.
-            PlayerPrefs.SetInt(TrophyProgressionLevelSaveDataSystem.TROPHY_LEVEL_SAVE_KEY, 2);
+            // A profile past the ingame tutorial, at the trophy level where a second land is open.
+            PlayerPrefs.SetInt(TutorialIngameSaveProgressSystem.progressKey, 3);
+            PlayerPrefs.SetInt(TrophyProgressionLevelSaveDataSystem.TROPHY_LEVEL_SAVE_KEY, 1);
             StartRun();
             GameContext game = Contexts.sharedInstance.game;
             GameEntity world = game.worldEntity;
             string firstLand = world.missionData.MissionData.Worldskin;
-            // Past the intro, which ends its own god mode.
+            // Past the intro, which ends its own god mode. The first stage after the tutorial is 1.
             RunFor(3f);
             SROptions.Current.GodMode();
-
-            RunUntilStage(-1);
-            RunFor(0.5f);
-            Assert.Equal("_Tunnel", world.newWorldSkin.WorldSuffix);
-            RunUntilStage(1);
-            RunFor(1.5f);
-            string land = world.newWorldSkin.WorldSuffix;
-            Assert.NotEqual(firstLand, land);
-            Assert.NotEqual("_Tunnel", land);
+            Assert.Equal(1, world.endlessCurrentStage.StageId);
             float x = Hero.position.x;
             RunFor(1f);
             Assert.Equal(9f, Hero.position.x - x, 0);
@@ -206,11 +199,17 @@ namespace MinisRun.Tests
             x = Hero.position.x;
             RunFor(1f);
             Assert.Equal(10f, Hero.position.x - x, 0);
-            Assert.Equal(land, world.newWorldSkin.WorldSuffix);
-            Assert.Contains(game.GetGroup(GameMatcher.Platform).GetEntities(), e => e.asset.name == "LevelElements/Platform" + land && e.hasView);
 
+            // From stage 2 on, each next stage comes through the tunnel, in the other land.
             RunUntilStage(-1);
+            RunFor(0.5f);
+            Assert.Equal("_Tunnel", world.newWorldSkin.WorldSuffix);
             RunUntilStage(3);
+            RunFor(1.5f);
+            string land = world.newWorldSkin.WorldSuffix;
+            Assert.NotEqual(firstLand, land);
+            Assert.NotEqual("_Tunnel", land);
+            Assert.Contains(game.GetGroup(GameMatcher.Platform).GetEntities(), e => e.asset.name == "LevelElements/Platform" + land && e.hasView);
         }
 
         [Fact]

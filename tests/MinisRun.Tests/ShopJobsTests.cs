@@ -112,7 +112,8 @@ namespace MinisRun.Tests
             RunFor(1f);
             Transform offer = Contexts.sharedInstance.uI.uIEntity.hUD.hud.transform.Find("SpecialOfferButtonHolder");
             Assert.True(offer.gameObject.activeSelf);
-            Assert.Contains(offer.Find("timerView/timerText").GetComponent<TextMeshProUGUI>().text, new[] { "48:00:00", "47:59:59" });
+            // The offer counts down on the real clock, a few seconds at most since it started.
+            Assert.Matches("^(48:00:00|47:59:5[0-9])$", offer.Find("timerView/timerText").GetComponent<TextMeshProUGUI>().text);
 
             var billing = new System.Collections.Generic.List<string>();
             Application.LogCallback log = (line, stack, type) => { if (line.StartsWith("[VALVATOR] purchase")) billing.Add(line); };
