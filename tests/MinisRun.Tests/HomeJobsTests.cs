@@ -177,5 +177,39 @@ namespace MinisRun.Tests
             // The card shows the parts towards the next level.
             Assert.Equal("2/20", card.Find("partsBar/counterText").GetComponent<TextMeshProUGUI>().text);
         }
+
+        [Fact]
+        public void ACompanionUpgradeWithEnoughCoinsAndPartsRaisesItsLevelAndWithoutPartsIsRefused()
+        {
+            Click(StartAtHome().OnCompButton);
+            Transform screen = Hud<CompSelectScreen>().transform;
+
+            // The Dragon's first upgrade costs 200 coins and 10 parts; it has 500 coins and no parts.
+            Tap(screen.Find("upgradeButton"));
+            Assert.Equal(1, Saved("CompUpgradeData0").integer.Amount);
+            Assert.Equal(500, Saved("Coins").integer.Amount);
+
+            Click(() => SROptions.Current.SetCompPartsValue(0, 12));
+            Tap(screen.Find("upgradeButton"));
+            Assert.Equal(2, Saved("CompUpgradeData0").integer.Amount);
+            Assert.Equal(300, Saved("Coins").integer.Amount);
+            Assert.Equal(2, Saved("CompPartsData0").integer.Amount);
+            Assert.Equal("500", screen.Find("upgradeCostText").GetComponent<TextMeshProUGUI>().text);
+        }
+
+        [Fact]
+        public void AnEpicChestBoughtWithDiamondsUnlocksAngelaWithHerFirstParts()
+        {
+            Click(StartAtHome().OnChestButton);
+            Click(() => SROptions.Current.HardCurrency = 50);
+            Tap(Contexts.sharedInstance.uI.FindCurrentScreen().transform.Find("Content/Chests/entryButtons2"));
+
+            Assert.True(DataProviderHelper.GetCharData(1).Unlocked);
+            // The new character's parts are revealed first.
+            GeneratedReward first = Contexts.sharedInstance.state.GetEntities(StateMatcher.BoughtChestPrepared).Single().boughtChestPrepared.PreparedChestRewards[0];
+            Assert.True(first.IsNew);
+            Assert.Equal((ItemType.Character, 1), (first.Type, first.Index));
+            Assert.Equal(new[] { 1 }, JsonUtility.FromJson<NewUnlocksData>(Saved("NewCharactersUnlocked").stringData.Value).UnlockedIds);
+        }
     }
 }
