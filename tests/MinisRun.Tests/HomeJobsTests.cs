@@ -61,7 +61,7 @@ namespace MinisRun.Tests
         public void TheHomeScreenShowsTheProgressAndItsButtonsOpenWhatTheyAreSentTo()
         {
             PlayerPrefs.SetInt("EndlessHighScore", 12345);
-            PlayerPrefs.SetInt("CompSelectData", 0);
+            PlayerPrefs.SetInt("CompSelectData", 1);
             HomeScreen home = StartAtHome();
 
             Assert.Equal("12 345", home.transform.Find("highScoreText").GetComponent<TextMeshProUGUI>().text);
@@ -149,9 +149,12 @@ namespace MinisRun.Tests
         {
             Click(StartAtHome().OnCompButton);
             var screen = Hud<CompSelectScreen>();
-            Assert.Equal("DRAGON", screen.GetComponentInChildren<CompCard>().GetComponentInChildren<TextMeshProUGUI>().text);
+            // The Unicorn (id 0) comes first; the Dragon (id 1) is the next page.
+            screen.transform.Find("ScrollRect").GetComponent<ScrollSnapRect>().NextScreen();
+            RunFor(1f);
+            Assert.Equal("DRAGON", screen.GetComponentsInChildren<CompCard>()[1].GetComponentInChildren<TextMeshProUGUI>().text);
             Tap(screen.transform.Find("selectButton"));
-            Assert.Equal(0, Saved("CompSelectData").integer.Amount);
+            Assert.Equal(1, Saved("CompSelectData").integer.Amount);
 
             HomeScreen home = StartAtHome();
             Assert.Equal("UIDragon(Clone)", Shown(home, "SelectedCompParent"));
@@ -183,17 +186,19 @@ namespace MinisRun.Tests
         {
             Click(StartAtHome().OnCompButton);
             Transform screen = Hud<CompSelectScreen>().transform;
+            screen.Find("ScrollRect").GetComponent<ScrollSnapRect>().NextScreen();
+            RunFor(1f);
 
             // The Dragon's first upgrade costs 200 coins and 10 parts; it has 500 coins and no parts.
             Tap(screen.Find("upgradeButton"));
-            Assert.Equal(1, Saved("CompUpgradeData0").integer.Amount);
+            Assert.Equal(1, Saved("CompUpgradeData1").integer.Amount);
             Assert.Equal(500, Saved("Coins").integer.Amount);
 
-            Click(() => SROptions.Current.SetCompPartsValue(0, 12));
+            Click(() => SROptions.Current.DragonParts = 12);
             Tap(screen.Find("upgradeButton"));
-            Assert.Equal(2, Saved("CompUpgradeData0").integer.Amount);
+            Assert.Equal(2, Saved("CompUpgradeData1").integer.Amount);
             Assert.Equal(300, Saved("Coins").integer.Amount);
-            Assert.Equal(2, Saved("CompPartsData0").integer.Amount);
+            Assert.Equal(2, Saved("CompPartsData1").integer.Amount);
             Assert.Equal("500", screen.Find("upgradeCostText").GetComponent<TextMeshProUGUI>().text);
         }
 
