@@ -86,5 +86,56 @@ namespace MinisRun.Tests
             RunFor(3f);
             Assert.Equal(1, Contexts.sharedInstance.state.GetEntitiesWithName(TutorialIngameSaveProgressSystem.progressKey).SingleEntity().integer.Amount);
         }
+
+        // Job 34: after the first run, the next run's tutorial part holds the hero for the double
+        // jump (one tap isn't enough, the second releases him), the run after for the slide; its
+        // end brings the progress to 3, and from then on the runs start at stage 1.
+        [Fact]
+        public void TheNextRunsTeachTheDoubleJumpAndTheSlideThenTheRunsStartAtStageOne()
+        {
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 1);
+            PlayerPrefs.SetInt(TutorialIngameSaveProgressSystem.progressKey, 1);
+            var pointer = new PointerEventData(EventSystem.current);
+
+            IngameHUD hud = StartRunFromHome();
+            GameContext game = Contexts.sharedInstance.game;
+            var jump = hud.transform.Find("JumpButton").GetComponent<JumpButton>();
+            Assert.Equal(TutorialStep.DoubleJump, game.playerEntity.tutorialPlayStep.Step);
+            Assert.True(Contexts.sharedInstance.uI.GetDialog<TutorialScreen>().transform.Find("DoubleJumpTutorial").gameObject.activeInHierarchy);
+            jump.OnPointerDown(pointer);
+            jump.OnPointerUp(pointer);
+            RunFor(1f);
+            Assert.Equal(0f, game.worldEntity.worldTimeScale.scale);
+            jump.OnPointerDown(pointer);
+            jump.OnPointerUp(pointer);
+            RunFor(4f);
+            Assert.False(game.playerEntity.hasTutorialPlayStep);
+            Assert.Equal(2, PlayerPrefs.GetInt(TutorialIngameSaveProgressSystem.progressKey));
+
+            hud = StartRunFromHome();
+            game = Contexts.sharedInstance.game;
+            var slide = hud.transform.Find("SlideButton").GetComponent<SlideButton>();
+            Assert.Equal(TutorialStep.Slide, game.playerEntity.tutorialPlayStep.Step);
+            Assert.Equal(0f, game.worldEntity.worldTimeScale.scale);
+            Assert.True(Contexts.sharedInstance.uI.GetDialog<TutorialScreen>().transform.Find("SlideTutorial").gameObject.activeInHierarchy);
+            slide.OnPointerDown(pointer);
+            RunFor(0.5f);
+            slide.OnPointerUp(pointer);
+            RunFor(4f);
+            Assert.False(game.playerEntity.hasTutorialPlayStep);
+            Assert.Equal(3, PlayerPrefs.GetInt(TutorialIngameSaveProgressSystem.progressKey));
+
+            StartRunFromHome();
+            Assert.Equal(1, Contexts.sharedInstance.game.worldEntity.endlessCurrentStage.StageId);
+            Assert.False(Contexts.sharedInstance.game.playerEntity.hasTutorialPlayStep);
+        }
+
+        private static IngameHUD StartRunFromHome()
+        {
+            StartAtHome().OnEndlessButton();
+            IngameHUD hud = RunUntilShown<IngameHUD>(5f);
+            RunFor(4.5f);
+            return hud;
+        }
     }
 }

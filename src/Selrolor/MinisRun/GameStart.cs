@@ -126,6 +126,13 @@ namespace Selrolor.MinisRun
             UIEntity uiEntity = uiContext.uIEntity ?? uiContext.CreateEntity();
             uiEntity.isUI = true;
             uiEntity.ReplaceScreenMap(screenLayer, new Dictionary<Type, GameObject>());
+            // The ingame HUD's TutorialScreen is the scene's own: the slide step only shows and
+            // pauses on a TutorialScreen already in the map.
+            foreach (TutorialScreen tutorialScreen in hud.GetComponentsInChildren<TutorialScreen>(true))
+            {
+                tutorialScreen.gameObject.SetActive(false);
+                uiEntity.screenMap.ScreenMap.Add(typeof(TutorialScreen), tutorialScreen.gameObject);
+            }
             uiEntity.ReplaceOpenedScreens(new List<BaseDialog>());
             uiEntity.ReplaceHUD(hud);
             uiEntity.ReplaceTutorialLayer(tutorialLayer);
