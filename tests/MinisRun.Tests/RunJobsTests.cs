@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Entitas;
 using Selrolor.MinisRun;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -155,6 +156,47 @@ namespace MinisRun.Tests
             Assert.True(player.hasSizeIncreased);
             Assert.True(player.invulnerability.TimeLeft > 0f);
             Assert.Equal(1, player.endlessAbilityCollectionDictionary.Map["Giant"]);
+
+            // The Giant smashes the obstacles it runs into.
+            ICollector<GameEntity> smashed = game.CreateCollector(GameMatcher.ObstacleDestroyed);
+            for (float t = 0; t < player.abilityDuration.Duration && smashed.count == 0; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            Assert.NotEmpty(smashed.collectedEntities);
+            Assert.NotEmpty(game.GetEntitiesWithAsset("HulkExplosion"));
+        }
+
+        [Fact]
+        public void TheSelectedDragonChargesDuringTheRunAndItsBlastClearsTheObstaclesAhead()
+        {
+            PlayerPrefs.SetInt(CompanionSelectedSaveDataSystem.selectKey, 0);
+            StartRun();
+            GameContext game = Contexts.sharedInstance.game;
+            GameEntity dragon = game.companionEntity;
+            Assert.True(dragon.isAbilityDragonBlast);
+            RunFor(3f);
+            SROptions.Current.GodMode();
+            for (float t = 0; t < 3f && dragon.abilityChargingProgress.PercentCharged >= 1f; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            float timer = dragon.abilityTimer.TimeLeft;
+            RunFor(0.5f);
+            Assert.True(dragon.abilityTimer.TimeLeft < timer);
+
+            // The charge completed (the debug way sets the timer to its end) with obstacles just ahead.
+            Func<GameEntity, bool> ahead = e => e.hasView && e.view.gameObject.transform.position.x > Hero.position.x + 10f &&
+                                               e.view.gameObject.transform.position.x < Hero.position.x + 16f;
+            for (float t = 0; t < 20f && (dragon.abilityChargingProgress.PercentCharged >= 1f || !game.GetGroup(GameMatcher.Obstacle).GetEntities().Any(ahead)); t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            ICollector<GameEntity> blasted = game.CreateCollector(GameMatcher.Erupt);
+            SROptions.Current.TriggerCompanionAbility();
+            PlayerLoop.Tick();
+            Assert.Equal(1f, dragon.abilityChargingProgress.PercentCharged);
+            Assert.False(dragon.isPlayerAttached);
+
+            RunFor(dragon.abilityDuration.Duration);
+            Assert.Equal(0f, dragon.abilityChargingProgress.PercentCharged);
+            Assert.True(dragon.abilityTimer.TimeLeft > dragon.abilityChargingTime.ChargingTime - 1f);
+            Assert.True(dragon.isPlayerAttached);
+            Assert.NotEmpty(blasted.collectedEntities);
         }
 
         static void RunUntilStage(int stage)

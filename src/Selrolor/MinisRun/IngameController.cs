@@ -41,6 +41,7 @@ namespace Selrolor.MinisRun
                 .Add(new LogIngameSystems(contexts))
                 .Add(new StateSystems(contexts))
                 .Add(new PlayerInitSystem(contexts))
+                .Add(new CompanionInitSystem(contexts))
                 .Add(new PlayerMovementSystems(contexts))
                 .Add(new PlayerRestoreSystems(contexts))
                 .Add(new PlayerAbilitySystems(contexts))

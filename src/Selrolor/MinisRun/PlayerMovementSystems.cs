@@ -29,6 +29,7 @@ namespace Selrolor.MinisRun
             // Inputs last one frame: the hits come before the animation, sound and obstacle
             // feedback that read their CollisionFeedback.
             Add(new PlayerObstacleHitSystem(contexts));
+            Add(new PlayerDestroyCollidedObstacleSystem(contexts));
             Add(new PlayerUnderMapSystem(contexts));
 
             Add(new PlayerSpecialRunStartSystem(contexts));
