@@ -179,8 +179,8 @@ namespace MinisRun.Tests
         [Fact]
         public void TheSelectedDragonChargesDuringTheRunAndItsBlastClearsTheObstaclesAhead()
         {
-            PlayerPrefs.SetInt(CompanionSelectedSaveDataSystem.selectKey, 0);
-            StartRun();
+            PlayerPrefs.SetInt(CompanionSelectedSaveDataSystem.selectKey, (int)MidenoComponionType.Dragon);
+            JumpAtTheTutorialStop(StartRun());
             GameContext game = Contexts.sharedInstance.game;
             GameEntity dragon = game.companionEntity;
             Assert.True(dragon.isAbilityDragonBlast);
