@@ -83,8 +83,16 @@ namespace MinisRun.Tests
             Assert.False(game.playerEntity.hasTutorialPlayStep);
             Assert.False(screen.gameObject.activeInHierarchy);
 
-            RunFor(3f);
-            Assert.Equal(1, Contexts.sharedInstance.state.GetEntitiesWithName(TutorialIngameSaveProgressSystem.progressKey).SingleEntity().integer.Amount);
+            // Passing the part's end saves the progress and drops the tutorial part's coins and score.
+            game.worldEntity.ReplaceCoins(5);
+            game.worldEntity.ReplaceScore(30);
+            StateEntity progress = Contexts.sharedInstance.state.GetEntitiesWithName(TutorialIngameSaveProgressSystem.progressKey).SingleEntity();
+            for (float t = 0; t < 5f && progress.integer.Amount == 0; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            PlayerLoop.Tick();
+            Assert.Equal(1, progress.integer.Amount);
+            Assert.Equal(0, game.worldEntity.coins.Value);
+            Assert.Equal(0, game.worldEntity.score.Value);
         }
 
         // Job 34: after the first run, the next run's tutorial part holds the hero for the double
