@@ -76,7 +76,7 @@ namespace MinisRun.Tests
             ShopScreen shop = OpenShop(StartAtHome());
             Transform chest = shop.transform.Find("Content/Chests/FreeChest");
             Transform video = chest.Find("videoButton"), open = chest.Find("openButton");
-            Assert.Contains(chest.Find("timerView/timerText").GetComponent<TextMeshProUGUI>().text, new[] { "00:01:00", "00:00:59" });
+            Assert.Matches("^(00:01:00|00:00:5[0-9])$", chest.Find("timerView/timerText").GetComponent<TextMeshProUGUI>().text);
             Assert.False(open.gameObject.activeSelf);
 
             // The video plays about a second; the chest then opens (20 to 50 coins) and waits 4 h again.

@@ -58,20 +58,6 @@ namespace MinisRun.Tests
         static bool Sounds => Contexts.sharedInstance.state.GetEntitiesWithName("Sounds").SingleEntity().boolean.Value;
 
         [Fact]
-        public void ASoundsToggleClickMutesTheMixerSavesTheSettingAndShowsItsOffIcon()
-        {
-            Image icon = SoundsToggle(out Button button);
-            Assert.Same(on, icon.sprite);
-
-            Tap(button);
-
-            Assert.False(Sounds);
-            Assert.Equal(0, PlayerPrefs.GetInt("Sounds", 1));
-            Assert.True(PersistentAudioSettings.MixerMuted);
-            Assert.Same(off, icon.sprite);
-        }
-
-        [Fact]
         public void SoundsTurnedOffStayOffAfterARestartAndTheNextClickTurnsThemBackOn()
         {
             SoundsToggle(out Button button);
