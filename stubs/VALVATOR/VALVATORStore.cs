@@ -39,10 +39,17 @@ namespace VALVATOR
             public long amount;
         }
 
+        static Product[] s_Products;
+
+        // The shipped catalogue doesn't change while the game runs: read it once.
         static Product[] Products()
         {
-            TextAsset file = Resources.Load<TextAsset>("BalancingData/ShopIAPsBalancing");
-            return file == null ? new Product[0] : JsonUtility.FromJson<Catalogue>(file.text).dataArray;
+            if (s_Products == null)
+            {
+                TextAsset file = Resources.Load<TextAsset>("BalancingData/ShopIAPsBalancing");
+                s_Products = file == null ? new Product[0] : JsonUtility.FromJson<Catalogue>(file.text).dataArray;
+            }
+            return s_Products;
         }
 
         internal static string Price(string productId)
