@@ -75,7 +75,10 @@ namespace MinisRun.Tests
             Assert.Null(UnityEngine.Object.FindObjectOfType<GenderGateScreen>());
             Assert.False(PlayerPrefs.HasKey("VALVATOR.BirthYear"));
 
-            // Held for a frame, the down arrow scrolls the column: a later year comes to the middle.
+            // Held for a frame, the down arrow scrolls the column, also once the first run's tutorial
+            // has stopped time: a later year comes to the middle.
+            RunFor(4f);
+            Assert.Equal(0f, Time.timeScale);
             HoldableButton downArrow = ageGate.transform.Find("downArrowButton").GetComponent<HoldableButton>();
             downArrow.OnPointerDown(new PointerEventData(EventSystem.current));
             PlayerLoop.Tick();

@@ -163,8 +163,8 @@ namespace UnityEngine.UI
         {
             if (content == null || velocity == Vector2.zero)
                 return;
-            content.localPosition += (Vector3)(velocity * Time.deltaTime);
-            velocity *= (float)System.Math.Pow(decelerationRate, Time.deltaTime);
+            content.localPosition += (Vector3)(velocity * Time.unscaledDeltaTime);
+            velocity *= (float)System.Math.Pow(decelerationRate, Time.unscaledDeltaTime);
             if (((Vector3)velocity).magnitude < 1f)
                 velocity = Vector2.zero;
         }
