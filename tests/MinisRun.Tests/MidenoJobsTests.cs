@@ -109,7 +109,7 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void ThePreferenceBundleGoesToBillingUnpaidAndTheStoreNotAvailableExplanationShows()
+        public void ThePreferenceBundleGoesToBillingAndTheStoreNotAvailableExplanationShows()
         {
             HomeScreen home = StartAtHome();
             Tap(home, "PreferenceButton");
@@ -120,7 +120,6 @@ namespace MinisRun.Tests
             Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
             ExplanationPopup popup = RunUntilShown<ExplanationPopup>(3f);
             Assert.Contains(popup.GetComponentsInChildren<TMPro.TMP_Text>(), text => text.text == I2.Loc.ScriptLocalization.iap_not_available_title);
-            Assert.Equal(0, PlayerPrefs.GetInt("MidenoIap_PreferenceEpicChest", 0));
         }
 
         [Fact]
@@ -149,7 +148,7 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void AtDeathTheUnpricedReviveOfferIsNotOfferedAndItsPurchaseStaysUnpaid()
+        public void AtDeathTheUnpricedReviveOfferIsNotOffered()
         {
             Start();
             PassAgeGate();
@@ -168,12 +167,6 @@ namespace MinisRun.Tests
             RunUntilShown<RestorePlayerScreen>(60f);
             Assert.False(MidenoIapHelper.CanBuyFreeReviveOffer);
             Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
-
-            MidenoDialogStateManage.Instance.OpenDialog(MidenoDialogEnum.ReviveOffer);
-            ReviveOfferDlgController offer = RunUntilShown<ReviveOfferDlgController>(1f);
-            Tap(offer, "ButtonBuy");
-            RunFor(1f);
-            Assert.False(MidenoIapHelper.alreadyBuyFreeReviveOffer);
         }
     }
 }

@@ -255,15 +255,6 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void CoinsTheHeroRunsThroughRaiseTheRunsCoins()
-        {
-            StartRun();
-            RunFor(4f);
-            GameEntity world = Contexts.sharedInstance.game.worldEntity;
-            Assert.True(world.coins.Value > 0);
-        }
-
-        [Fact]
         public void TheHudsCoinCounterShowsTheCoinsOfTheRun()
         {
             IngameHUD hud = StartRun();

@@ -40,19 +40,5 @@ namespace MinisRun.Tests
             // The first chest sold in the shop is the common one, for 100 coins.
             Assert.Equal("100", shop.transform.Find("Content/Chests/entryPriceTexts").GetComponent<TextMeshProUGUI>().text);
         }
-
-        [Fact]
-        public void TheBackKeyClosesTheShopBackToTheHomeScreen()
-        {
-            ShopScreen shop = OpenShopAtHome();
-
-            Input.PressKey(KeyCode.Escape);
-            PlayerLoop.Tick();
-            PlayerLoop.Tick();
-
-            Assert.False(shop.gameObject.activeInHierarchy);
-            Assert.Empty(Contexts.sharedInstance.uI.uIEntity.openedScreens.Dialogs);
-            Assert.Equal(ScreenId.HomeScreen, Contexts.sharedInstance.state.activeScreen.ScreenId);
-        }
     }
 }

@@ -68,5 +68,24 @@ namespace MinisRun.Tests
             Run(0.5f);
             Assert.True(fireworks.isStopped);
         }
+
+        [Fact]
+        public void CounterEffectCountsOnRealTimeWhileTheGameIsPausedAndRaisesOnComplete()
+        {
+            Time.timeScale = 0f;
+            var counter = new GameObject("Counter").AddComponent<CounterEffect>();
+            bool complete = false;
+            counter.OnComplete.AddListener(() => complete = true);
+            PlayerLoop.Tick();
+
+            counter.TargetCount = 3;
+            Run(2.9f);
+            Assert.Equal(2, counter.CurrentCount);
+            Assert.False(complete);
+
+            Run(0.2f);
+            Assert.Equal(3, counter.CurrentCount);
+            Assert.True(complete);
+        }
     }
 }

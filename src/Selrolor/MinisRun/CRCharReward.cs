@@ -91,7 +91,7 @@ namespace Selrolor.MinisRun
             uiCharViewObject.anchoredPosition3D = Vector3.zero;
             uiCharViewObject.sizeDelta = Vector2.zero;
             CRRewardCard card = uiCharViewObject.GetComponent<CRRewardCard>();
-            // Cards at SuperRare rarity or higher get the rare look here; the companion version
+            // Cards at Epic rarity or higher get the rare look here; the companion version
             // uses strictly greater.
             card.SetData((int)character.Rarity >= (int)Rarity.Epic);
             card.DoFade(1);

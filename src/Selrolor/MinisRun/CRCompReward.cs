@@ -71,8 +71,8 @@ namespace Selrolor.MinisRun
             uiCompViewObject.anchoredPosition3D = Vector3.zero;
             uiCompViewObject.sizeDelta = Vector2.zero;
             CRRewardCard card = uiCompViewObject.GetComponent<CRRewardCard>();
-            // Only rarities strictly above SuperRare get the rare card look, while character cards
-            // include SuperRare itself.
+            // Only rarities strictly above Epic get the rare card look, while character cards
+            // include Epic itself.
             card.SetData((int)companion.Rarity > (int)Rarity.Epic);
             card.DoFade(0.5f);
             iconTransform = uiCompViewObject;
