@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// Creates the player entity from the saved character selection, or index 0 if none exists, with
-/// its asset, ability, stamina and collider.
+/// its asset, ability, stamina and collider, and the run's ability charging bar.
 /// </summary>
 public class PlayerInitSystem : IInitializeSystem
 {
@@ -66,5 +66,9 @@ public class PlayerInitSystem : IInitializeSystem
 
         Vector2 playerColliderSize = SettingsService.SettingsSO.ColliderNormal;
         player.ReplaceColliderSize(playerColliderSize.x, playerColliderSize.y);
+
+        GameEntity chargingBar = gameContext.CreateEntity();
+        chargingBar.AddAsset("AbilityChargingBar");
+        chargingBar.isCameraAttached = true;
     }
 }

@@ -13,7 +13,7 @@ public class RaccoonCloudsExecuteSystem : IExecuteSystem
     private readonly float YPos;
     private readonly float cloudSize;
 
-    private readonly GameContext gameContext;
+    protected readonly GameContext gameContext;
     private readonly IGroup<GameEntity> cloudGroup;
     private readonly IGroup<GameEntity> raccoonGroup;
 
@@ -30,7 +30,7 @@ public class RaccoonCloudsExecuteSystem : IExecuteSystem
     /// Does nothing until the raccoon has a view, so the transform read in SpawnClouds is always
     /// present.
     /// </summary>
-    public void Execute()
+    public virtual void Execute()
     {
         GameEntity racoon = raccoonGroup.GetSingleEntity();
         if (racoon == null)
@@ -47,7 +47,7 @@ public class RaccoonCloudsExecuteSystem : IExecuteSystem
     /// Despite the name, returns the cloud with the largest x, i.e. the rightmost one; null when no
     /// cloud exists.
     /// </summary>
-    private GameEntity GetClosestCloud()
+    protected GameEntity GetClosestCloud()
     {
         GameEntity result = null;
         foreach (GameEntity cloud in cloudGroup.GetEntities())
@@ -60,7 +60,7 @@ public class RaccoonCloudsExecuteSystem : IExecuteSystem
         return result;
     }
 
-    private void SpawnClouds(GameEntity player, GameEntity closestCloud)
+    protected void SpawnClouds(GameEntity player, GameEntity closestCloud)
     {
         Vector3 playerPos = player.view.gameObject.transform.position;
         // With no cloud yet, starting half a cloud behind the player makes the first cloud land at

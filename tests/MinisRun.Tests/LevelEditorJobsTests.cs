@@ -69,6 +69,10 @@ namespace MinisRun.Tests
             Assert.True(player.invulnerability.TimeLeft > 0f);
             Assert.Equal(1, player.endlessAbilityCollectionDictionary.Map[player.currentCharacterAbiltyName.AbilityName]);
 
+            // The HUD and the run's ability charging bar are hidden.
+            SROptions.Current.DisableIngameHUD();
+            Assert.False(Contexts.sharedInstance.game.GetEntitiesWithAsset("AbilityChargingBar").SingleEntity().view.gameObject.activeSelf);
+
             SROptions.Current.Coins = 5000;
             PlayerLoop.Tick();
             Assert.Equal(5000, Contexts.sharedInstance.state.GetEntitiesWithName("Coins").SingleEntity().integer.Amount);

@@ -176,6 +176,88 @@ namespace MinisRun.Tests
             Assert.NotEmpty(game.GetEntitiesWithAsset("HulkExplosion"));
         }
 
+        // A run past the ingame tutorial, with the world's own stage 1 speed.
+        static GameContext StartRunPastTheTutorial()
+        {
+            PlayerPrefs.SetInt(TutorialIngameSaveProgressSystem.progressKey, 3);
+            StartRun();
+            RunFor(3f);
+            return Contexts.sharedInstance.game;
+        }
+
+        static float DistanceRunIn(float seconds)
+        {
+            float x = Hero.position.x;
+            RunFor(seconds);
+            return Hero.position.x - x;
+        }
+
+        [Fact]
+        public void TheGiantIsBiggerAndFasterForItsDurationAndBackToNormalAfter()
+        {
+            GameEntity player = StartRunPastTheTutorial().playerEntity;
+            float normal = DistanceRunIn(1f);
+
+            SROptions.Current.ActivateAbility();
+            PlayerLoop.Tick();
+            float factor = player.abilityGiantSpeedup.Factor;
+            Assert.Equal((1f + factor) * normal, DistanceRunIn(1f), 0);
+            Assert.Equal(1.6f, Hero.localScale.x, 2);
+            Assert.True(player.hasOnClouds);
+
+            for (float t = 0; t < 10f && player.isAbilityRun; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            Assert.False(player.hasSpeedUp || player.hasSizeIncreased || player.hasOnClouds);
+            Assert.Equal(Vector3.one, Hero.localScale);
+        }
+
+        [Fact]
+        public void AMagnetizedHeroPullsTheCollectiblesInRangeToHimUntilItEnds()
+        {
+            GameContext game = StartRunPastTheTutorial();
+            GameEntity player = game.playerEntity;
+            // A coin out of the hero's way, above him a little ahead; the magnet as its ability sets it.
+            var coin = new LevelElementData { AssetName = "GoldCoin", Position = Hero.position + new Vector3(3f, 3f, 0f) };
+            coin.Collectible.IsEnabled = true;
+            coin.Collectible.Type = CollectibleType.GoldCoin;
+            GameEntity pulled = game.CreateLevelElement(coin, false);
+            AbilitiesSettingsSO.MagnetoSettings magneto = SettingsService.GetSetting<AbilitiesSettingsSO>().Magneto;
+            player.ReplaceMagnetized(1f, magneto.MagnetForce, magneto.MagnetDistance, magneto.MagnetMinRadius);
+            int coins = game.worldEntity.coins.Value;
+
+            // Collected: it leaves the level.
+            RunFor(0.5f);
+            Assert.False(pulled.isEnabled);
+            Assert.True(game.worldEntity.coins.Value > coins);
+            RunFor(0.6f);
+            Assert.False(player.hasMagnetized);
+        }
+
+        [Fact]
+        public void TheFairysTargetTurnsIntoCandiesThatRaiseTheScoreWhenRunThrough()
+        {
+            PlayerPrefs.SetInt("CharUnlockData1", 1);
+            PlayerPrefs.SetInt(CharacterFirstSelectedSaveDataSystem.selectKey, 1);
+            GameContext game = StartRunPastTheTutorial();
+            ICollector<GameEntity> changed = game.CreateCollector(GameMatcher.ChangeIntoCandies);
+            ICollector<GameEntity> sweets = game.CreateCollector(GameMatcher.ScoreToken);
+            SROptions.Current.ActivateAbility();
+            for (float t = 0; t < 5f && changed.count == 0; t += PlayerLoop.FrameTime)
+            {
+                sweets.ClearCollectedEntities();
+                PlayerLoop.Tick();
+            }
+
+            // The obstacle is gone, and the candies stand in its place.
+            Assert.False(changed.collectedEntities.Single().isEnabled);
+            GameEntity[] candies = sweets.collectedEntities.ToArray();
+            Assert.Equal(LevelElementsHelper.GetCandyTypes(), candies.Select(e => e.collectibleData.Type));
+            int score = game.worldEntity.score.Value;
+            RunFor(3f);
+            Assert.All(candies, c => Assert.False(c.isEnabled));
+            Assert.True(game.worldEntity.score.Value >= score + 10 * candies.Length);
+        }
+
         [Fact]
         public void TheSelectedDragonChargesDuringTheRunAndItsBlastClearsTheObstaclesAhead()
         {
@@ -231,6 +313,8 @@ namespace MinisRun.Tests
             // Past the intro, which ends its own god mode. The first stage after the tutorial is 1.
             RunFor(3f);
             SROptions.Current.GodMode();
+            // No ability token comes: the Giant's speed-up would add to the stage's speed.
+            world.ReplaceAbilityTokenSpawnProbability(-100f);
             Assert.Equal(1, world.endlessCurrentStage.StageId);
             float x = Hero.position.x;
             RunFor(1f);

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Selrolor.MinisRun
@@ -188,6 +190,16 @@ namespace Selrolor.MinisRun
             CollectablesSettingsSO collectablesSettings = SettingsService.GetSetting<CollectablesSettingsSO>();
             CollectablesSettingsSO.CollectableSettings settings = collectablesSettings.GetSettings(type);
             return settings.prefabName;
+        }
+
+        /// <summary>
+        /// The candies: the types that the collectable settings mark as score tokens.
+        /// </summary>
+        public static List<CollectibleType> GetCandyTypes()
+        {
+            CollectablesSettingsSO collectablesSettings = SettingsService.GetSetting<CollectablesSettingsSO>();
+            return Enum.GetValues(typeof(CollectibleType)).Cast<CollectibleType>()
+                .Where(type => collectablesSettings.GetSettings(type)?.isScoreToken == true).ToList();
         }
     }
 }

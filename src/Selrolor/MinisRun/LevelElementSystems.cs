@@ -12,6 +12,7 @@ namespace Selrolor.MinisRun
             Add(new RaccoonIntroSystem(contexts));
             Add(new RaccoonAnimationInitSystem(contexts));
             Add(new RaccoonCloudsExecuteSystem(contexts));
+            Add(new PlayerCloudsExecuteSystem(contexts));
 
             Add(new PlatformExtendViewSystem(contexts));
             Add(new SetSwingingObjSystem(contexts));

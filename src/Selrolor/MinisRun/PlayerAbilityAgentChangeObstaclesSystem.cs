@@ -12,6 +12,7 @@ namespace Selrolor.MinisRun
         public PlayerAbilityAgentChangeObstaclesSystem(Contexts contexts) : base(contexts.game)
         {
             gameContext = contexts.game;
+            candiesToUse = LevelElementsHelper.GetCandyTypes();
         }
 
         protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)

@@ -14,6 +14,7 @@ namespace Selrolor.MinisRun {
 
     public PlayerAbilityFairyChangeObstaclesSystem(Contexts contexts) : base(contexts.game) {
       gameContext = contexts.game;
+      candiesToUse = LevelElementsHelper.GetCandyTypes();
     }
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) {

@@ -13,6 +13,7 @@ namespace Selrolor.MinisRun {
 
     public PlayerAbilityFirefighterDestroyObstaclesSystem(Contexts contexts) : base(contexts.input) {
       gameContext = contexts.game;
+      candiesToUse = LevelElementsHelper.GetCandyTypes();
     }
 
     protected override bool Filter(InputEntity entity) {

@@ -34,9 +34,10 @@ namespace Selrolor.MinisRun
                 return;
 
             float abilityMultiplier = player != null && player.hasAbilityFasterMovement ? player.abilityFasterMovement.Bonus : 1f;
+            float speedUpMultiplier = player != null && player.hasSpeedUp ? 1f + player.speedUp.Factor : 1f;
             // Time.deltaTime carries the world time scale, so a scale of 1.5 covers one and a half
             // times the base speed.
-            world.world.Distance += world.world.Speed * abilityMultiplier * Time.deltaTime;
+            world.world.Distance += world.world.Speed * abilityMultiplier * speedUpMultiplier * Time.deltaTime;
 
             MoveCameraRig(world.world.Distance);
         }
