@@ -13,12 +13,12 @@ public static class GameViewLinkExtension {
     public static void LinkViewComponents(this GameEntity entity, GameObject view) {
         var fairyShotBehaviour = view.GetComponent<FairyShotBehaviour>(); if (fairyShotBehaviour != null) entity.ReplaceFairyShotBehaviourViewLink(fairyShotBehaviour);
         var firefighterBehaviour = view.GetComponent<FirefighterBehaviour>(); if (firefighterBehaviour != null) entity.ReplaceFirefighterBehaviourViewLink(firefighterBehaviour);
-        var hankAbilityBehaviour = view.GetComponent<HankAbilityBehaviour>(); if (hankAbilityBehaviour != null) entity.ReplaceHankAbilityBehaviourViewLink(hankAbilityBehaviour);
+        var hankAbilityBehaviour = view.GetComponentInChildren<HankAbilityBehaviour>(); if (hankAbilityBehaviour != null) entity.ReplaceHankAbilityBehaviourViewLink(hankAbilityBehaviour);
         var hulkBehaviour = view.GetComponent<HulkBehaviour>(); if (hulkBehaviour != null) entity.ReplaceHulkBehaviourViewLink(hulkBehaviour);
         var particleSystem = view.GetComponent<ParticleSystem>(); if (particleSystem != null) entity.ReplaceParticleSystemViewLink(particleSystem);
         var playerCollidersHolder = view.GetComponent<PlayerCollidersHolder>(); if (playerCollidersHolder != null) entity.ReplacePlayerCollidersHolderViewLink(playerCollidersHolder);
         var skeletonAnimation = view.GetComponent<SkeletonAnimation>(); if (skeletonAnimation != null) entity.ReplaceSkeletonAnimationViewLink(skeletonAnimation);
-        var surferBehaviour = view.GetComponent<SurferBehaviour>(); if (surferBehaviour != null) entity.ReplaceSurferBehaviourViewLink(surferBehaviour);
+        var surferBehaviour = view.GetComponentInChildren<SurferBehaviour>(); if (surferBehaviour != null) entity.ReplaceSurferBehaviourViewLink(surferBehaviour);
         var topHeadHolder = view.GetComponent<TopHeadHolder>(); if (topHeadHolder != null) entity.ReplaceTopHeadHolderViewLink(topHeadHolder);
         var animator = view.GetComponent<Animator>(); if (animator != null) entity.ReplaceViewLinkAnimator(animator);
         var meshRenderer = view.GetComponent<MeshRenderer>(); if (meshRenderer != null) entity.ReplaceViewLinkMeshRenderer(meshRenderer);

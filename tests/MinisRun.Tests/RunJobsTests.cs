@@ -165,6 +165,7 @@ namespace MinisRun.Tests
             Assert.True(player.isAbilityRun);
             Assert.Equal(AbilityType.GiantSpeedup, player.ability.AbilityType);
             Assert.True(player.hasSizeIncreased);
+            Assert.Same(player.hulkBehaviourViewLink.Component.HulkCollider, player.mainTriggerCollider.Collider);
             Assert.True(player.invulnerability.TimeLeft > 0f);
             Assert.Equal(1, player.endlessAbilityCollectionDictionary.Map["Giant"]);
 
@@ -208,6 +209,73 @@ namespace MinisRun.Tests
             Assert.True(dragon.abilityTimer.TimeLeft > dragon.abilityChargingTime.ChargingTime - 1f);
             Assert.True(dragon.isPlayerAttached);
             Assert.NotEmpty(blasted.collectedEntities);
+        }
+
+        // A run past the ingame tutorial with the hero or companion saved as selected.
+        static IngameHUD StartRunWith(string selectKey, int id)
+        {
+            Game.FreshData();
+            PlayerPrefs.SetInt(TutorialIngameSaveProgressSystem.progressKey, 3);
+            PlayerPrefs.SetInt(selectKey, id);
+            IngameHUD hud = StartRun();
+            RunFor(3f);
+            SROptions.Current.GodMode();
+            return hud;
+        }
+
+        [Fact]
+        public void EachHerosAbilityStartsWhatItsSystemsSetAndTheOnesThatHitObstaclesClearThem()
+        {
+            // The effect each ability's own systems leave where the hero meets the obstacles (the slide sprays the firefighter's water).
+            var heroes = new (MidenoCharactorType hero, Func<GameEntity, bool> started, string effect)[]
+            {
+                (MidenoCharactorType.Ben, p => p.hasMagnetized && p.hasSpeedUp, "MagnetoExplosion"),
+                (MidenoCharactorType.Hank, p => p.mainTriggerCollider.Collider == p.hankAbilityBehaviourViewLink.Component.TriggerCollider, "HankExplosionEffect"),
+                (MidenoCharactorType.HawaiiHank, p => p.isFlying && p.surferBehaviourViewLink.Component.gameObject.activeSelf, null),
+                (MidenoCharactorType.AgentAngela, p => p.isFlying && p.hasAbilityObstacleRange, "AgentExplosionEffect"),
+                (MidenoCharactorType.FiremanGinger, p => p.mainCollider.Collider == p.firefighterBehaviourViewLink.Component.RegularCollider, "Abilities/HankSurfer/WaterSplashEffect"),
+            };
+            int exceptions = 0;
+            Application.LogCallback onLog = (line, stack, type) => exceptions += type == LogType.Exception ? 1 : 0;
+            Application.logMessageReceived += onLog;
+            foreach (var (hero, started, effect) in heroes)
+            {
+                IngameHUD hud = StartRunWith(CharacterFirstSelectedSaveDataSystem.selectKey, (int)hero);
+                GameContext game = Contexts.sharedInstance.game;
+                GameEntity player = game.playerEntity;
+                SROptions.Current.ActivateAbility();
+                PlayerLoop.Tick();
+                Assert.True(started(player), hero.ToString());
+
+                hud.transform.Find("SlideButton").GetComponent<SlideButton>().OnPointerDown(new PointerEventData(EventSystem.current));
+                for (float t = 0; t < player.abilityDuration.Duration && effect != null && game.GetEntitiesWithAsset(effect).Count == 0; t += PlayerLoop.FrameTime)
+                    PlayerLoop.Tick();
+                Assert.True(effect == null || game.GetEntitiesWithAsset(effect).Count > 0, hero.ToString());
+            }
+            Application.logMessageReceived -= onLog;
+            Assert.Equal(0, exceptions);
+        }
+
+        [Fact]
+        public void EachCompanionsAbilityGoesOffWhenTriggered()
+        {
+            ICollector<GameEntity> assets = null;
+            var companions = new (MidenoComponionType companion, Func<GameEntity, GameEntity, bool> done)[]
+            {
+                (MidenoComponionType.Unicorn, (c, p) => assets.collectedEntities.Any(e => e.asset.name is "LevelElements/MagnetCollectible" or "LevelElements/UpgradeScoreToken")),
+                (MidenoComponionType.HappyFace, (c, p) => p.hasSpeedUp && p.hasOnClouds && !c.isPlayerAttached),
+                (MidenoComponionType.HappyCloud, (c, p) => p.hasInvulnerability && c.abilityChargingProgress.PercentCharged == 1f),
+            };
+            foreach (var (companion, done) in companions)
+            {
+                StartRunWith(CompanionSelectedSaveDataSystem.selectKey, (int)companion);
+                GameContext game = Contexts.sharedInstance.game;
+                assets = game.CreateCollector(GameMatcher.Asset);
+                SROptions.Current.TriggerCompanionAbility();
+                for (float t = 0; t < 3f && !done(game.companionEntity, game.playerEntity); t += PlayerLoop.FrameTime)
+                    PlayerLoop.Tick();
+                Assert.True(done(game.companionEntity, game.playerEntity), companion.ToString());
+            }
         }
 
         static void RunUntilStage(int stage)

@@ -16,12 +16,12 @@ namespace Selrolor.MinisRun
             Add(new CompanionSetupAbilitySystem(contexts));
 
             Add(new PlayerAbilityActivateSystem(contexts));
-            Add(new PlayerAbilityActivateViewSystem(contexts));
             Add(new PlayerAbilityCalculateDurationSystem(contexts));
 
             Add(new PlayerAbilityFindObstaclesInRangeSystem(contexts));
-            Add(new PlayerAbilityCreateShotSystem(contexts));
+            // A shot is turned in the frame after its creation, once the view systems gave it a view.
             Add(new PlayerAbilityRotateShotSystem(contexts));
+            Add(new PlayerAbilityCreateShotSystem(contexts));
             Add(new PlayerAbilityMoveShotSystem(contexts));
 
             Add(new PlayerAbilityAgentSystems(contexts));
@@ -31,6 +31,9 @@ namespace Selrolor.MinisRun
             Add(new PlayerAbilityHamsterballSystems(contexts));
             Add(new PlayerAbilityMagnetSystems(contexts));
             Add(new PlayerAbilitySurferSystems(contexts));
+
+            // The giant's activation changes the view only before this sets the animation flag.
+            Add(new PlayerAbilityActivateViewSystem(contexts));
 
             // The view system reads AbilityRun, which the deactivation below clears.
             Add(new PlayerAbilityDeactivateViewSystem(contexts));
