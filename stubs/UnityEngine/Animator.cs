@@ -9,13 +9,24 @@ namespace UnityEngine
     // (one second), then the animator goes back to its entry state ("m_EntryState", "" by default),
     // which does not end. Entering and leaving a state call OnStateEnter and OnStateExit of the
     // StateMachineBehaviours ("m_Behaviours": Resources paths in a prefab, each animator gets its own
-    // copies), and each update calls OnStateUpdate. Parameters read back what was set.
+    // copies), and each update calls OnStateUpdate. A state's animation events ("m_Events": a state
+    // and a method name) call that method on the object's MonoBehaviours when the state ends, as
+    // SendMessage does. Parameters read back what was set.
     public sealed class Animator : Behaviour
     {
         internal const float StateLength = 1f;
 
+        [System.Serializable]
+        sealed class StateEvent
+        {
+            public string state;
+            public string function;
+        }
+
         [SerializeField]
         StateMachineBehaviour[] m_Behaviours = new StateMachineBehaviour[0];
+        [SerializeField]
+        StateEvent[] m_Events = new StateEvent[0];
         [SerializeField]
         string m_EntryState = "";
         readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
@@ -83,7 +94,13 @@ namespace UnityEngine
             foreach (StateMachineBehaviour b in Behaviours())
                 b.OnStateUpdate(this, GetCurrentAnimatorStateInfo(0), 0);
             if (m_State != m_EntryState && m_StateTime >= StateLength)
+            {
+                string ended = m_State;
                 Enter(m_EntryState);
+                foreach (StateEvent e in m_Events)
+                    if (e.state == ended)
+                        PlayerLoop.Send(gameObject, e.function, null);
+            }
         }
 
         void Enter(string state)

@@ -104,13 +104,16 @@ namespace UnityEngine
                 }
         }
 
-        // Destroys every object (OnDisable, OnDestroy), forgets coroutines, timers and loaded assets,
-        // and sets the clocks back to zero.
+        // Destroys every object (OnDisable, OnDestroy), also those that these messages make, forgets
+        // coroutines, timers and loaded assets, and sets the clocks back to zero.
         public static void Reset()
         {
-            foreach (GameObject root in s_Roots.ToArray())
-                DestroyNow(root);
-            s_Roots.Clear();
+            while (s_Roots.Count > 0)
+                foreach (GameObject root in s_Roots.ToArray())
+                {
+                    DestroyNow(root);
+                    s_Roots.Remove(root);
+                }
             s_Coroutines.Clear();
             s_Invokes.Clear();
             s_Operations.Clear();
@@ -264,15 +267,15 @@ namespace UnityEngine
             return method == null ? null : Call(target, method);
         }
 
-        // A message with an argument, to every MonoBehaviour of the object (enabled or not); the
-        // method may also be declared without the parameter.
+        // A message, with an argument or null, to every MonoBehaviour of the object (enabled or not);
+        // the method may also be declared without the parameter.
         internal static void Send(GameObject go, string message, object argument)
         {
             foreach (Component c in go.m_Components.ToArray())
             {
                 if (!(c is MonoBehaviour) || c.m_Destroying)
                     continue;
-                MethodInfo method = FindMethod(c.GetType(), message, argument.GetType());
+                MethodInfo method = argument == null ? null : FindMethod(c.GetType(), message, argument.GetType());
                 if (method != null)
                     Call(c, method, new[] { argument });
                 else if ((method = FindMethod(c.GetType(), message)) != null)

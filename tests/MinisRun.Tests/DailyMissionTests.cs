@@ -25,6 +25,8 @@ namespace MinisRun.Tests
                 PlayerLoop.Tick();
         }
 
+        static void Tap(Transform button) => button.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+
         static StateEntity Named(string name) => Contexts.sharedInstance.state.GetEntitiesWithName(name).SingleEntity();
 
         static DailyMissionData[] Dealt() => Named(DailyMissionsSaveDataSystem.dailyMissionKey).dailyMissionsCollection.Collection.DailyMissions;
@@ -69,12 +71,30 @@ namespace MinisRun.Tests
             Run(0.5f);
             var screen = Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
             foreach (DailyMissionEntry entry in screen.GetComponentsInChildren<DailyMissionEntry>())
-                entry.OnClaimButtonPressed();
+                Tap(entry.transform.Find("_claimButton"));
             Run(3f);
 
             Assert.IsType<ChestRevealScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
             Assert.NotEqual(claimed, Dealt().Select(m => m.GetMissionDataId()).ToArray());
             Assert.All(Dealt(), m => Assert.False(m.IsClaimed));
+        }
+
+        [Fact]
+        public void ASwapTappedOnAMissionReplacesItOnTheOpenScreenOnceItsAnimationEnds()
+        {
+            Game.StartAtHome().OnDailyMissionsButton();
+            Run(0.5f);
+            Transform first = Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen()).transform.Find("Content/Mission0");
+            int swapped = Dealt()[0].GetMissionDataId();
+            Tap(first.Find("_goToButton/exchangeButton"));
+            Run(0.5f);
+            // The swap is paid with a rewarded video.
+            Tap(Assert.IsType<ExplanationPopup>(Contexts.sharedInstance.uI.FindCurrentScreen()).transform.Find("regualarButton"));
+            Run(3f);
+
+            DailyMissionData dealt = Dealt()[0];
+            Assert.NotEqual(swapped, dealt.GetMissionDataId());
+            Assert.Equal(I2.Loc.LocalizationManager.GetTranslation(dealt.MissionData.Title), first.Find("_title").GetComponent<TextMeshProUGUI>().text);
         }
 
         [Fact]

@@ -99,6 +99,28 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void TheGenderAndTheGdprConsentAskedAndAcceptedAreSentAsDataProtectionEvents()
+        {
+            var events = new System.Collections.Generic.List<string>();
+            Application.LogCallback log = (line, stack, type) => { if (line.Contains(" data-protection ")) events.Add(line.Split("  ")[0]); };
+            Application.logMessageReceived += log;
+            try
+            {
+                Tap(PassAgeAndGenderGates(), "selectedButton");
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+            }
+            Assert.Equal(new[]
+            {
+                "[VALVATOR] event gender-question data-protection 1",
+                "[VALVATOR] event consent-question data-protection auto initial",
+                "[VALVATOR] event consent-decision data-protection accepted initial"
+            }, events);
+        }
+
+        [Fact]
         public void GdprDeclineAndTheProvidersChoicesAreStored()
         {
             Tap(PassAgeAndGenderGates(), "declinedButton");

@@ -63,10 +63,9 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void ACheckInGivesTheFirstDaysCoinsOnceAndIsKeptAcrossAStart()
+        public void TheDaysFirstHomeScreenShowsTheCheckInWhichGivesTheFirstDaysCoinsOnceAndIsKeptAcrossAStart()
         {
             StartAtHome();
-            MidenoDialogStateManage.Instance.OpenDialog(MidenoDialogEnum.CheckIn);
             CheckInDlgController checkIn = RunUntilShown<CheckInDlgController>(1f);
             Assert.Same(GameObject.Find("MidenoCanvas/DialogPanel").transform, checkIn.transform.parent);
 
@@ -79,11 +78,13 @@ namespace MinisRun.Tests
             Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
             Assert.Equal(coins + 100, Coins);
 
-            // The next start on the same day keeps the check-in: today's cell is done and no
-            // second reward comes.
+            // The next start on the same day doesn't show it and keeps the check-in: today's cell
+            // is done and no second reward comes.
             PlayerLoop.Reset();
             Contexts.sharedInstance = new Contexts();
             StartAtHome();
+            RunFor(1f);
+            Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
             MidenoDialogStateManage.Instance.OpenDialog(MidenoDialogEnum.CheckIn);
             checkIn = RunUntilShown<CheckInDlgController>(1f);
             Assert.True(checkIn.transform.Find("allContent/content/checkinCell_0/alreadyCheckin").gameObject.activeSelf);

@@ -19,7 +19,8 @@ namespace MinisRun.Tests
             Game.FreshData();
         }
 
-        // A run started from the home screen by a player who has played once.
+        // A run started from the home screen by a player who has played once, once today's
+        // check-in is closed.
         static IngameHUD StartRun()
         {
             PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 1);
@@ -29,6 +30,7 @@ namespace MinisRun.Tests
             PlayerLoop.Tick();
             SceneManager.LoadScene("homeScreen");
             RunFor(0.5f);
+            MidenoDialogStateManage.Instance.FireAction("DlgClose");
             Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud).OnEndlessButton();
             RunFor(0.5f);
             return Assert.IsType<IngameHUD>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);

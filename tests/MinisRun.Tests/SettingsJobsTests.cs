@@ -157,8 +157,22 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void TheGdprButtonListsThePartnersAndSavesTheAnswer()
+        {
+            Tap(OpenSettings().OnGdprClicked);
+            GDPRProvidersSelectionScreen providers = RunUntilShown<GDPRProvidersSelectionScreen>(1f);
+            Toggle partner = providers.transform.Find("parentForToggles/ToggleTemplate(Clone)/toggle").GetComponent<Toggle>();
+            Tap(providers, "unSelectAllButton");
+            Assert.False(partner.isOn);
+            Tap(providers, "submitButton");
+            Assert.Contains("\"consentProvided\":false", PlayerPrefs.GetString("VALVATOR.GdprConsentProviders", null));
+        }
+
+        [Fact]
         public void BackOnTheHomeScreenAsksToQuitAndOnlyTheConfirmationQuits()
         {
+            // Not while today's check-in is open: it is closed first.
+            RunUntilShown<CheckInDlgController>(1f).transform.Find("ButtonClose").GetComponent<MidenoGameActionButton>().OnPointerClick(new PointerEventData(EventSystem.current));
             Key(KeyCode.Escape);
             Tap(RunUntilShown<QuitPopup>(1f).OnNoPressed);
             Assert.Null(UnityEngine.Object.FindObjectOfType<QuitPopup>());

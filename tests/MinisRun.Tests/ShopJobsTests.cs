@@ -131,6 +131,22 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void ASpecialOfferWhoseEndTimeHasPassedIsSavedDoneAndItsButtonLeavesTheOpenHomeScreen()
+        {
+            DateTime end = DateTime.Now.AddSeconds(2);
+            PlayerPrefs.SetString("SpecialOffersState", JsonUtility.ToJson(new SpecialOffersStateData(new System.Collections.Generic.List<SpecialOfferState>
+                { new SpecialOfferState { offerId = 0, offerEndTime = end.DateTimeToUnixTimestamp() } })));
+            Transform offer = StartAtHome().transform.Find("SpecialOfferButtonHolder");
+            Assert.True(offer.gameObject.activeSelf);
+
+            // The offer ends on the real clock.
+            System.Threading.Thread.Sleep(end.AddSeconds(1.2) - DateTime.Now);
+            RunFor(0.5f);
+            Assert.False(offer.gameObject.activeSelf);
+            Assert.Contains("\"isDone\":true", PlayerPrefs.GetString("SpecialOffersState"));
+        }
+
+        [Fact]
         public void TheShopListsTheShippedCoinPacksAndSellsOneForDiamondsOnlyWhileThereAreEnough()
         {
             ShopScreen shop = OpenShop(StartAtHome());

@@ -3,7 +3,8 @@ using Entitas;
 
 namespace Selrolor.MinisRun {
   /// <summary>
-  /// Turns the validated exchange transaction itself into a daily-mission save request.
+  /// Turns the validated exchange transaction itself into a daily-mission save request, and has the
+  /// open screen read the missions again.
   /// </summary>
   public class GrantDailyMissionExchangeTransactionSystem : ReactiveSystem<StateEntity> {
     public readonly StateContext stateContext;
@@ -35,6 +36,7 @@ namespace Selrolor.MinisRun {
       // name.
       entity.isSavedData = true;
       entity.ReplaceName("DailyMissionDataSend");
+      uiContext.RefreshScreen();
     }
   }
 }

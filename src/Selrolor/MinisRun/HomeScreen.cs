@@ -86,6 +86,7 @@ namespace Selrolor.MinisRun
                 // The counter is reset while today's check-in has not happened yet, so it starts
                 // again each day.
                 MidenoUserPrefs.SetInt("TodayLoginCount", 0);
+                MidenoDialogStateManage.Instance.OpenDialog(MidenoDialogEnum.CheckIn);
 
             }
             yield return new WaitWhile(() =>

@@ -1,12 +1,15 @@
 namespace Selrolor.MinisRun
 {
     /// <summary>
-    /// Feature for the data protection events. No declared system belongs to it yet.
+    /// Sends the data protection events: the gender answer, the GDPR consent asked and its answer.
     /// </summary>
     public class LogGDPRSystems : Feature
     {
         public LogGDPRSystems(Contexts contexts) : base("Log GDPR Systems")
         {
+            Add(new LogGenderQuestionSystem(contexts));
+            Add(new LogGdprConsentQuestionSystem(contexts));
+            Add(new LogGdprConsentDecisionSystem(contexts));
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Selrolor.MinisRun
         {
             foreach (var entity in entities)
             {
-                string keptData = entity.userStateSolveConflict.KeepLocalData ? "local" : "remote";
+                string keptData = entity.userStateSolveConflict.KeepLocalData ? ValvaTorEventsConstants.RESTORE_NEW_SELECTED : ValvaTorEventsConstants.RESTORE_PREVIOUS_SELECTED;
 
                 StateEntity stateEntity = stateContext.CreateEntity();
                 stateEntity.isValvaTorCall = true;

@@ -4,13 +4,14 @@ using Entitas;
 namespace Selrolor.MinisRun
 {
 	/// <summary>
-	/// Reacts to each clock tick. It walks the offers that are not done, but the loop leaves them
-	/// unchanged.
+	/// Reacts to each clock tick: an offer that is not done and whose end time has passed is marked
+	/// done, keeping its end time, and the screen is refreshed without it.
 	/// </summary>
 	public class SpecialOffersCalculateTimeSystem :
 		ReactiveSystem<StateEntity>
 	{
 		readonly StateContext stateContext;
+		readonly UIContext uiContext;
 
 		readonly IGroup<StateEntity> specialOffers;
 
@@ -18,6 +19,7 @@ namespace Selrolor.MinisRun
 			base(contexts.state)
 		{
 			stateContext = contexts.state;
+			uiContext = contexts.uI;
 			specialOffers = stateContext.GetGroup(StateMatcher.SpecialOffer);
 		}
 
@@ -33,7 +35,6 @@ namespace Selrolor.MinisRun
 
 		protected override void Execute(List<StateEntity> entities)
 		{
-			// The current time is read here, though nothing below uses it yet.
 			var currentRealTime = stateContext.currentRealTime.CurrentTime;
 
 			foreach (var offer in specialOffers.GetEntities())
@@ -41,6 +42,12 @@ namespace Selrolor.MinisRun
 				if (offer.specialOffer.IsDone)
 				{
 					continue;
+				}
+
+				if (offer.specialOffer.EndTime <= currentRealTime)
+				{
+					offer.ReplaceSpecialOffer(offer.specialOffer.Id, true, offer.specialOffer.EndTime);
+					uiContext.RefreshScreen();
 				}
 			}
 		}

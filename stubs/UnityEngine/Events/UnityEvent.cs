@@ -1,4 +1,4 @@
-// Plain stand-in of the Unity engine (written from the callers in src/): UnityEngine.Events, UnityAction and UnityEvent with runtime listeners.
+// Plain stand-in of the Unity engine (written from the callers in src/): UnityEngine.Events, UnityAction and UnityEvent with runtime and persistent listeners.
 using System;
 using System.Collections.Generic;
 
@@ -12,11 +12,29 @@ namespace UnityEngine.Events
 
     // Listeners run in the order they were added; one removed or added during Invoke takes effect
     // from the next Invoke. Runtime listeners are not serialized, so Instantiate does not copy them.
+    // The calls wired in the editor ("m_PersistentCalls": an object and a method name) are, and run
+    // first: the method is called by name on the object's MonoBehaviours.
     [Serializable]
     public abstract class UnityEventBase
     {
+        [Serializable]
+        sealed class PersistentCall
+        {
+            public GameObject m_Target;
+            public string m_MethodName;
+        }
+
+        [SerializeField]
+        PersistentCall[] m_PersistentCalls = new PersistentCall[0];
         [NonSerialized]
         internal List<Delegate> m_Listeners = new List<Delegate>();
+
+        internal void InvokePersistent()
+        {
+            foreach (PersistentCall call in m_PersistentCalls)
+                if (call.m_Target != null)
+                    PlayerLoop.Send(call.m_Target, call.m_MethodName, null);
+        }
 
         public void RemoveAllListeners() => Listeners.Clear();
 
@@ -33,6 +51,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            InvokePersistent();
             foreach (Delegate call in Listeners.ToArray())
                 ((UnityAction)call)();
         }
