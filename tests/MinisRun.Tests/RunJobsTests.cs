@@ -198,7 +198,10 @@ namespace MinisRun.Tests
         [Fact]
         public void TheGiantIsBiggerAndFasterForItsDurationAndBackToNormalAfter()
         {
-            GameEntity player = StartRunPastTheTutorial().playerEntity;
+            GameContext game = StartRunPastTheTutorial();
+            GameEntity player = game.playerEntity;
+            // No ability token starts it again meanwhile.
+            game.worldEntity.ReplaceAbilityTokenSpawnProbability(-100f);
             float normal = DistanceRunIn(1f);
 
             SROptions.Current.ActivateAbility();
