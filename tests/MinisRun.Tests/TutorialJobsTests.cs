@@ -128,6 +128,8 @@ namespace MinisRun.Tests
             Assert.True(Contexts.sharedInstance.uI.GetDialog<TutorialScreen>().transform.Find("SlideTutorial").gameObject.activeInHierarchy);
             slide.OnPointerDown(pointer);
             RunFor(0.5f);
+            // The slide passes under the ceiling obstacle (x 18, 1 wide) that a run-in hits.
+            Assert.True(game.playerEntity.view.gameObject.transform.position.x > 19f);
             slide.OnPointerUp(pointer);
             RunFor(4f);
             Assert.False(game.playerEntity.hasTutorialPlayStep);
