@@ -191,6 +191,11 @@ namespace MinisRun.Tests
             PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 1);
             PlayerPrefs.SetInt("CharUnlockData1", 1);
             StartEndlessRun();
+            // The next run's HUD, not the first run's that is gone, gets the two relay icons.
+            SROptions.Current.FinishEndless();
+            Tap(Shown<EndlessWinScreen>(5f), "nextButton");
+            RunFor(1f);
+            Assert.Equal(3, GameObject.Find("Canvas/HUDLayer/IngameHUD/RelayIcons").transform.childCount);
             GameEntity player = Contexts.sharedInstance.game.playerEntity;
             GameObject tom = player.view.gameObject;
 
@@ -203,6 +208,11 @@ namespace MinisRun.Tests
             Assert.StartsWith("Angela", player.view.gameObject.name);
             Assert.True(tom == null);
             Assert.True(player.hasAbilityFairy);
+
+            // She runs on at the running point, and her own fall ends in the revive offer.
+            Assert.Equal(SettingsService.SettingsSO.PlayerCameraOffset.x, player.view.gameObject.transform.localPosition.x, 0);
+            player.view.gameObject.transform.position = new Vector3(0f, SettingsService.SettingsSO.MinPositionY - 1f, 0f);
+            Shown<RestorePlayerScreen>(5f);
         }
     }
 }

@@ -4,7 +4,8 @@ namespace Selrolor.MinisRun
 {
     /// <summary>
     /// Root of the run scene. The run's entities end with it: its views are unlinked before the
-    /// scene changes, and the game and input contexts are emptied for the next run.
+    /// scene changes, the game and input contexts are emptied for the next run, and the HUD's
+    /// relay-icons listener leaves the UI context with it.
     /// </summary>
     public class IngameController : GameController
     {
@@ -25,6 +26,8 @@ namespace Selrolor.MinisRun
             var contexts = Contexts.sharedInstance;
             contexts.game.Reset();
             contexts.input.Reset();
+            foreach (UIEntity listener in contexts.uI.GetEntities(UIMatcher.DisplayRelayIconsListener))
+                listener.Destroy();
         }
 
         protected override Systems createSystems(Contexts contexts)

@@ -46,6 +46,7 @@ namespace Selrolor.MinisRun
         player.viewLinkRigidbody2D.Component.velocity = Vector2.zero;
         player.isUnderTheScreen = false;
         player.isPlayerRelay = false;
+        player.isDeathHandled = false;
         PlayerResurrectSystem.BringBack(player);
 
         foreach (GameEntity e in listeners.GetEntities()) { e.relayListener.listener.OnCharRelay(charId); }
@@ -62,6 +63,8 @@ namespace Selrolor.MinisRun
       GameObject view = Object.Instantiate(prefab);
       if (player.isCameraAttached)
         view.transform.SetParent(Camera.main.transform.parent);
+      view.transform.localPosition = SettingsService.SettingsSO.PlayerCameraOffset;
+      player.ReplacePosition(view.transform.position);
       player.AddView(view);
       view.Link(player, gameContext);
       player.LinkViewComponents(view);
