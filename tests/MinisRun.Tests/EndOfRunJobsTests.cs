@@ -99,7 +99,7 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void TheReviveOfferBringsTheHeroBackForAVideoOrHardCurrencyAndIsRefusedWithout()
+        public void TheReviveOfferBringsTheHeroBackForAVideoOrHardCurrencyAndWithTooFewOffersTheDiamondPack()
         {
             StartEndlessRun();
             GameEntity player = Contexts.sharedInstance.game.playerEntity;
@@ -124,10 +124,15 @@ namespace MinisRun.Tests
             RunUntil(() => !player.isDead, 2f);
             Assert.Equal(0, Saved("HardCurrency").integer.Amount);
 
-            // The third costs 20, which the player lacks: the hero stays dead.
+            // The third costs 20, which the player lacks: the explanation offers the pack that
+            // covers them; billing doesn't pay it, and when it closes the run ends.
             offer = Shown<RestorePlayerScreen>(60f);
             Tap(offer, "payButton");
-            RunFor(2f);
+            ExplanationPopup explanation = Shown<ExplanationPopup>(1f);
+            Assert.Equal(new[] { "Not enough gems", "Buy 100 <sprite name=InlinedIcons_0> to continue?" }, Texts(explanation));
+            Assert.Equal("$0.99", explanation.transform.Find("iapCostText").GetComponent<Text>().text);
+            Tap(explanation, "iapButton");
+            Shown<EndlessWinScreen>(5f);
             Assert.True(player.isDead);
         }
 

@@ -12,6 +12,7 @@ namespace Selrolor.MinisRun
             Add(new PrepareBoughtChestTransactionSystem(contexts));
             Add(new BeginRewardVideoTransactionSystem(contexts));
             Add(new BeginValidationTransactionSystem(contexts));
+            Add(new ProposeExchangeTransactionSystem(contexts));
 
             Add(new GrantBoughtCharacterUnlockTransactionSystem(contexts));
             Add(new GrantBoughtChestTransactionSystem(contexts));
