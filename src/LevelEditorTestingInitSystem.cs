@@ -32,7 +32,7 @@ public class LevelEditorTestingInitSystem : IInitializeSystem
 	    MissionsBalancingData missionData = GetTestingMissionData(settings);
 	
         //Create tutorial settings
-        LevelTutorialSettings tutorialSettings = new LevelTutorialSettings();
+        LevelTutorialSettings tutorialSettings = new LevelTutorialSettings { GodMode = settings.godMode };
         
         //Create base speed and initial time scale
         float baseSpeed = SettingsService.SettingsSO.BaseSpeed;

@@ -56,6 +56,23 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void GodModeTheSettingsAskForOutlastsTheIntroAndTheLevelLoopsPastItsFourthObstacle()
+        {
+            PlayerPrefs.SetString("TestLevel", "LevelEditorTest");
+            PlayerPrefs.SetString("TestingSettings", "{\"worldSpeed\":10,\"godMode\":true,\"endlessParts\":[]}");
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            GameStart.Run(GameStart.LevelEditorTestingScene);
+
+            // Nobody jumps: each loop's obstacle (x 18, then about 40 further each loop) is run into.
+            RunFor(17f);
+            GameEntity player = Contexts.sharedInstance.game.playerEntity;
+            Assert.True(player.isGodMode);
+            Assert.False(player.isDead);
+            Assert.True(player.view.gameObject.transform.position.x > 18f + 3 * 40f);
+        }
+
+        [Fact]
         public void TheDebugPanelsOptionsTriggerTheAbilitySetCurrencyAndWinTheLevel()
         {
             StartAtHome().OnEndlessButton();
