@@ -255,6 +255,20 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void TheStartedRunLogNamesTheLandTheRunIsIn()
+        {
+            // At the trophy level where a second land is open, the run's land is drawn at start.
+            PlayerPrefs.SetInt(TrophyProgressionLevelSaveDataSystem.TROPHY_LEVEL_SAVE_KEY, 1);
+            var log = new StringWriter();
+            TextWriter stderr = Console.Error;
+            Console.SetError(log);
+            StartRun();
+            Console.SetError(stderr);
+            Assert.Equal("SkyscrapersBg", Contexts.sharedInstance.game.worldEntity.missionData.MissionData.Background);
+            Assert.Contains("event started run Skyscrapers ", log.ToString());
+        }
+
+        [Fact]
         public void CoinsTheHeroRunsThroughRaiseTheRunsCoins()
         {
             StartRun();

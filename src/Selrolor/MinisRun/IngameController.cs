@@ -35,13 +35,13 @@ namespace Selrolor.MinisRun
             // Order matters: the player is created before the world (as in the level-editor scene),
             // and both before the systems that read them at initialization (the raccoon intro in
             // LevelElementSystems, missions, tutorial); the movement, ability and world systems run
-            // before the collisions, triggers and power-ups that react to them.
+            // before the collisions, triggers and power-ups that react to them; the run's logs come
+            // after the world, which picks the land the start log names.
             return new Feature("Systems")
                 .Add(new InputSystems(contexts))
                 .Add(new SessionInitializeSystem(contexts))
                 .Add(new BalancingDataSystems(contexts))
                 .Add(new VALVATORSystem(contexts))
-                .Add(new LogIngameSystems(contexts))
                 .Add(new StateSystems(contexts))
                 .Add(new PlayerInitSystem(contexts))
                 .Add(new CompanionInitSystem(contexts))
@@ -49,6 +49,7 @@ namespace Selrolor.MinisRun
                 .Add(new PlayerRestoreSystems(contexts))
                 .Add(new PlayerAbilitySystems(contexts))
                 .Add(new WorldEndlessSystems(contexts))
+                .Add(new LogIngameSystems(contexts))
                 .Add(new WorldInitResourceMapSystem(contexts))
                 .Add(new WorldUpdateTimeScaleSystem(contexts))
                 .Add(new WorldInitDestroyZoneSystem(contexts))
