@@ -99,7 +99,7 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void TheReviveOfferBringsTheHeroBackForAVideoOrHardCurrencyAndIsRefusedWithout()
+        public void TheReviveOfferBringsTheHeroBackForAVideoOrHardCurrencyAndWithTooFewOffersTheDiamondPack()
         {
             StartEndlessRun();
             GameEntity player = Contexts.sharedInstance.game.playerEntity;
@@ -124,10 +124,15 @@ namespace MinisRun.Tests
             RunUntil(() => !player.isDead, 2f);
             Assert.Equal(0, Saved("HardCurrency").integer.Amount);
 
-            // The third costs 20, which the player lacks: the hero stays dead.
+            // The third costs 20, which the player lacks: the explanation offers the pack that
+            // covers them; billing doesn't pay it, and when it closes the run ends.
             offer = Shown<RestorePlayerScreen>(60f);
             Tap(offer, "payButton");
-            RunFor(2f);
+            ExplanationPopup explanation = Shown<ExplanationPopup>(1f);
+            Assert.Equal(new[] { "Not enough gems", "Buy 100 <sprite name=InlinedIcons_0> to continue?" }, Texts(explanation));
+            Assert.Equal("$0.99", explanation.transform.Find("iapCostText").GetComponent<Text>().text);
+            Tap(explanation, "iapButton");
+            Shown<EndlessWinScreen>(5f);
             Assert.True(player.isDead);
         }
 
@@ -191,6 +196,11 @@ namespace MinisRun.Tests
             PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 1);
             PlayerPrefs.SetInt("CharUnlockData1", 1);
             StartEndlessRun();
+            // The next run's HUD, not the first run's that is gone, gets the two relay icons.
+            SROptions.Current.FinishEndless();
+            Tap(Shown<EndlessWinScreen>(5f), "nextButton");
+            RunFor(1f);
+            Assert.Equal(3, GameObject.Find("Canvas/HUDLayer/IngameHUD/RelayIcons").transform.childCount);
             GameEntity player = Contexts.sharedInstance.game.playerEntity;
             GameObject tom = player.view.gameObject;
 
@@ -203,6 +213,11 @@ namespace MinisRun.Tests
             Assert.StartsWith("Angela", player.view.gameObject.name);
             Assert.True(tom == null);
             Assert.True(player.hasAbilityFairy);
+
+            // She runs on at the running point, and her own fall ends in the revive offer.
+            Assert.Equal(SettingsService.SettingsSO.PlayerCameraOffset.x, player.view.gameObject.transform.localPosition.x, 0);
+            player.view.gameObject.transform.position = new Vector3(0f, SettingsService.SettingsSO.MinPositionY - 1f, 0f);
+            Shown<RestorePlayerScreen>(5f);
         }
     }
 }

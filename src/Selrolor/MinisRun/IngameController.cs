@@ -4,7 +4,8 @@ namespace Selrolor.MinisRun
 {
     /// <summary>
     /// Root of the run scene. The run's entities end with it: its views are unlinked before the
-    /// scene changes, and the game and input contexts are emptied for the next run.
+    /// scene changes, the game and input contexts are emptied for the next run, and the HUD's
+    /// relay-icons listener leaves the UI context with it.
     /// </summary>
     public class IngameController : GameController
     {
@@ -25,6 +26,8 @@ namespace Selrolor.MinisRun
             var contexts = Contexts.sharedInstance;
             contexts.game.Reset();
             contexts.input.Reset();
+            foreach (UIEntity listener in contexts.uI.GetEntities(UIMatcher.DisplayRelayIconsListener))
+                listener.Destroy();
         }
 
         protected override Systems createSystems(Contexts contexts)
@@ -32,13 +35,13 @@ namespace Selrolor.MinisRun
             // Order matters: the player is created before the world (as in the level-editor scene),
             // and both before the systems that read them at initialization (the raccoon intro in
             // LevelElementSystems, missions, tutorial); the movement, ability and world systems run
-            // before the collisions, triggers and power-ups that react to them.
+            // before the collisions, triggers and power-ups that react to them; the run's logs come
+            // after the world, which picks the land the start log names.
             return new Feature("Systems")
                 .Add(new InputSystems(contexts))
                 .Add(new SessionInitializeSystem(contexts))
                 .Add(new BalancingDataSystems(contexts))
                 .Add(new VALVATORSystem(contexts))
-                .Add(new LogIngameSystems(contexts))
                 .Add(new StateSystems(contexts))
                 .Add(new PlayerInitSystem(contexts))
                 .Add(new CompanionInitSystem(contexts))
@@ -46,6 +49,7 @@ namespace Selrolor.MinisRun
                 .Add(new PlayerRestoreSystems(contexts))
                 .Add(new PlayerAbilitySystems(contexts))
                 .Add(new WorldEndlessSystems(contexts))
+                .Add(new LogIngameSystems(contexts))
                 .Add(new WorldInitResourceMapSystem(contexts))
                 .Add(new WorldUpdateTimeScaleSystem(contexts))
                 .Add(new WorldInitDestroyZoneSystem(contexts))
