@@ -98,6 +98,31 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void ClaimingAChestMissionRevealsTheChestAndThenTheOpenScreenShowsItClaimed()
+        {
+            PlayerPrefs.SetInt("DailyMissionsInitialized", 1);
+            PlayerPrefs.SetString(DailyMissionsSaveDataSystem.dailyMissionProgress[0], "{\"missionId\":1}");
+            PlayerPrefs.SetString(DailyMissionsSaveDataSystem.dailyMissionProgress[1], "{\"missionId\":3}");
+            // 'Open chests', done: its reward is a chest.
+            PlayerPrefs.SetString(DailyMissionsSaveDataSystem.dailyMissionProgress[2], "{\"missionId\":6,\"currentProgress\":1}");
+            Game.StartAtHome().OnDailyMissionsButton();
+            Run(0.5f);
+            Transform entry = Contexts.sharedInstance.uI.FindCurrentScreen().transform.Find("Content/Mission2");
+            Tap(entry.Find("_claimButton"));
+            Run(1f);
+
+            var reveal = Assert.IsType<ChestRevealScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+            for (int taps = 0; taps < 10 && reveal.gameObject.activeSelf; taps++)
+            {
+                Tap(reveal.transform.Find("TapButton"));
+                Run(1f);
+            }
+            Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+            Assert.False(entry.Find("_claimButton").gameObject.activeSelf);
+            Assert.True(Dealt()[2].IsClaimed);
+        }
+
+        [Fact]
         public void ClaimingACompletedCurrencyMissionGrantsItsSoftCurrencyAndSavesItClaimed()
         {
             // The home scene's systems make today's missions from the balancing data on the first load.

@@ -18,11 +18,13 @@ namespace Selrolor.MinisRun
         {
             // Order matters: the session and the balancing data come before the services and the
             // state systems that read them at initialization; the selection logs read the previous
-            // selection before the state systems save the new one; a refresh asks for data before
-            // the providers in ViewSystems answer it and before the answers are handed to the
+            // selection before the state systems save the new one; a refresh goes to the screen
+            // the input left, before a transaction opens a chest reveal over it, and asks for data
+            // before the providers in ViewSystems answer it and the answers are handed to the
             // screens.
             return new Feature("Systems")
                 .Add(new InputSystems(contexts))
+                .Add(new RefreshScreenSystem(contexts))
                 .Add(new SessionInitializeSystem(contexts))
                 .Add(new BalancingDataSystems(contexts))
                 .Add(new VALVATORSystem(contexts))
@@ -31,7 +33,6 @@ namespace Selrolor.MinisRun
                 .Add(new LogRouterSystems(contexts))
                 .Add(new UIEventSystems(contexts))
                 .Add(new AsyncLoadSystem(contexts))
-                .Add(new RefreshScreenSystem(contexts))
                 .Add(new ViewSystems(contexts))
                 .Add(new SetupDialogSystem(contexts))
                 .Add(new ChangeSceneSystem(contexts, this))
