@@ -19,12 +19,6 @@ namespace MinisRun.Tests
             Game.FreshData();
         }
 
-        static void Run(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
-
         static void Tap(Transform button) => button.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
 
         static StateEntity Named(string name) => Contexts.sharedInstance.state.GetEntitiesWithName(name).SingleEntity();
@@ -38,15 +32,15 @@ namespace MinisRun.Tests
             PlayerPrefs.Save();
             HomeScreen home = Game.StartAtHome();
             home.OnDailyMissionsButton();
-            Run(0.5f);
+            Game.RunFor(0.5f);
             home.OnEndlessButton();
-            Run(15f);
+            Game.RunFor(15f);
             SROptions.Current.FinishEndless();
-            Run(3f);
+            Game.RunFor(3f);
             UnityEngine.Object.FindObjectOfType<EndlessWinScreen>().transform.Find("replayButton").GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
-            Run(1f);
+            Game.RunFor(1f);
             ((HomeScreen)Contexts.sharedInstance.uI.uIEntity.hUD.hud).OnDailyMissionsButton();
-            Run(0.5f);
+            Game.RunFor(0.5f);
 
             // The first mission collects coins or counts runs: both grow in one run.
             DailyMissionData first = Dealt()[0];
@@ -68,11 +62,11 @@ namespace MinisRun.Tests
             }
             int[] claimed = Dealt().Select(m => m.GetMissionDataId()).ToArray();
             home.OnDailyMissionsButton();
-            Run(0.5f);
+            Game.RunFor(0.5f);
             var screen = Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
             foreach (DailyMissionEntry entry in screen.GetComponentsInChildren<DailyMissionEntry>())
                 Tap(entry.transform.Find("_claimButton"));
-            Run(3f);
+            Game.RunFor(3f);
 
             Assert.IsType<ChestRevealScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
             Assert.NotEqual(claimed, Dealt().Select(m => m.GetMissionDataId()).ToArray());
@@ -83,14 +77,14 @@ namespace MinisRun.Tests
         public void ASwapTappedOnAMissionReplacesItOnTheOpenScreenOnceItsAnimationEnds()
         {
             Game.StartAtHome().OnDailyMissionsButton();
-            Run(0.5f);
+            Game.RunFor(0.5f);
             Transform first = Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen()).transform.Find("Content/Mission0");
             int swapped = Dealt()[0].GetMissionDataId();
             Tap(first.Find("_goToButton/exchangeButton"));
-            Run(0.5f);
+            Game.RunFor(0.5f);
             // The swap is paid with a rewarded video.
             Tap(Assert.IsType<ExplanationPopup>(Contexts.sharedInstance.uI.FindCurrentScreen()).transform.Find("regualarButton"));
-            Run(3f);
+            Game.RunFor(3f);
 
             DailyMissionData dealt = Dealt()[0];
             Assert.NotEqual(swapped, dealt.GetMissionDataId());
@@ -106,16 +100,16 @@ namespace MinisRun.Tests
             // 'Open chests', done: its reward is a chest.
             PlayerPrefs.SetString(DailyMissionsSaveDataSystem.dailyMissionProgress[2], "{\"missionId\":6,\"currentProgress\":1}");
             Game.StartAtHome().OnDailyMissionsButton();
-            Run(0.5f);
+            Game.RunFor(0.5f);
             Transform entry = Contexts.sharedInstance.uI.FindCurrentScreen().transform.Find("Content/Mission2");
             Tap(entry.Find("_claimButton"));
-            Run(1f);
+            Game.RunFor(1f);
 
             var reveal = Assert.IsType<ChestRevealScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
             for (int taps = 0; taps < 10 && reveal.gameObject.activeSelf; taps++)
             {
                 Tap(reveal.transform.Find("TapButton"));
-                Run(1f);
+                Game.RunFor(1f);
             }
             Assert.IsType<DailyMissionsScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
             Assert.False(entry.Find("_claimButton").gameObject.activeSelf);
@@ -128,7 +122,7 @@ namespace MinisRun.Tests
             // The home scene's systems make today's missions from the balancing data on the first load.
             GameStart.Run();
             SceneManager.LoadScene("homeScreen");
-            Run(0.5f);
+            Game.RunFor(0.5f);
             DailyMissionData mission = Named(DailyMissionsSaveDataSystem.dailyMissionKey).dailyMissionsCollection.Collection.DailyMissions
                 .First(m => m.MissionData.ITEMTYPE == ItemType.Currency && m.MissionData.Itemindex == 0);
             DailyMissionGroup group = mission.MissionData.DAILYMISSIONGROUP;
@@ -139,9 +133,9 @@ namespace MinisRun.Tests
             progress.isSavedData = true;
             progress.AddName(DailyMissionsSaveDataSystem.dailyMissionSendKey);
             progress.AddDailyMissionProgressUpdate(group, mission.MissionData.Dailymissiongoal);
-            Run(0.1f);
+            Game.RunFor(0.1f);
             new GameObject("Reward").AddComponent<DailyMissionCurrencyRewardLogic>().GetReward(mission);
-            Run(0.1f);
+            Game.RunFor(0.1f);
 
             Assert.Equal(coins + mission.MissionData.Itemamount, Named("Coins").integer.Amount);
             Assert.Equal(coins + mission.MissionData.Itemamount, PlayerPrefs.GetInt("Coins"));

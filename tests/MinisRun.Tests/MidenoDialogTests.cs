@@ -20,12 +20,6 @@ namespace MinisRun.Tests
             MidenoUIHelper.Instance.dialogParent = dialogPanel;
         }
 
-        static void Run(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
-
         static void Tap(Component dialog, string button)
         {
             dialog.transform.Find(button).GetComponent<MidenoGameActionButton>().OnPointerClick(new PointerEventData(EventSystem.current));
@@ -53,13 +47,13 @@ namespace MinisRun.Tests
                 Assert.Same(dialogPanel, giftCode.transform.parent);
 
                 Tap(giftCode, "ButtonExchange");
-                Run(1f);
+                Game.RunFor(1f);
                 Assert.Equal(0, exceptions);
                 Assert.IsType<GiftCodeDlgState>(MidenoDialogStateManage._CurrentState);
                 Assert.Same(giftCode, UnityEngine.Object.FindObjectOfType<GiftCodeDlgController>());
 
                 Tap(giftCode, "ButtonClose");
-                Run(3f);
+                Game.RunFor(3f);
                 Assert.False(MidenoDialogStateManage.Instance.IsCurrentDialogPresent());
                 Assert.Null(UnityEngine.Object.FindObjectOfType<GiftCodeDlgController>());
             }
@@ -76,7 +70,7 @@ namespace MinisRun.Tests
             try
             {
                 Tap(OpenGiftCodeDialog(), "ButtonExchange");
-                Run(3f);
+                Game.RunFor(3f);
             }
             finally
             {

@@ -302,12 +302,10 @@ namespace MinisRun.Tests
         static IngameHUD StartRunWith(string selectKey, int id)
         {
             Game.FreshData();
-            PlayerPrefs.SetInt(TutorialIngameSaveProgressSystem.progressKey, 3);
             PlayerPrefs.SetInt(selectKey, id);
-            IngameHUD hud = StartRun();
-            RunFor(3f);
+            StartRunPastTheTutorial();
             SROptions.Current.GodMode();
-            return hud;
+            return Assert.IsType<IngameHUD>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
         }
 
         [Fact]
