@@ -12,12 +12,6 @@ namespace MinisRun.Tests
             PlayerLoop.Reset();
         }
 
-        static void Run(float seconds)
-        {
-            for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
-        }
-
         static void Set(object target, string field, object value) =>
             target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 
@@ -32,16 +26,16 @@ namespace MinisRun.Tests
             Time.timeScale = 0f;
 
             hints.ActivateHandIfInTutorial();
-            Run(2.9f);
+            Game.RunFor(2.9f);
             Assert.False(hand.activeSelf);
-            Run(0.2f);
+            Game.RunFor(0.2f);
             Assert.True(hand.activeSelf);
 
             hints.DeactivateHand();
             hints.ActivateHandIfInTutorial();
-            Run(1f);
+            Game.RunFor(1f);
             hints.DeactivateHand();
-            Run(3f);
+            Game.RunFor(3f);
             Assert.False(hand.activeSelf);
         }
 
@@ -59,13 +53,13 @@ namespace MinisRun.Tests
             Time.timeScale = 0f;
 
             CharacterAnimatorAbilityStateEvents.OnAbilityStarted();
-            Run(0.45f);
+            Game.RunFor(0.45f);
             Assert.False(headlight.activeSelf);
             Assert.False(fireworks.isStopped);
-            Run(0.1f);
+            Game.RunFor(0.1f);
             Assert.True(headlight.activeSelf);
             Assert.False(fireworks.isStopped);
-            Run(0.5f);
+            Game.RunFor(0.5f);
             Assert.True(fireworks.isStopped);
         }
 
@@ -79,11 +73,11 @@ namespace MinisRun.Tests
             PlayerLoop.Tick();
 
             counter.TargetCount = 3;
-            Run(2.9f);
+            Game.RunFor(2.9f);
             Assert.Equal(2, counter.CurrentCount);
             Assert.False(complete);
 
-            Run(0.2f);
+            Game.RunFor(0.2f);
             Assert.Equal(3, counter.CurrentCount);
             Assert.True(complete);
         }
