@@ -57,9 +57,9 @@ namespace DG.Tweening
 
     public static class DOVirtual
     {
-        // Calls back after delay seconds of game time (Time.timeScale applies), or of real time
-        // when ignoreTimeScale is true.
-        public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale = false) =>
+        // Calls back after delay seconds of real time, or of game time (Time.timeScale applies)
+        // when ignoreTimeScale is false.
+        public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale = true) =>
             DOTween.Sequence().AppendInterval(delay).OnComplete(callback).SetUpdate(UpdateType.Normal, ignoreTimeScale);
     }
 

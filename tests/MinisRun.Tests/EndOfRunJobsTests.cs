@@ -99,6 +99,29 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void AfterAGiveUpTheResultsNextButtonStartsARunThatGoesOn()
+        {
+            // Past the tutorial's three runs, whose steps stop the run.
+            PlayerPrefs.SetInt(EndlessRunCountSaveDataSystem.ENDLESS_PLAYED_KEY, 3);
+            StartEndlessRun();
+            Tap(GameObject.Find("Canvas/HUDLayer").transform, "IngameHUD/Pause/Button");
+            Shown<PauseScreen>(1f).OnGiveUpPressed();
+            Shown<GiveUpConfirmationPopup>(1f).OnYesPressed();
+            EndlessWinScreen result = Shown<EndlessWinScreen>(5f);
+            RunFor(3f);
+
+            // The result shows on stopped time; the next run keeps its camera and its hero runs on.
+            Tap(result, "nextButton");
+            RunFor(1f);
+            GameEntity player = Contexts.sharedInstance.game.playerEntity;
+            float x = player.view.gameObject.transform.position.x;
+            RunFor(5f);
+            Assert.True(GameObject.Find("CameraRig/Main Camera").GetComponent<Camera>().enabled);
+            Assert.False(player.isDead);
+            Assert.True(player.view.gameObject.transform.position.x > x + 10f);
+        }
+
+        [Fact]
         public void TheReviveOfferBringsTheHeroBackForAVideoOrHardCurrencyAndWithTooFewOffersTheDiamondPack()
         {
             StartEndlessRun();

@@ -159,8 +159,8 @@ namespace Selrolor.MinisRun {
         case TutorialStep.ShowScore:
           _missionInterstitial.ShowWithPopup();
           ShowElement(_abilityCG, true, 0.2f);
-          // DOTween runs on scaled time by default, so a slowed time scale stretches this 2.5 s
-          // wait.
+          // DOTween's delayed call runs on real time by default, so a slowed time scale doesn't
+          // stretch this 2.5 s wait.
           DOVirtual.DelayedCall(2.5f, () => { _missionInterstitial.HidePopupAndMoveScore(); });
           break;
         case TutorialStep.ShowCoins:
@@ -315,7 +315,7 @@ namespace Selrolor.MinisRun {
     void ShowStaminaHitText() {
       _tutorialScreen.ShowOverlay();
       uiContext.OpenDialog<TutorialScreen>(false);
-      // The tutorial dialog closes after the configured hit duration, counted in scaled time.
+      // The tutorial dialog closes after the configured hit duration, counted in real time.
       DOVirtual.DelayedCall(SettingsService.GetSetting<TutorialSettingsSO>().HitTutorialDuration, () => {
         uiContext.CloseDialog(uiContext.GetDialog<TutorialScreen>());
       });
