@@ -35,13 +35,15 @@ namespace Selrolor.MinisRun
             // Order matters: the player is created before the world (as in the level-editor scene),
             // and both before the systems that read them at initialization (the raccoon intro in
             // LevelElementSystems, missions, tutorial); the movement, ability and world systems run
-            // before the collisions, triggers and power-ups that react to them; the run's logs come
-            // after the world, which picks the land the start log names.
+            // before the collisions, triggers and power-ups that react to them; the run's start log
+            // comes after the world, which picks the land it names, and the end-of-run logs before
+            // the state, which grants the run's coins.
             return new Feature("Systems")
                 .Add(new InputSystems(contexts))
                 .Add(new SessionInitializeSystem(contexts))
                 .Add(new BalancingDataSystems(contexts))
                 .Add(new VALVATORSystem(contexts))
+                .Add(new LogIngameSystems(contexts))
                 .Add(new StateSystems(contexts))
                 .Add(new PlayerInitSystem(contexts))
                 .Add(new CompanionInitSystem(contexts))
@@ -49,7 +51,7 @@ namespace Selrolor.MinisRun
                 .Add(new PlayerRestoreSystems(contexts))
                 .Add(new PlayerAbilitySystems(contexts))
                 .Add(new WorldEndlessSystems(contexts))
-                .Add(new LogIngameSystems(contexts))
+                .Add(new LogRunStartSystem(contexts))
                 .Add(new WorldInitResourceMapSystem(contexts))
                 .Add(new WorldUpdateTimeScaleSystem(contexts))
                 .Add(new WorldInitDestroyZoneSystem(contexts))
