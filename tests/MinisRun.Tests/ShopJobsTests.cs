@@ -71,6 +71,15 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void TheShopsCloseButtonReturnsToTheHomeScreen()
+        {
+            ShopScreen shop = OpenShop(StartAtHome());
+            Tap(shop.transform.Find("closeButton"));
+            Assert.False(shop.gameObject.activeSelf);
+            Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());
+        }
+
+        [Fact]
         public void TheFreeChestCountsDownInTheShopAndOpensForAVideoAtOnceOrForFreeOnceReady()
         {
             ShopScreen shop = OpenShop(StartAtHome());

@@ -132,6 +132,7 @@ namespace Selrolor.MinisRun
 		private void OnClosedClicked()
 		{
 			UIEntity e = Contexts.sharedInstance.uI.CreateEntity();
+			e.isShopScreen = true;
 			e.isUIShopScreenExit = true;
 		}
 

@@ -48,6 +48,11 @@ namespace Selrolor.MinisRun
                 {
                     OpenFreeChest(stateContext.GetEntities(StateMatcher.FreeChest).First().freeChest);
                 }
+                else if (e.isUIShopScreenExit)
+                {
+                    Contexts.sharedInstance.uI.CloseDialog(ScreenId.ShopScreen);
+                    Contexts.sharedInstance.uI.CreateEntity().isRefreshScreen = true;
+                }
 				e.isDestroyed = true;
             }
         }
