@@ -149,8 +149,20 @@ namespace MinisRun.Tests
             Assert.True(toggle.isOn && provider.IsConsentProvided);
             Assert.Null(StoredProviders);
 
-            Tap(providers, "submitButton");
+            // The partners' answer is sent when the list is submitted.
+            var events = new System.Collections.Generic.List<string>();
+            Application.LogCallback log = (line, stack, type) => { if (line.Contains(" data-protection ")) events.Add(line); };
+            Application.logMessageReceived += log;
+            try
+            {
+                Tap(providers, "submitButton");
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+            }
             Assert.Contains("\"consentProvided\":true", StoredProviders);
+            Assert.Equal(new[] { "[VALVATOR] event preferences-decision data-protection  initial     {\"accepted\":[\"O7ADSDK stand-in\"],\"rejected\":[]} False" }, events);
         }
 
         [Fact]

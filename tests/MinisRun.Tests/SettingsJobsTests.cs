@@ -157,15 +157,28 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void TheGdprButtonListsThePartnersAndSavesTheAnswer()
+        public void TheGdprButtonListsThePartnersAndSavesTheToggleTurnedLastWithItsDecisionEvent()
         {
             Tap(OpenSettings().OnGdprClicked);
             GDPRProvidersSelectionScreen providers = RunUntilShown<GDPRProvidersSelectionScreen>(1f);
             Toggle partner = providers.transform.Find("parentForToggles/ToggleTemplate(Clone)/toggle").GetComponent<Toggle>();
+            // Unselect all with the partner already off, then the partner turned on.
             Tap(providers, "unSelectAllButton");
             Assert.False(partner.isOn);
-            Tap(providers, "submitButton");
-            Assert.Contains("\"consentProvided\":false", PlayerPrefs.GetString("VALVATOR.GdprConsentProviders", null));
+            Tap(() => partner.OnPointerClick(new PointerEventData(EventSystem.current)));
+            var events = new System.Collections.Generic.List<string>();
+            Application.LogCallback log = (line, stack, type) => { if (line.Contains(" data-protection ")) events.Add(line); };
+            Application.logMessageReceived += log;
+            try
+            {
+                Tap(providers, "submitButton");
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+            }
+            Assert.Contains("\"consentProvided\":true", PlayerPrefs.GetString("VALVATOR.GdprConsentProviders", null));
+            Assert.Equal(new[] { "[VALVATOR] event preferences-decision data-protection  settings     {\"accepted\":[\"O7ADSDK stand-in\"],\"rejected\":[]} False" }, events);
         }
 
         [Fact]

@@ -52,8 +52,8 @@ namespace Selrolor.MinisRun
 
 		public void SetToggleState( bool isOn )
 			{
-			// Marks the next change as bulk so no per-partner request is sent for it.
-			isUserChangedBySelectAll = true;
+			// Marks the change, when there is one, as bulk so no per-partner request is sent for it.
+			isUserChangedBySelectAll = toggle.isOn != isOn;
 			toggle.isOn = isOn;
 			}
 		}

@@ -5,7 +5,8 @@ namespace Selrolor.MinisRun
 {
     /// <summary>
     /// Sends the "consent-decision" data-protection event for the answer given on the GDPR consent
-    /// screen: accepted, declined or the partners' preferences chosen.
+    /// screen, accepted or declined, and the "preferences-decision" event with the partners' answers
+    /// when their list is submitted.
     /// </summary>
     public class LogGdprConsentDecisionSystem : ReactiveSystem<StateEntity>
     {
@@ -19,12 +20,12 @@ namespace Selrolor.MinisRun
         protected override ICollector<StateEntity> GetTrigger(IContext<StateEntity> context)
         {
             return context.CreateCollector(StateMatcher.ValvaTorGdprConsentAccepted.Added(), StateMatcher.ValvaTorGdprConsentDeclined.Added(),
-                StateMatcher.ValvaTorGdprConsentPrefSelected.Added());
+                StateMatcher.ValvaTorGdprProvidersSendRequest.Added());
         }
 
         protected override bool Filter(StateEntity entity)
         {
-            return entity.isValvaTorGdprConsentAccepted || entity.isValvaTorGdprConsentDeclined || entity.isValvaTorGdprConsentPrefSelected;
+            return entity.isValvaTorGdprConsentAccepted || entity.isValvaTorGdprConsentDeclined || entity.isValvaTorGdprProvidersSendRequest;
         }
 
         protected override void Execute(List<StateEntity> entities)
@@ -33,9 +34,15 @@ namespace Selrolor.MinisRun
 
             foreach (var entity in entities)
             {
-                string decision = entity.isValvaTorGdprConsentAccepted ? "accepted" : entity.isValvaTorGdprConsentDeclined ? "declined" : "preferences";
                 StateEntity stateEntity = stateContext.CreateEntity();
                 stateEntity.isValvaTorCall = true;
+                if (entity.isValvaTorGdprProvidersSendRequest)
+                {
+                    stateEntity.AddEventCustom(ValvaTorEventsConstants.EID_PREFERENCES_DECISION, ValvaTorEventsConstants.GID_DATA_PROTECTION,
+                        null, shown, null, null, null, null, ValvaTorEventsHelper.GetGDPRConsentProvidersJson(), false);
+                    continue;
+                }
+                string decision = entity.isValvaTorGdprConsentAccepted ? "accepted" : "declined";
                 stateEntity.AddEventCustom(ValvaTorEventsConstants.EID_CONSENT_DECISION, ValvaTorEventsConstants.GID_DATA_PROTECTION,
                     decision, shown, null, null, null, null, null, false);
             }
