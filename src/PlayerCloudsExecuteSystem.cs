@@ -14,7 +14,7 @@ public class PlayerCloudsExecuteSystem : RaccoonCloudsExecuteSystem
     public override void Execute()
     {
         GameEntity player = gameContext.playerEntity;
-        if (gameContext.worldEntity.isPaused || player == null || !player.hasView || !player.hasOnClouds)
+        if (gameContext.worldEntity.isPaused || !player.hasView || !player.hasOnClouds)
             return;
 
         SpawnClouds(player, GetClosestCloud());

@@ -18,7 +18,7 @@ namespace Selrolor.MinisRun {
 
         public void Execute() {
             GameEntity player = gameContext.playerEntity;
-            if (gameContext.worldEntity.isPaused || player == null || !player.hasView || !player.hasMagnetized || player.isDead)
+            if (gameContext.worldEntity.isPaused || !player.hasView || !player.hasMagnetized || player.isDead)
                 return;
 
             MagnetizedComponent magnet = player.magnetized;

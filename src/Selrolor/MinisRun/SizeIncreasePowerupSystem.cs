@@ -15,7 +15,7 @@ namespace Selrolor.MinisRun {
 
         public void Execute() {
             GameEntity player = gameContext.playerEntity;
-            if (gameContext.worldEntity.isPaused || player == null || !player.hasView || !player.hasSizeIncreased || player.isDead)
+            if (gameContext.worldEntity.isPaused || !player.hasView || !player.hasSizeIncreased || player.isDead)
                 return;
 
             Transform view = player.view.gameObject.transform;

@@ -14,7 +14,7 @@ namespace Selrolor.MinisRun {
 
         public void Execute() {
             GameEntity player = gameContext.playerEntity;
-            if (gameContext.worldEntity.isPaused || player == null || !player.hasSpeedUp || player.isDead)
+            if (gameContext.worldEntity.isPaused || !player.hasSpeedUp || player.isDead)
                 return;
 
             player.speedUp.Duration -= GameTime.UnscaledDeltaTime;
