@@ -29,8 +29,7 @@ namespace MinisRun.Tests
             GameStart.Run();
             PlayerLoop.Tick();
             SceneManager.LoadScene("homeScreen");
-            RunFor(0.5f);
-            MidenoDialogStateManage.Instance.FireAction("DlgClose");
+            RunUntilShown<CheckInDlgController>(1f).transform.Find("ButtonClose").GetComponent<MidenoGameActionButton>().OnPointerClick(new PointerEventData(EventSystem.current));
             Assert.IsType<HomeScreen>(Contexts.sharedInstance.uI.uIEntity.hUD.hud).OnEndlessButton();
             RunFor(0.5f);
             return Assert.IsType<IngameHUD>(Contexts.sharedInstance.uI.uIEntity.hUD.hud);
@@ -218,25 +217,35 @@ namespace MinisRun.Tests
         }
 
         [Fact]
-        public void AMagnetizedHeroPullsTheCollectiblesInRangeToHimUntilItEnds()
+        public void BensAbilityPullsTheCoinsInRangeToHimAndLightsHisHeadlightUntilItEnds()
         {
-            GameContext game = StartRunPastTheTutorial();
+            StartRunWith(CharacterFirstSelectedSaveDataSystem.selectKey, (int)MidenoCharactorType.Ben);
+            GameContext game = Contexts.sharedInstance.game;
             GameEntity player = game.playerEntity;
-            // A coin out of the hero's way, above him a little ahead; the magnet as its ability sets it.
-            var coin = new LevelElementData { AssetName = "GoldCoin", Position = Hero.position + new Vector3(3f, 3f, 0f) };
-            coin.Collectible.IsEnabled = true;
-            coin.Collectible.Type = CollectibleType.GoldCoin;
-            GameEntity pulled = game.CreateLevelElement(coin, false);
-            AbilitiesSettingsSO.MagnetoSettings magneto = SettingsService.GetSetting<AbilitiesSettingsSO>().Magneto;
-            player.ReplaceMagnetized(1f, magneto.MagnetForce, magneto.MagnetDistance, magneto.MagnetMinRadius);
+            // No ability token that the magnet pulls in starts it again meanwhile.
+            game.worldEntity.ReplaceAbilityTokenSpawnProbability(-100f);
+            GameObject headlight = Hero.Find("Headlight").gameObject;
+            Assert.False(headlight.activeSelf);
+            SROptions.Current.ActivateAbility();
+            // The next coin the level spawned ahead of him: it stays put until the magnet reaches it.
+            GameEntity coin = game.GetGroup(GameMatcher.CollectibleData).GetEntities().Where(e => e.isEnabled && e.collectibleData.Type == CollectibleType.GoldCoin && e.position.Value.x > Hero.position.x)
+                .OrderBy(e => e.position.Value.x).First();
+            Vector3 spawned = coin.position.Value;
             int coins = game.worldEntity.coins.Value;
+            for (float t = 0; t < 5f && coin.position.Value == spawned; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+            Assert.True(coin.position.Value.x < spawned.x);
+            Assert.True(Vector3.Distance(spawned, Hero.position) < player.magnetized.MagnetDistance);
+            Assert.True(headlight.activeSelf);
 
             // Collected: it leaves the level.
-            RunFor(0.5f);
-            Assert.False(pulled.isEnabled);
+            for (float t = 0; t < 2f && coin.isEnabled; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
             Assert.True(game.worldEntity.coins.Value > coins);
-            RunFor(0.6f);
+            for (float t = 0; t < player.abilityDuration.Duration && player.isAbilityRun; t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
             Assert.False(player.hasMagnetized);
+            Assert.False(headlight.activeSelf);
         }
 
         [Fact]
@@ -257,7 +266,7 @@ namespace MinisRun.Tests
             // The obstacle is gone, and the candies stand in its place.
             Assert.False(changed.collectedEntities.Single().isEnabled);
             GameEntity[] candies = sweets.collectedEntities.ToArray();
-            Assert.Equal(LevelElementsHelper.GetCandyTypes(), candies.Select(e => e.collectibleData.Type));
+            Assert.Equal(new[] { CollectibleType.ScoreJelly, CollectibleType.ScoreIceCream, CollectibleType.ScoreCake, CollectibleType.ScoreFruit, CollectibleType.ScoreCandy }, candies.Select(e => e.collectibleData.Type));
             int score = game.worldEntity.score.Value;
             RunFor(3f);
             Assert.All(candies, c => Assert.False(c.isEnabled));

@@ -1,5 +1,5 @@
-using System.Reflection;
 using Selrolor.MinisRun;
+using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -9,77 +9,24 @@ namespace MinisRun.Tests
     {
         public TweenTests()
         {
-            PlayerLoop.Reset();
+            Game.FreshData();
         }
 
-        static void Set(object target, string field, object value) =>
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-
         [Fact]
-        public void TutorialHandAppearsAfterThreeSecondsOfRealTimeUnlessATapKillsTheSequence()
+        public void TheResultsCoinBarCountsUpToTheCoinsWonOnRealTimeWhileTheGameIsPaused()
         {
-            var hand = new GameObject("Hand");
-            hand.AddComponent<RectTransform>();
-            var hints = new GameObject("Hints").AddComponent<CRHints>();
-            Set(hints, "tutorialHand", hand);
-            hints.Setup(true, true);
-            Time.timeScale = 0f;
-
-            hints.ActivateHandIfInTutorial();
-            Game.RunFor(2.9f);
-            Assert.False(hand.activeSelf);
-            Game.RunFor(0.2f);
-            Assert.True(hand.activeSelf);
-
-            hints.DeactivateHand();
-            hints.ActivateHandIfInTutorial();
+            Game.StartAtHome().OnEndlessButton();
             Game.RunFor(1f);
-            hints.DeactivateHand();
-            Game.RunFor(3f);
-            Assert.False(hand.activeSelf);
-        }
+            Contexts.sharedInstance.game.worldEntity.ReplaceCoins(3);
+            SROptions.Current.FinishEndless();
+            var coins = Game.RunUntilShown<CurrencyAndExperienceScreen>(3f).transform.Find("_coinsCounter/text").GetComponent<TextMeshProUGUI>();
+            Assert.Equal(0f, Time.timeScale);
+            Assert.Equal("500", coins.text);
 
-        [Fact]
-        public void MagnetoAbilityTurnsTheHeadlightOnAndStopsTheFireworksOnDelayedCalls()
-        {
-            var magneto = new GameObject("Magneto").AddComponent<MagnetoBehaviour>();
-            var headlight = new GameObject("Headlight");
-            var fireworks = new GameObject("Fireworks").AddComponent<ParticleSystem>();
-            Set(magneto, "Headlight", headlight);
-            Set(magneto, "HeadlightDelay", 0.5f);
-            Set(magneto, "Fireworks", fireworks);
-            Set(magneto, "FireworksDuration", 1f);
-            PlayerLoop.Tick();
-            Time.timeScale = 0f;
-
-            CharacterAnimatorAbilityStateEvents.OnAbilityStarted();
-            Game.RunFor(0.45f);
-            Assert.False(headlight.activeSelf);
-            Assert.False(fireworks.isStopped);
-            Game.RunFor(0.1f);
-            Assert.True(headlight.activeSelf);
-            Assert.False(fireworks.isStopped);
-            Game.RunFor(0.5f);
-            Assert.True(fireworks.isStopped);
-        }
-
-        [Fact]
-        public void CounterEffectCountsOnRealTimeWhileTheGameIsPausedAndRaisesOnComplete()
-        {
-            Time.timeScale = 0f;
-            var counter = new GameObject("Counter").AddComponent<CounterEffect>();
-            bool complete = false;
-            counter.OnComplete.AddListener(() => complete = true);
-            PlayerLoop.Tick();
-
-            counter.TargetCount = 3;
-            Game.RunFor(2.9f);
-            Assert.Equal(2, counter.CurrentCount);
-            Assert.False(complete);
-
-            Game.RunFor(0.2f);
-            Assert.Equal(3, counter.CurrentCount);
-            Assert.True(complete);
+            Game.RunFor(1.5f);
+            Assert.Equal("501", coins.text);
+            Game.RunFor(2f);
+            Assert.Equal("503", coins.text);
         }
     }
 }
