@@ -123,8 +123,8 @@ namespace MinisRun.Tests
             GameStart.Run();
             SceneManager.LoadScene("homeScreen");
             Game.RunFor(0.5f);
-            DailyMissionData mission = Named(DailyMissionsSaveDataSystem.dailyMissionKey).dailyMissionsCollection.Collection.DailyMissions
-                .First(m => m.MissionData.ITEMTYPE == ItemType.Currency && m.MissionData.Itemindex == 0);
+            int index = Array.FindIndex(Dealt(), m => m.MissionData.ITEMTYPE == ItemType.Currency && m.MissionData.Itemindex == 0);
+            DailyMissionData mission = Dealt()[index];
             DailyMissionGroup group = mission.MissionData.DAILYMISSIONGROUP;
             int coins = Named("Coins").integer.Amount;
 
@@ -133,8 +133,9 @@ namespace MinisRun.Tests
             progress.isSavedData = true;
             progress.AddName(DailyMissionsSaveDataSystem.dailyMissionSendKey);
             progress.AddDailyMissionProgressUpdate(group, mission.MissionData.Dailymissiongoal);
-            Game.RunFor(0.1f);
-            new GameObject("Reward").AddComponent<DailyMissionCurrencyRewardLogic>().GetReward(mission);
+            ((HomeScreen)Contexts.sharedInstance.uI.uIEntity.hUD.hud).OnDailyMissionsButton();
+            Game.RunFor(0.5f);
+            Tap(Contexts.sharedInstance.uI.FindCurrentScreen().transform.Find("Content/Mission" + index + "/_claimButton"));
             Game.RunFor(0.1f);
 
             Assert.Equal(coins + mission.MissionData.Itemamount, Named("Coins").integer.Amount);
