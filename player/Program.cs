@@ -12,7 +12,8 @@ namespace MinisRun.Player
 {
     // The Unity player's part: starts the game at its first scene, runs frames, passes taps and keys
     // to it and prints what the screen shows. Commands, one a line: wait <seconds>, tap <path>,
-    // tap <Type>.<Method> [argument], tap <path of a text> <words>, key <KeyCode>, screen, quit.
+    // tap <Type>.<Method> [argument], tap <path of a text> <words>, hold <path> <seconds>,
+    // key <KeyCode>, screen, quit.
     public static class Program
     {
         public static int Main(string[] args)
@@ -37,7 +38,11 @@ namespace MinisRun.Player
                         Wait(float.Parse(argument, CultureInfo.InvariantCulture));
                         break;
                     case "tap":
-                        Tap(argument);
+                        Tap(argument, 1);
+                        break;
+                    case "hold":
+                        int space = argument.LastIndexOf(' ');
+                        Tap(argument.Substring(0, space), Frames(float.Parse(argument.Substring(space + 1), CultureInfo.InvariantCulture)));
                         break;
                     case "key":
                         Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument));
@@ -58,22 +63,25 @@ namespace MinisRun.Player
 
         static void Wait(float seconds)
         {
-            for (int frames = Math.Max(1, (int)Math.Round(seconds / PlayerLoop.FrameTime)); frames > 0 && !PlayerLoop.QuitRequested; frames--)
+            for (int frames = Frames(seconds); frames > 0 && !PlayerLoop.QuitRequested; frames--)
                 PlayerLoop.Tick();
         }
 
-        // A path names an active GameObject, which gets a pointer down, a frame, up and click; else
-        // Type.Method [argument] is the click of a button wired in the editor to that public method
-        // of the active component of that type, or of SROptions.Current as the debug panel calls it.
-        // The frame of the tap then runs. As in Unity, an exception in a handler is logged.
-        static void Tap(string argument)
+        static int Frames(float seconds) => Math.Max(1, (int)Math.Round(seconds / PlayerLoop.FrameTime));
+
+        // A path names an active GameObject, which gets a pointer down, frames held (one for a tap),
+        // up and click; else Type.Method [argument] is the click of a button wired in the editor to
+        // that public method of the active component of that type, or of SROptions.Current as the
+        // debug panel calls it. The frame of the tap then runs. As in Unity, an exception in a
+        // handler is logged.
+        static void Tap(string argument, int frames)
         {
             try
             {
-                GameObject target = GameObject.Find(argument);
+                GameObject target = Find(argument);
                 if (target != null)
-                    TapObject(target);
-                else if (!CallMethod(argument) && !TapWord(argument))
+                    TapObject(target, frames);
+                else if (!CallMethod(argument) && !TapWord(argument, frames))
                 {
                     Console.WriteLine("nothing to tap: " + argument);
                     return;
@@ -89,10 +97,10 @@ namespace MinisRun.Player
 
         // <path of a text> <words>: a tap on the middle of the last letter of those words where they
         // first appear in the text (so "See our partners" taps the word partners after "See our").
-        static bool TapWord(string argument)
+        static bool TapWord(string argument, int frames)
         {
             string[] words = argument.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-            GameObject target = words.Length > 1 ? GameObject.Find(words[0]) : null;
+            GameObject target = words.Length > 1 ? Find(words[0]) : null;
             TMP_Text text = target != null ? target.GetComponent<TMP_Text>() : null;
             if (text == null)
                 return false;
@@ -105,17 +113,38 @@ namespace MinisRun.Player
                 return false;
             index += words[1].Length - 1;
             Input.mousePosition = text.transform.position + (chars[index].bottomLeft + chars[index].topRight) / 2f;
-            TapObject(target);
+            TapObject(target, frames);
             return true;
         }
 
-        static void TapObject(GameObject target)
+        // As GameObject.Find, but where several active objects match the path, the one a finger
+        // touches: the nearest to the middle of the screen, where its canvas is.
+        static GameObject Find(string path)
+        {
+            GameObject found = null;
+            float nearest = float.MaxValue;
+            foreach (GameObject root in PlayerLoop.Roots)
+                foreach (Transform t in root.GetComponentsInChildren<Transform>())
+                {
+                    string full = "/" + PathOf(t);
+                    float distance = (t.position - root.transform.position).sqrMagnitude;
+                    if ((path.StartsWith("/") ? full == path : full.EndsWith("/" + path)) && distance < nearest)
+                    {
+                        found = t.gameObject;
+                        nearest = distance;
+                    }
+                }
+            return found;
+        }
+
+        static void TapObject(GameObject target, int frames)
         {
             var eventData = new PointerEventData(EventSystem.current);
             foreach (IPointerDownHandler handler in Handlers<IPointerDownHandler>(target))
                 handler.OnPointerDown(eventData);
             // A finger stays down for at least a frame: what is held (HoldableButton) sees it.
-            PlayerLoop.Tick();
+            for (; frames > 0 && !PlayerLoop.QuitRequested; frames--)
+                PlayerLoop.Tick();
             foreach (IPointerUpHandler handler in Handlers<IPointerUpHandler>(target))
                 handler.OnPointerUp(eventData);
             foreach (IPointerClickHandler handler in Handlers<IPointerClickHandler>(target))
