@@ -70,10 +70,10 @@ namespace MinisRun.Player
         static int Frames(float seconds) => Math.Max(1, (int)Math.Round(seconds / PlayerLoop.FrameTime));
 
         // A path names an active GameObject, which gets a pointer down, frames held (one for a tap),
-        // up and click; else Type.Method [argument] is the click of a button wired in the editor to
-        // that public method of the active component of that type, or of SROptions.Current as the
-        // debug panel calls it. The frame of the tap then runs. As in Unity, an exception in a
-        // handler is logged.
+        // up and click; else Type.Method [argument] is the tap of a shown, interactable button wired
+        // in the editor to that public method of a component of that type, or the call of
+        // SROptions.Current as the debug panel makes it. The frame of the tap then runs. As in Unity,
+        // an exception in a handler is logged.
         static void Tap(string argument, int frames)
         {
             try
@@ -81,7 +81,7 @@ namespace MinisRun.Player
                 GameObject target = Find(argument);
                 if (target != null)
                     TapObject(target, frames);
-                else if (!CallMethod(argument) && !TapWord(argument, frames))
+                else if (!CallMethod(argument, frames) && !TapWord(argument, frames))
                 {
                     Console.WriteLine("nothing to tap: " + argument);
                     return;
@@ -163,19 +163,24 @@ namespace MinisRun.Player
             return found;
         }
 
-        static bool CallMethod(string argument)
+        static bool CallMethod(string argument, int frames)
         {
             string[] words = argument.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
             int dot = words[0].LastIndexOf('.');
             if (dot <= 0)
                 return false;
             Type type = FindType(words[0].Substring(0, dot));
-            object target = type == null ? null
-                : type.Name == "SROptions" ? type.GetProperty("Current", BindingFlags.Public | BindingFlags.Static).GetValue(null)
-                : ActiveComponent(type);
+            string value = words.Length > 1 ? words[1] : null;
+            if (type != null && type.Name != "SROptions")
+            {
+                Button button = WiredButton(type, words[0].Substring(dot + 1), value);
+                if (button != null)
+                    TapObject(button.gameObject, frames);
+                return button != null;
+            }
+            object target = type?.GetProperty("Current", BindingFlags.Public | BindingFlags.Static).GetValue(null);
             if (target == null)
                 return false;
-            string value = words.Length > 1 ? words[1] : null;
             foreach (MethodInfo method in target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
             {
                 ParameterInfo[] parameters = method.GetParameters();
@@ -210,14 +215,15 @@ namespace MinisRun.Player
             return null;
         }
 
-        // The last one found is the one drawn on top.
-        static Component ActiveComponent(Type type)
+        // A shown, interactable button wired in the editor to that method (with that argument, where
+        // one is given) of a component of that type; the last one found is the one drawn on top.
+        static Button WiredButton(Type type, string method, string argument)
         {
-            Component found = null;
+            Button found = null;
             foreach (GameObject root in PlayerLoop.Roots)
-                foreach (Component component in root.GetComponentsInChildren<Component>())
-                    if (type.IsInstanceOfType(component) && (!(component is Behaviour behaviour) || behaviour.enabled))
-                        found = component;
+                foreach (Button button in root.GetComponentsInChildren<Button>())
+                    if (button.enabled && button.IsInteractable() && button.onClick.Sends(type, method, argument))
+                        found = button;
             return found;
         }
 

@@ -12,8 +12,9 @@ namespace UnityEngine.Events
 
     // Listeners run in the order they were added; one removed or added during Invoke takes effect
     // from the next Invoke. Runtime listeners are not serialized, so Instantiate does not copy them.
-    // The calls wired in the editor ("m_PersistentCalls": an object and a method name) are, and run
-    // first: the method is called by name on the object's MonoBehaviours.
+    // The calls wired in the editor ("m_PersistentCalls": an object, a method name and an int argument
+    // in "m_Arguments") are, and run first: the method is called by name on the object's
+    // MonoBehaviours, with the argument where it takes one.
     [Serializable]
     public abstract class UnityEventBase
     {
@@ -22,6 +23,13 @@ namespace UnityEngine.Events
         {
             public GameObject m_Target;
             public string m_MethodName;
+            public ArgumentCache m_Arguments = new ArgumentCache();
+        }
+
+        [Serializable]
+        sealed class ArgumentCache
+        {
+            public int m_IntArgument;
         }
 
         [SerializeField]
@@ -33,7 +41,18 @@ namespace UnityEngine.Events
         {
             foreach (PersistentCall call in m_PersistentCalls)
                 if (call.m_Target != null)
-                    PlayerLoop.Send(call.m_Target, call.m_MethodName, null);
+                    PlayerLoop.Send(call.m_Target, call.m_MethodName, call.m_Arguments.m_IntArgument);
+        }
+
+        // For the player: whether a call wired in the editor sends that method, with that argument
+        // where one is given, to an object with a component of that type.
+        public bool Sends(Type type, string methodName, string argument)
+        {
+            foreach (PersistentCall call in m_PersistentCalls)
+                if (call.m_Target != null && call.m_Target.GetComponent(type) != null && call.m_MethodName == methodName
+                    && (argument == null || argument == call.m_Arguments.m_IntArgument.ToString()))
+                    return true;
+            return false;
         }
 
         public void RemoveAllListeners() => Listeners.Clear();

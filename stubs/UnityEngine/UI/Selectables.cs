@@ -57,7 +57,7 @@ namespace UnityEngine.UI
         }
 
         // Interactable, active and enabled, and no CanvasGroup above it turns interaction off.
-        protected bool IsInteractable()
+        public bool IsInteractable()
         {
             if (!m_Interactable || !m_Live)
                 return false;
