@@ -4,9 +4,10 @@ using Entitas;
 namespace Selrolor.MinisRun
 {
 	/// <summary>
-	/// Turns the slide step into its SlideEnd step when the slide is let go inside or past the
-	/// step's range, so TutorialSlideSystem, registered after this one, resumes the game, closes
-	/// the overlay and drops the step.
+	/// Turns the slide step into its SlideEnd step when the slide is held inside or past the step's
+	/// range, so TutorialSlideSystem, registered after this one, resumes the game, closes the
+	/// overlay and drops the step before the release, which PlayerSlideStopSystem ignores during
+	/// the step, comes to end the slide.
 	/// </summary>
 	public class TutorialEndSlideSystem : ReactiveSystem<InputEntity>
 	{
@@ -18,7 +19,7 @@ namespace Selrolor.MinisRun
 		}
 
 		protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context) =>
-			context.CreateCollector(InputMatcher.InputSlideStop.Added());
+			context.CreateCollector(InputMatcher.InputSlide.Added());
 
 		protected override bool Filter(InputEntity entity) =>
 			_gameContext.playerEntity != null &&
