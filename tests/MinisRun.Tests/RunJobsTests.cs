@@ -240,6 +240,27 @@ namespace MinisRun.Tests
         }
 
         [Fact]
+        public void AHeldSlidePassesUnderACeilingObstacleWithoutLosingStamina()
+        {
+            GameContext game = StartRunPastTheTutorial();
+            game.worldEntity.ReplaceAbilityTokenSpawnProbability(-100f);
+            var ceiling = new LevelElementData { AssetName = "ObstacleCeiling", Position = new Vector3(Hero.position.x + 5f, -1.2f, 0f) };
+            ceiling.Obstacle.IsEnabled = true;
+            ceiling.Obstacle.ObstacleType = ObstacleType.Ceiling;
+            game.CreateLevelElement(ceiling, false);
+            float stamina = game.playerEntity.stamina.Value;
+
+            var slide = UnityEngine.Object.FindObjectOfType<SlideButton>();
+            slide.OnPointerDown(new PointerEventData(EventSystem.current));
+            RunFor(1f);
+            slide.OnPointerUp(new PointerEventData(EventSystem.current));
+            RunFor(0.2f);
+            Assert.True(Hero.position.x > ceiling.Position.x + 1f);
+            Assert.Equal(stamina, game.playerEntity.stamina.Value);
+            Assert.False(game.playerEntity.isSliding);
+        }
+
+        [Fact]
         public void TheFairysTargetTurnsIntoCandiesThatRaiseTheScoreWhenRunThrough()
         {
             PlayerPrefs.SetInt("CharUnlockData1", 1);
