@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Selrolor.MinisRun;
 using TMPro;
 using UnityEngine;
@@ -104,17 +105,7 @@ namespace MinisRun.Tests
         [Fact]
         public void TheGenderAndTheGdprConsentAskedAndAcceptedAreSentAsDataProtectionEvents()
         {
-            var events = new System.Collections.Generic.List<string>();
-            Application.LogCallback log = (line, stack, type) => { if (line.Contains(" data-protection ")) events.Add(line.Split("  ")[0]); };
-            Application.logMessageReceived += log;
-            try
-            {
-                Tap(PassAgeAndGenderGates(), "selectedButton");
-            }
-            finally
-            {
-                Application.logMessageReceived -= log;
-            }
+            var events = LogsDuring(line => line.Contains(" data-protection "), () => Tap(PassAgeAndGenderGates(), "selectedButton")).Select(line => line.Split("  ")[0]);
             Assert.Equal(new[]
             {
                 "[VALVATOR] event gender-question data-protection 1",
@@ -150,17 +141,7 @@ namespace MinisRun.Tests
             Assert.Null(StoredProviders);
 
             // The partners' answer is sent when the list is submitted.
-            var events = new System.Collections.Generic.List<string>();
-            Application.LogCallback log = (line, stack, type) => { if (line.Contains(" data-protection ")) events.Add(line); };
-            Application.logMessageReceived += log;
-            try
-            {
-                Tap(providers, "submitButton");
-            }
-            finally
-            {
-                Application.logMessageReceived -= log;
-            }
+            var events = LogsDuring(line => line.Contains(" data-protection "), () => Tap(providers, "submitButton"));
             Assert.Contains("\"consentProvided\":true", StoredProviders);
             Assert.Equal(new[] { "[VALVATOR] event preferences-decision data-protection  initial     {\"accepted\":[\"O7ADSDK stand-in\"],\"rejected\":[]} False" }, events);
         }

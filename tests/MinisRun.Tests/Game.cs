@@ -53,6 +53,23 @@ namespace MinisRun.Tests
             ageGate.OnOkClicked();
         }
 
+        // The log lines that match, printed while the action runs.
+        public static System.Collections.Generic.List<string> LogsDuring(Func<string, bool> match, Action action)
+        {
+            var lines = new System.Collections.Generic.List<string>();
+            Application.LogCallback log = (line, stack, type) => { if (match(line)) lines.Add(line); };
+            Application.logMessageReceived += log;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+            }
+            return lines;
+        }
+
         public static void RunFor(float seconds)
         {
             for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)

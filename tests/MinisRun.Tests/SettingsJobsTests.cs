@@ -166,17 +166,7 @@ namespace MinisRun.Tests
             Tap(providers, "unSelectAllButton");
             Assert.False(partner.isOn);
             Tap(() => partner.OnPointerClick(new PointerEventData(EventSystem.current)));
-            var events = new System.Collections.Generic.List<string>();
-            Application.LogCallback log = (line, stack, type) => { if (line.Contains(" data-protection ")) events.Add(line); };
-            Application.logMessageReceived += log;
-            try
-            {
-                Tap(providers, "submitButton");
-            }
-            finally
-            {
-                Application.logMessageReceived -= log;
-            }
+            var events = Game.LogsDuring(line => line.Contains(" data-protection "), () => Tap(providers, "submitButton"));
             Assert.Contains("\"consentProvided\":true", PlayerPrefs.GetString("VALVATOR.GdprConsentProviders", null));
             Assert.Equal(new[] { "[VALVATOR] event preferences-decision data-protection  settings     {\"accepted\":[\"O7ADSDK stand-in\"],\"rejected\":[]} False" }, events);
         }

@@ -124,17 +124,7 @@ namespace MinisRun.Tests
             // The offer counts down on the real clock, a few seconds at most since it started.
             Assert.Matches("^(48:00:00|47:59:5[0-9])$", offer.Find("timerView/timerText").GetComponent<TextMeshProUGUI>().text);
 
-            var billing = new System.Collections.Generic.List<string>();
-            Application.LogCallback log = (line, stack, type) => { if (line.StartsWith("[VALVATOR] purchase")) billing.Add(line); };
-            Application.logMessageReceived += log;
-            try
-            {
-                Tap(offer.Find("button"));
-            }
-            finally
-            {
-                Application.logMessageReceived -= log;
-            }
+            var billing = Game.LogsDuring(line => line.StartsWith("[VALVATOR] purchase"), () => Tap(offer.Find("button")));
             Assert.Equal(new[] { "[VALVATOR] purchase minisrun.unlock.angela: not paid" }, billing);
             Assert.False(DataProviderHelper.GetCharData(1).Unlocked);
         }
