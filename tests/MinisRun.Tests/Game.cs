@@ -70,6 +70,13 @@ namespace MinisRun.Tests
             return lines;
         }
 
+        // Runs frames while the condition holds, for at most that long.
+        public static void RunWhile(Func<bool> condition, float seconds)
+        {
+            for (float t = 0; t < seconds && condition(); t += PlayerLoop.FrameTime)
+                PlayerLoop.Tick();
+        }
+
         public static void RunFor(float seconds)
         {
             for (float t = 0; t < seconds; t += PlayerLoop.FrameTime)

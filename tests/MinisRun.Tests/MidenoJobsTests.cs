@@ -158,8 +158,7 @@ namespace MinisRun.Tests
             RunUntilShown<IngameHUD>(5f);
 
             // The tutorial holds the hero before his first obstacle until he jumps.
-            for (float t = 0; t < 10f && Contexts.sharedInstance.game.worldEntity.worldTimeScale.scale > 0f; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => Contexts.sharedInstance.game.worldEntity.worldTimeScale.scale > 0f, 10f);
             var jump = GameObject.Find("Canvas/HUDLayer/JumpButton").GetComponent<JumpButton>();
             jump.OnPointerDown(new PointerEventData(EventSystem.current));
             jump.OnPointerUp(new PointerEventData(EventSystem.current));

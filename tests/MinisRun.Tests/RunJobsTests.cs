@@ -39,8 +39,7 @@ namespace MinisRun.Tests
         // The tutorial holds the hero before his first obstacle until he jumps.
         static void JumpAtTheTutorialStop(IngameHUD hud)
         {
-            for (float t = 0; t < 10f && Contexts.sharedInstance.game.worldEntity.worldTimeScale.scale > 0f; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => Contexts.sharedInstance.game.worldEntity.worldTimeScale.scale > 0f, 10f);
             var jump = hud.transform.Find("JumpButton").GetComponent<JumpButton>();
             jump.OnPointerDown(new PointerEventData(EventSystem.current));
             jump.OnPointerUp(new PointerEventData(EventSystem.current));
@@ -172,8 +171,7 @@ namespace MinisRun.Tests
 
             // The Giant smashes the obstacles it runs into.
             ICollector<GameEntity> smashed = game.CreateCollector(GameMatcher.ObstacleDestroyed);
-            for (float t = 0; t < player.abilityDuration.Duration && smashed.count == 0; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => smashed.count == 0, player.abilityDuration.Duration);
             Assert.NotEmpty(smashed.collectedEntities);
             Assert.NotEmpty(game.GetEntitiesWithAsset("HulkExplosion"));
         }
@@ -210,8 +208,7 @@ namespace MinisRun.Tests
             Assert.Equal(1.6f, Hero.localScale.x, 2);
             Assert.True(player.hasOnClouds);
 
-            for (float t = 0; t < 10f && player.isAbilityRun; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => player.isAbilityRun, 10f);
             Assert.False(player.hasSpeedUp || player.hasSizeIncreased || player.hasOnClouds);
             Assert.Equal(Vector3.one, Hero.localScale);
         }
@@ -232,18 +229,15 @@ namespace MinisRun.Tests
                 .OrderBy(e => e.position.Value.x).First();
             Vector3 spawned = coin.position.Value;
             int coins = game.worldEntity.coins.Value;
-            for (float t = 0; t < 5f && coin.position.Value == spawned; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => coin.position.Value == spawned, 5f);
             Assert.True(coin.position.Value.x < spawned.x);
             Assert.True(Vector3.Distance(spawned, Hero.position) < player.magnetized.MagnetDistance);
             Assert.True(headlight.activeSelf);
 
             // Collected: it leaves the level.
-            for (float t = 0; t < 2f && coin.isEnabled; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => coin.isEnabled, 2f);
             Assert.True(game.worldEntity.coins.Value > coins);
-            for (float t = 0; t < player.abilityDuration.Duration && player.isAbilityRun; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => player.isAbilityRun, player.abilityDuration.Duration);
             Assert.False(player.hasMagnetized);
             Assert.False(headlight.activeSelf);
         }
@@ -304,8 +298,7 @@ namespace MinisRun.Tests
             Assert.True(dragon.isAbilityDragonBlast);
             RunFor(3f);
             SROptions.Current.GodMode();
-            for (float t = 0; t < 3f && dragon.abilityChargingProgress.PercentCharged >= 1f; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => dragon.abilityChargingProgress.PercentCharged >= 1f, 3f);
             float timer = dragon.abilityTimer.TimeLeft;
             RunFor(0.5f);
             Assert.True(dragon.abilityTimer.TimeLeft < timer);
@@ -313,8 +306,7 @@ namespace MinisRun.Tests
             // The charge completed (the debug way sets the timer to its end) with obstacles just ahead.
             Func<GameEntity, bool> ahead = e => e.hasView && e.view.gameObject.transform.position.x > Hero.position.x + 10f &&
                                                e.view.gameObject.transform.position.x < Hero.position.x + 16f;
-            for (float t = 0; t < 20f && (dragon.abilityChargingProgress.PercentCharged >= 1f || !game.GetGroup(GameMatcher.Obstacle).GetEntities().Any(ahead)); t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => (dragon.abilityChargingProgress.PercentCharged >= 1f || !game.GetGroup(GameMatcher.Obstacle).GetEntities().Any(ahead)), 20f);
             ICollector<GameEntity> blasted = game.CreateCollector(GameMatcher.Erupt);
             SROptions.Current.TriggerCompanionAbility();
             PlayerLoop.Tick();
@@ -363,8 +355,7 @@ namespace MinisRun.Tests
                 Assert.True(started(player), hero.ToString());
 
                 hud.transform.Find("SlideButton").GetComponent<SlideButton>().OnPointerDown(new PointerEventData(EventSystem.current));
-                for (float t = 0; t < player.abilityDuration.Duration && effect != null && game.GetEntitiesWithAsset(effect).Count == 0; t += PlayerLoop.FrameTime)
-                    PlayerLoop.Tick();
+                RunWhile(() => effect != null && game.GetEntitiesWithAsset(effect).Count == 0, player.abilityDuration.Duration);
                 Assert.True(effect == null || game.GetEntitiesWithAsset(effect).Count > 0, hero.ToString());
             }
             Application.logMessageReceived -= onLog;
@@ -387,8 +378,7 @@ namespace MinisRun.Tests
                 GameContext game = Contexts.sharedInstance.game;
                 assets = game.CreateCollector(GameMatcher.Asset);
                 SROptions.Current.TriggerCompanionAbility();
-                for (float t = 0; t < 3f && !done(game.companionEntity, game.playerEntity); t += PlayerLoop.FrameTime)
-                    PlayerLoop.Tick();
+                RunWhile(() => !done(game.companionEntity, game.playerEntity), 3f);
                 Assert.True(done(game.companionEntity, game.playerEntity), companion.ToString());
             }
         }
@@ -396,8 +386,7 @@ namespace MinisRun.Tests
         static void RunUntilStage(int stage)
         {
             GameEntity world = Contexts.sharedInstance.game.worldEntity;
-            for (float t = 0; t < 30f && world.endlessCurrentStage.StageId != stage; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => world.endlessCurrentStage.StageId != stage, 30f);
             Assert.Equal(stage, world.endlessCurrentStage.StageId);
         }
 
@@ -470,8 +459,7 @@ namespace MinisRun.Tests
             JumpAtTheTutorialStop(StartRun());
             GameEntity player = Contexts.sharedInstance.game.playerEntity;
             float start = player.stamina.Value;
-            for (float t = 0; t < 30f && player.stamina.Value >= start; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => player.stamina.Value >= start, 30f);
             Assert.Equal(start - 25, player.stamina.Value);
             Assert.True(player.hasInvulnerability);
             Assert.True(Contexts.sharedInstance.game.worldEntity.world.Speed < SettingsService.SettingsSO.BaseSpeed);
@@ -481,8 +469,7 @@ namespace MinisRun.Tests
             RunFor(2f);
             Assert.False(player.hasInvulnerability);
             player.ReplaceStamina(25);
-            for (float t = 0; t < 30f && !player.isDead; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => !player.isDead, 30f);
             Assert.True(player.isDead);
             Assert.False(player.isUnderTheScreen);
             Assert.True(player.stamina.Value <= 0);

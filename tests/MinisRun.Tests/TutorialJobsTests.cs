@@ -65,8 +65,7 @@ namespace MinisRun.Tests
             RunUntilShown<GDPRSelectionScreen>(5f).transform.Find("selectedButton").GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
             IngameHUD hud = RunUntilShown<IngameHUD>(5f);
             GameContext game = Contexts.sharedInstance.game;
-            for (float t = 0; t < 10f && game.worldEntity.worldTimeScale.scale > 0f; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => game.worldEntity.worldTimeScale.scale > 0f, 10f);
             RunFor(1f);
 
             Assert.Equal(0f, game.worldEntity.worldTimeScale.scale);
@@ -87,8 +86,7 @@ namespace MinisRun.Tests
             game.worldEntity.ReplaceCoins(5);
             game.worldEntity.ReplaceScore(30);
             StateEntity progress = Contexts.sharedInstance.state.GetEntitiesWithName(TutorialIngameSaveProgressSystem.progressKey).SingleEntity();
-            for (float t = 0; t < 5f && progress.integer.Amount == 0; t += PlayerLoop.FrameTime)
-                PlayerLoop.Tick();
+            RunWhile(() => progress.integer.Amount == 0, 5f);
             PlayerLoop.Tick();
             Assert.Equal(1, progress.integer.Amount);
             Assert.Equal(0, game.worldEntity.coins.Value);
