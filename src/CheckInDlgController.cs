@@ -50,11 +50,11 @@ public class CheckInDlgController : MidenoAnimateDialogController<ScaleDialogAni
 				RectTransform reward_RT = cell.transform.Find("reward").GetComponent<RectTransform>();
 				// Sprites starting with "sc" or ending with "chest" get fixed size and position; a
 				// name matching both takes the chest layout.
-				if (icons [i].name.StartsWith ("sc")) {
+				if (icons [i] != null && icons [i].name.StartsWith ("sc")) {
 					reward_RT.sizeDelta = new Vector2 (411, 303);
 					reward_RT.localPosition = new Vector2 (0, 64);
 				}
-				if (icons [i].name.EndsWith ("chest")) {
+				if (icons [i] != null && icons [i].name.EndsWith ("chest")) {
 					reward_RT.sizeDelta = new Vector2 (231, 170);
 					reward_RT.localPosition = new Vector2 (0, -16);
 				}
