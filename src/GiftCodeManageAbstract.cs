@@ -93,7 +93,7 @@ public abstract class GiftCodeManageAbstract
     /// </summary>
     private long GetTimestamp()
     {
-        DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0).ToLocalTime();
+        DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         return (DateTime.Now.ToUniversalTime().Ticks - startTime.Ticks) / 10000000;
     }
 
