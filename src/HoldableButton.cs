@@ -32,7 +32,7 @@ public class HoldableButton : Button
   public override void OnPointerDown(UnityEngine.EventSystems.PointerEventData eventData)
   {
     base.OnPointerDown(eventData);
-    this._isHolding = true;
+    this._isHolding = eventData.button == UnityEngine.EventSystems.PointerEventData.InputButton.Left && this.IsActive() && this.IsInteractable();
   }
 
   public override void OnPointerUp(UnityEngine.EventSystems.PointerEventData eventData)

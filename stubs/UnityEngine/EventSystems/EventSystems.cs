@@ -23,6 +23,8 @@ namespace UnityEngine.EventSystems
         protected virtual void OnDestroy()
         {
         }
+
+        public virtual bool IsActive() => m_Live;
     }
 
     // EventSystem.current is the one enabled last that is still enabled.
@@ -64,9 +66,16 @@ namespace UnityEngine.EventSystems
     // What a tap hands to the handlers.
     public class PointerEventData
     {
+        public enum InputButton
+        {
+            Left = 0
+        }
+
         public PointerEventData(EventSystem eventSystem)
         {
         }
+
+        public InputButton button { get; set; }
     }
 
     public interface IEventSystemHandler
