@@ -76,7 +76,7 @@ namespace Mideno.Common.UI
 					longTypeTime = ChangeDataTimeToLong(DateTime.UtcNow);
 					// The remaining count is read before the decrement, so 3 maps to gacha1, 2 to
 					// gacha2 and 1 to gacha3. Other values send no event.
-					LotteryIndex = MidenoUserPrefs.GetInt(TodayLotteryCount, 0);
+					LotteryIndex = MidenoUserPrefs.GetInt(TodayLotteryCount, 3);
 					DuringMinutes = 0;
 					switch (LotteryIndex)
 					{
@@ -93,7 +93,7 @@ namespace Mideno.Common.UI
 					}
 
 					Lottery();
-					count = MidenoUserPrefs.GetInt(TodayLotteryCount, 0);
+					count = MidenoUserPrefs.GetInt(TodayLotteryCount, 3);
 					count = count - 1;
 					JKDebug.Log("点击抽奖后 剩余次数：" + count);
 
