@@ -19,23 +19,23 @@ namespace Mideno.Common.UI
 
         public List<MidenoSchoolOpenAnswerData> SchoolOpenAnswerList
         {
-            // Picks 5 distinct questions at random once and then caches them in temps. The loop
-            // never ends if fewer than 5 distinct questions were loaded, and Random.Range throws
-            // on an empty list.
+            // Picks 5 distinct questions at random once and then caches them in temps. If fewer
+            // than 5 distinct questions were loaded, all of them are taken.
             get
             {
                 if (temps.Count >= 5)
                 {
                     return temps;
                 }
-                do
+                int available = MidenoSchoolOpenAnswerList.Distinct().Count();
+                while (temps.Count < 5 && temps.Count < available)
                 {
                     int rand = UnityEngine.Random.Range(0, MidenoSchoolOpenAnswerList.Count);
                     if (!temps.Contains(MidenoSchoolOpenAnswerList[rand]))
                     {
                         temps.Add(MidenoSchoolOpenAnswerList[rand]);
                     }
-                } while (temps.Count < 5);
+                }
                 return temps;
             }
         }
