@@ -71,8 +71,8 @@ namespace Mideno.Common.UI
             {
                 return;
             }
-            // Only this method sets dataReady to true, so a successful load alone does not mark
-            // the data ready.
+            // Only this method sets dataReady to true; it runs once the activity data has parsed
+            // successfully.
             dataReady = true;
             bLoad = true;
         }
@@ -101,6 +101,7 @@ namespace Mideno.Common.UI
 
                         midenoNewCharacterCollectCusumeData.Add(temp);
                     }
+                    LoadCollectMission();
                 }
             }
             catch (Exception)
