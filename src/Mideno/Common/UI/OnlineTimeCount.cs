@@ -97,6 +97,7 @@ namespace Mideno.Common.UI
             }
             else
             {
+                MidenoUserPrefs.SetDateTime(LastLotteryTime, System.DateTime.UtcNow);
                 MidenoUserPrefs.SetInt(DuringTimeMinutes, DuringMinutes);
                 MidenoUserPrefs.SetInt(DuringTimeSeconds, 59 - DuringSeconds);
             }
