@@ -109,8 +109,10 @@ public class MidenoDialogStateManage : MonoBehaviour
 		// The same instance is not re-entered unless ForceStateReload is set, which is cleared
 		// after one use.
 		if(newState != this.CurrentState || this.ForceStateReload) {
-			// The previous state is not exited here, so opening a dialog over another leaves the
-			// old one's GUI loaded.
+			// A different previous state is exited before the new one is entered.
+			if(this.CurrentState != null && this.CurrentState != newState) {
+				this.CurrentState.OnExit();
+			}
 			this.CurrentState = newState;
 			newState.OnEnter(data);
 			this.ForceStateReload = false;
