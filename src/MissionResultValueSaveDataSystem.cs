@@ -37,8 +37,8 @@ public class MissionResultValueSaveDataSystem : ReactiveSystem<StateEntity>, IIn
     protected override void Execute(List<StateEntity> entities)
     {
         var dataEntity = stateContext.GetEntitiesWithName(RESULT_VALUE_KEY + SettingsService.SettingsSO.WorldIndex).SingleEntity();
-        // Read once before the loop, so every send in a batch is compared with the old value:
-        // sends of 5 then 3 over a stored 2 leave 3.
+        // Read once before the loop and raised as sends are accepted, so each send in a batch is
+        // compared with the best value so far: sends of 5 then 3 over a stored 2 leave 5.
         int currentAmount = dataEntity.integer.Amount;
         foreach (var entity in entities)
         {
@@ -46,6 +46,7 @@ public class MissionResultValueSaveDataSystem : ReactiveSystem<StateEntity>, IIn
             if (entity.integer.Amount >= currentAmount)
             {
                 dataEntity.ReplaceInteger(entity.integer.Amount);
+                currentAmount = entity.integer.Amount;
                 dataEntity.isToSave = true;
             }
 
