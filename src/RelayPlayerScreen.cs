@@ -109,7 +109,7 @@ public class RelayPlayerScreen : Selrolor.MinisRun.BaseScreen {
             spineController.anchorMin = sourceRT.anchorMin;
             spineController.anchorMax = sourceRT.anchorMax;
             spineController.anchoredPosition3D = sourceRT.anchoredPosition3D;
-            spineController.sizeDelta = sourceRT.anchorMin;
+            spineController.sizeDelta = sourceRT.sizeDelta;
             characterIcon.enabled = false;
         }
     }
