@@ -38,6 +38,10 @@ namespace Selrolor.MinisRun
             {
                 gameObject.SetActive(false);
             }
+            else
+            {
+                gameObject.SetActive(true);
+            }
             stateImage.sprite = icon;
         }
 
