@@ -102,10 +102,10 @@ namespace Selrolor.MinisRun
             rewardParticle.Play();
             rewardFlash.transform.localScale = Vector3.one;
             rewardFlash.color = Color.white;
-            // These tweens have no SetUpdate(true), so they follow scaled time and stall if time
+            // These tweens use SetUpdate(true), so they follow unscaled time and run even if time
             // scale is zero.
-            rewardFlash.transform.DOScale(7f, 0.5f);
-            rewardFlash.DOFade(0f, 0.5f);
+            rewardFlash.transform.DOScale(7f, 0.5f).SetUpdate(true);
+            rewardFlash.DOFade(0f, 0.5f).SetUpdate(true);
             flashShown = true;
         }
 
