@@ -58,6 +58,7 @@ namespace Selrolor.MinisRun {
 			if (characterData.IsNextUpgradeAvailable())
 			{
 				superAbilityText.text = $"变身时间：{characterData.GetCurrentUpgradeAbilityDuration().ToString()}秒           {characterData.GetNextUpgradeAbilityDuration().ToString()}秒";
+				superAbilityArrow.SetActive(true);
 			}
 			else
 			{
