@@ -231,7 +231,7 @@ namespace Selrolor.MinisRun
 			int oldMinutes = JKSaveUserPrefs.Instance.GetInt("oldMinutes", System.DateTime.MinValue.Minute);
 			int minOffSet = 5;
 			int showMinOffset = System.DateTime.UtcNow.Minute - oldMinutes;
-			if (showMinOffset >= minOffSet || showMinOffset < 0)
+			if ((showMinOffset >= minOffSet || showMinOffset < 0) && charCardsContainer.childCount > charCards.Count)
 			{
 				// The ad card is placed after all character cards, so its page index equals
 				// charCards.Count.
@@ -273,7 +273,6 @@ namespace Selrolor.MinisRun
 			// now; the current one stays pending until it is picked.
 			NotifyAllCharactersFromListAsSeenExceptCurrent();
 			SetCurrentCharacterAsToNotifyAsSeen();
-			NotifyNewCharacterSeen(CurrentCharId);
 
 			HideAllButtonsAndLabels();
 			var selectedCharData = charDataList[SelectedCharOrder];
