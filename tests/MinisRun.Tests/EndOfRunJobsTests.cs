@@ -183,8 +183,11 @@ namespace MinisRun.Tests
             foreach (var parts in rewards.Where(r => r.Type != ItemType.Currency))
                 Assert.Equal(parts.Amount, PlayerPrefs.GetInt((parts.Type == ItemType.Character ? "CharPartsData" : "CompPartsData") + parts.Index));
 
-            // A tap opens the chest, one more for each next reward, the last closes the reveal.
-            for (int i = 0; i <= rewards.Count; i++)
+            // A tap opens the chest and shows the skip button, one more for each next reward, the
+            // last closes the reveal.
+            Tap(reveal, "TapButton");
+            Assert.True(reveal.transform.Find("SkipButton").gameObject.activeInHierarchy);
+            for (int i = 1; i <= rewards.Count; i++)
                 Tap(reveal, "TapButton");
             Assert.False(reveal.gameObject.activeInHierarchy);
             Assert.IsType<ShopScreen>(Contexts.sharedInstance.uI.FindCurrentScreen());

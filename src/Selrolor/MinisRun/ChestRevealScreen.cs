@@ -222,6 +222,7 @@ namespace Selrolor.MinisRun
 
         private void ShowSkipButton()
         {
+            SkipButton.gameObject.SetActive(true);
             SkipButton.transform.localScale = Vector3.one;
             // From() makes the image fade in from alpha 0 to its current alpha; SetUpdate(true)
             // keeps it running while time scale is zero.
