@@ -74,6 +74,7 @@ namespace Selrolor.MinisRun
 				companionEntity.ReplaceAbilityTimer(companionEntity.abilityChargingTime.ChargingTime);
 				companionEntity.ReplaceAbilityChargingProgress(0f, 0f);
 				StopParticles();
+				StopSound();
 			}
 		}
 
