@@ -122,6 +122,7 @@ namespace Selrolor.MinisRun
 				Vector3 dstVector          = placementPosition - correctCollectiblePosition;
 				float distance_cur         = dstVector.sqrMagnitude;
 				Vector3 closestToClosest   = correctCollectiblePosition;
+				float distance_second      = float.MaxValue;
 
 				//First, find the collectible that matches the closest to the expected position
 				for(int i = 1; i < entities.Length; i++)
@@ -135,8 +136,14 @@ namespace Selrolor.MinisRun
 					if (distance_other <= distance_cur)
 					{
 						closestToClosest          = correctCollectiblePosition;
+						distance_second           = distance_cur;
 						correctCollectiblePosition = otherCollectiblePosition;
 						distance_cur              = distance_other;
+					}
+					else if (distance_other < distance_second)
+					{
+						closestToClosest          = otherCollectiblePosition;
+						distance_second           = distance_other;
 					}
 				}
 
