@@ -37,14 +37,15 @@ public class EndlessHighScoreSaveDataSystem : ReactiveSystem<StateEntity>, IInit
     protected override void Execute(List<StateEntity> entities)
     {
         StateEntity highScoreEntity = stateContext.GetEntitiesWithName(ENDLESS_HIGH_SCORE_KEY).SingleEntity();
-        // The comparison uses the value read before the loop. If a batch brings 50 and then 40
-        // against a saved 30, the saved value ends as 40.
+        // The comparison uses the best value seen so far in the batch. If a batch brings 50 and then 40
+        // against a saved 30, the saved value ends as 50.
         int localHighScore = highScoreEntity.integer.Amount;
         
         foreach (StateEntity entity in entities)
         {
             if (entity.integer.Amount > localHighScore)
             {
+                localHighScore = entity.integer.Amount;
                 highScoreEntity.ReplaceInteger(entity.integer.Amount);
                 highScoreEntity.isToSave = true;
             }
