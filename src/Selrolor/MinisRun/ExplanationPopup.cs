@@ -89,7 +89,7 @@ namespace Selrolor.MinisRun
                     descriptionText.text = ScriptLocalization.daily_mission_exchange_desc;
                     regualarButton.gameObject.SetActive(true);
                     regualarButton.onClick.AddListener(ExchangeDialyMission);
-                    // Needs the SDK entity; SetExchangeButton reads it without a null check.
+                    // Uses the SDK entity when present; SetExchangeButton falls back to the free label.
                     SetExchangeButton();
                     break;
                 case ExplanationType.RewardVideoNotAvailable:
@@ -173,7 +173,7 @@ namespace Selrolor.MinisRun
         {
             StateEntity sdkEntity = Contexts.sharedInstance.state.valvaTorEntity;
 
-            if (sdkEntity.isValvaTorRewardAdFetched && sdkEntity.valvaTorRewardedAdManager.Manager.IsVideoLoaded()
+            if (sdkEntity != null && sdkEntity.isValvaTorRewardAdFetched && sdkEntity.valvaTorRewardedAdManager.Manager.IsVideoLoaded()
                 && Application.internetReachability != NetworkReachability.NotReachable)
             {
                 regularButtonText.text = ScriptLocalization.daily_mission_free_video;
