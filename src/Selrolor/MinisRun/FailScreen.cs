@@ -135,7 +135,8 @@ namespace Selrolor.MinisRun
 
         private void AnimateCurrencyUpdateIfNeeded()
         {
-            int softCurrencyToAdd = Contexts.sharedInstance.game.worldEntity.coins.Value;
+            GameEntity world = Contexts.sharedInstance.game.worldEntity;
+            int softCurrencyToAdd = world.hasCoins ? world.coins.Value : 0;
 
             if (softCurrencyToAdd > 0)
             {
