@@ -101,6 +101,7 @@ namespace Selrolor.MinisRun
 				PlayParticlesBehind();
 				yield return 0;
 			}
+			animationCoroutine = null;
 		}
 
 		IEnumerator DisableAbilityObject()
