@@ -23,6 +23,8 @@ namespace Selrolor.MinisRun
         private float maxScale;
         private Vector3 scaleOrigin;
         private Vector3 initialScale;
+        private Vector3 animatorScaleOrigin;
+        private Vector3 lastPulsedScale;
         private Material originalMaterial;
         private bool shouldHighlight;
         private bool shouldPulsate;
@@ -150,9 +152,13 @@ namespace Selrolor.MinisRun
             // For animation, we would ignore our custom animations
             if (Animator != null)
             {
-                // With an Animator present, the animator's current scale is always the base, and
+                // With an Animator present, the last scale the animator wrote is always the base, and
                 // this overrides the branch above.
-                scaleOrigin = RT.localScale;
+                if (RT.localScale != lastPulsedScale)
+                {
+                    animatorScaleOrigin = RT.localScale;
+                }
+                scaleOrigin = animatorScaleOrigin;
             }
 
             var highlightTime = (Time.unscaledTime - startTime) * animSpeed;
@@ -171,6 +177,7 @@ namespace Selrolor.MinisRun
                 // maxScale and back.
                 var t = Mathf.Sin(time * Mathf.PI);
                 RT.localScale = Vector3.Lerp(scaleOrigin * minScale, scaleOrigin * maxScale, t);
+                lastPulsedScale = RT.localScale;
             }
         }
     }
