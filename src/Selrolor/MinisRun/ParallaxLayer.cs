@@ -144,10 +144,10 @@ namespace Selrolor.MinisRun
         {
             if (positionOffsetX > 0)
             {
-                positionOffsetX -= difference;
+                positionOffsetX -= difference * LayerSize;
                 // Scrolling first eats into the offset. Any overshoot past zero is carried over as
                 // layer movement, so no distance is lost in that frame.
-                difference = positionOffsetX < 0 ? -positionOffsetX : 0;
+                difference = positionOffsetX < 0 ? -positionOffsetX / LayerSize : 0;
                 positionOffsetX = Mathf.Max(0, positionOffsetX);
             }
 
