@@ -41,7 +41,7 @@ namespace Spine
 
     public class EventData
     {
-        public string name;
+        public string Name { get; set; }
     }
 
     public class Event

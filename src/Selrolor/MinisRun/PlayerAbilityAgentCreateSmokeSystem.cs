@@ -55,7 +55,7 @@ namespace Selrolor.MinisRun
 
         private void AddSmokeEffect(TrackEntry trackEntry, Spine.Event e)
         {
-            if (e.Data.name != "smoke")
+            if (e.Data.Name != "smoke")
             {
                 return;
             }

@@ -44,7 +44,7 @@ namespace Selrolor.MinisRun {
     /// Reacts only to the "feet_ground_hit" event and only when the player is on the ground.
     /// </summary>
     private void AddFeetEffect(TrackEntry trackEntry, Event e) {
-      if (e.Data.name != "feet_ground_hit") return;
+      if (e.Data.Name != "feet_ground_hit") return;
 
       var player = gameContext.playerEntity;
 
