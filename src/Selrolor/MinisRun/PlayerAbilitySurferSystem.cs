@@ -130,12 +130,12 @@ namespace Selrolor.MinisRun
 
     protected override void Execute(List<GameEntity> entities)
     {
-      // The loop body ignores the entity, so with several markers collected in one frame it would
-      // remove the component once per marker after the first call.
+      // The loop body ignores the entity, so with several markers collected in one frame only the
+      // first marker removes the component.
       foreach (GameEntity entity in entities)
       {
         GameEntity player = gameContext.playerEntity;
-        player.RemoveAbilitySurfer();
+        if (player.hasAbilitySurfer) player.RemoveAbilitySurfer();
       }
     }
   }
