@@ -33,9 +33,9 @@ namespace Selrolor.MinisRun
     private void PlayDieSound()
     {
       int charId = gameContext.playerEntity.currentCharacterId.CharId;
-      // A player below the screen plays the win sound instead of the death sound.
+      // A player below the screen plays the fall sound.
       CharacterSoundType soundType = gameContext.playerEntity.isUnderTheScreen
-        ? CharacterSoundType.WinReaction
+        ? CharacterSoundType.DieFromFall
         : CharacterSoundType.DieFromObstacle;
 
       // The sound request goes through the state context so that a sound system elsewhere plays
