@@ -27,6 +27,10 @@ namespace Selrolor.MinisRun
         public void Execute()
         {
             GameEntity gameWorldEntity = gameContext.worldEntity;
+            if (gameWorldEntity == null)
+            {
+                return;
+            }
             float correction = gameWorldEntity.world.Distance - MovingTransform.position.x;
             if (!Mathf.Approximately(correction, 0f) && IsPlayerNeedAdjustement())
             {
