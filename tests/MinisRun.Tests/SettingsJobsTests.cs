@@ -131,7 +131,10 @@ namespace MinisRun.Tests
                 printed.ToString().Trim());
 
             Tap(UnityEngine.Object.FindObjectOfType<SettingsScreen>().OnPrivacyAndLegalClicked);
-            Tap(RunUntilShown<PrivacyAndLegalPopup>(1f), "ePrivacyButton");
+            PrivacyAndLegalPopup privacy = RunUntilShown<PrivacyAndLegalPopup>(1f);
+            // No country is stored yet: the button to pick one shows.
+            Assert.True(privacy.transform.Find("countryCodeButton").gameObject.activeSelf);
+            Tap(privacy, "ePrivacyButton");
             RunUntilShown<EPrivacyPopup>(1f);
             Assert.Null(UnityEngine.Object.FindObjectOfType<PrivacyAndLegalPopup>());
 

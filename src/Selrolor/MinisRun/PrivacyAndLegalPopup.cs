@@ -55,9 +55,11 @@ namespace Selrolor.MinisRun {
                 ePrivacyOpened = false;
             }
 
-            // Runs after SetCountryButtonState on every call, so the country button is always
-            // hidden right after the popup is shown, until a listener callback shows it again.
-            countryCodeButton.gameObject.SetActive(false);
+            // Runs only when the popup is hidden, so the country button stays hidden until
+            // SetCountryButtonState or a listener callback shows it again.
+            if(!visible) {
+                countryCodeButton.gameObject.SetActive(false);
+            }
         }
 
         private void OpenEula() {
