@@ -41,8 +41,7 @@ namespace Selrolor.MinisRun
         {
             return
                 gameContext.worldEntity.isGameStarted &&
-                raccoonEntity != null &&
-                raccoonEntity.hasView &&
+                (raccoonEntity == null ? isIntroStarted : raccoonEntity.hasView) &&
                 gameContext.playerEntity != null &&
                 gameContext.playerEntity.hasView &&
                 GameIntroHelper.IsIntroTime();
@@ -221,8 +220,8 @@ namespace Selrolor.MinisRun
 
         private bool HasRaccoonReachedFinishPosition()
         {
-            // After this, raccoonEntity is null and CanExecute fails, so the character stops
-            // moving too unless it already finished.
+            // After this, raccoonEntity is null and CanExecute relies on the started intro, so the
+            // character keeps moving until it finishes.
             return raccoonEntity.view.gameObject.transform.position.x >= settingsRaccoonAnimSO.RaccoonFirstIntroRaccoonCameraOffsetFinal.x;
         }
 
