@@ -33,8 +33,7 @@ namespace Selrolor.MinisRun
         {
             return
                 gameContext.worldEntity.isGameStarted &&
-                raccoonEntity != null &&
-                raccoonEntity.hasView &&
+                (raccoonEntity == null ? isIntroStarted : raccoonEntity.hasView) &&
                 gameContext.playerEntity != null &&
                 gameContext.playerEntity.hasView ;
         }
@@ -156,8 +155,8 @@ namespace Selrolor.MinisRun
         private void FinishRaccoonRunInStep()
         {
             isRaccoonTime = false;
-            // Clearing raccoonEntity makes CanExecute false from the next frame, which halts
-            // character movement if it has not finished.
+            // Clearing raccoonEntity does not affect CanExecute once the intro has started, so
+            // character movement continues if it has not finished.
             raccoonEntity.isDestroyed = true;
             raccoonEntity = null;
         }
