@@ -65,9 +65,9 @@ namespace Selrolor.MinisRun {
             var missionDataEntity = stateContext.GetEntitiesWithName("MissionData" + SettingsService.SettingsSO.WorldIndex).SingleEntity();
             var playerEntity = gameContext.playerEntity;
             var bestStars = playerEntity.hasMissionResult ? Mathf.Max(savedStars, playerEntity.missionResult.Stars) : savedStars;
-            // Unlike GetSavedStars, this line expects the MissionData entity to exist for the
+            // Like GetSavedStars, this line tolerates a missing MissionData entity for the
             // current world.
-            missionDataEntity.ReplaceInteger(bestStars);
+            missionDataEntity?.ReplaceInteger(bestStars);
             return bestStars;
         }
 
@@ -77,9 +77,9 @@ namespace Selrolor.MinisRun {
             var resultFromFile = resultEntity != null && resultEntity.hasInteger ? resultEntity.integer.Amount : 0;
             var playerEntity = gameContext.playerEntity;
             var resultAmount = playerEntity.hasMissionResult ? Mathf.Max(resultFromFile, playerEntity.missionResult.ResultValue) : resultFromFile;
-            // The null check above only protects the read; this write still needs the ResultValue
-            // entity to exist.
-            resultEntity.ReplaceInteger(resultAmount);
+            // As with the read above, this write is skipped when no ResultValue entity
+            // exists.
+            resultEntity?.ReplaceInteger(resultAmount);
             return resultAmount;
         }
 
