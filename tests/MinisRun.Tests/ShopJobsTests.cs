@@ -121,6 +121,7 @@ namespace MinisRun.Tests
             RunFor(1f);
             Transform offer = Contexts.sharedInstance.uI.uIEntity.hUD.hud.transform.Find("SpecialOfferButtonHolder");
             Assert.True(offer.gameObject.activeSelf);
+            Assert.NotNull(offer.Find("offerPrefabHolder/SpecialOfferAngela(Clone)"));
             // The offer counts down on the real clock, a few seconds at most since it started.
             Assert.Matches("^(48:00:00|47:59:5[0-9])$", offer.Find("timerView/timerText").GetComponent<TextMeshProUGUI>().text);
 

@@ -40,6 +40,9 @@ namespace Selrolor.MinisRun
         this.button.onClick.AddListener(new UnityAction(this.ButtonClicked));
         this.timerView.Setup(DateTimeHelper.UnixTimestampToDateTime(this.offer.offerEndTime), (Action) null);
         GameObject buttonPrefab = SpecialOffersHelper.GetButtonPrefab(this.offer.offerId);
+        if (this.offerInside != null)
+          UnityEngine.Object.Destroy(this.offerInside);
+        this.offerInside = UnityEngine.Object.Instantiate<GameObject>(buttonPrefab, this.offerPrefabHolder, false);
       }
     }
 
