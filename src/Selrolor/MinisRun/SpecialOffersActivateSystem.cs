@@ -53,12 +53,11 @@ namespace Selrolor.MinisRun
 				}
 
 				var year = specialOffer.specialOffer.EndTime.Year;
-				// An end time later than DateTime.MinValue means this offer already ran once. That
-				// return stops the whole pass, so offers after it in the list are not checked
-				// either.
+				// An end time later than DateTime.MinValue means this offer already ran once. It is
+				// skipped, and the offers after it in the list are still checked.
 				if (year > DateTime.MinValue.Year)
 				{
-					return;
+					continue;
 				}
 
 				if (IsSpecialOfferPossibleToActivate(specialOffer))
