@@ -186,26 +186,27 @@ namespace Selrolor.MinisRun
 
 			if (actionButtonScaling != null)
 			{
-				// Yoyo tweens loop forever, so loops are cut to one before Complete to make it
-				// finish.
-				actionButtonScaling.SetLoops(1);
-				actionButtonScaling.Complete();
+				// Yoyo tweens loop forever and cannot be completed, so they are killed and the
+				// scale is restored.
+				actionButtonScaling.Kill();
+				if (buttonTrans != null)
+					buttonTrans.localScale = Vector3.one;
 			}
 
 			if (arrowImageScaling != null)
 			{
-				arrowImageScaling.SetLoops(1);
-				arrowImageScaling.Complete();
+				arrowImageScaling.Kill();
+				ArrowImage.transform.localScale = initialArrowScale;
 			}
 		}
 
 		private void AnimatePress()
 		{
 			float pressNormalizedTime = HandAnimator.GetCurrentAnimatorStateInfo(0).normalizedTime;
-			// Wrapped into 0..1, so pressFrames bounds are fractions of one cycle, or seconds when
-			// useAnimLength is set and the clip is shorter than a second.
-			pressNormalizedTime *= useAnimLength ? HandAnimator.GetCurrentAnimatorStateInfo(0).length : 1;
+			// Wrapped into one cycle, so pressFrames bounds are fractions of one cycle, or seconds
+			// into the clip when useAnimLength is set.
 			pressNormalizedTime = pressNormalizedTime % 1f;
+			pressNormalizedTime *= useAnimLength ? HandAnimator.GetCurrentAnimatorStateInfo(0).length : 1;
 
 			bool isPressed = false;
 			for (int i = 0; i < pressFrames.Count; i++)
