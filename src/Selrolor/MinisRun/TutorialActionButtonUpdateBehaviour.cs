@@ -50,7 +50,7 @@ namespace Selrolor.MinisRun
 		public void KillUpdate()
 		{
 			if (buttonTransform != null)
-				buttonTransform.localScale = initialButtonScale;
+				buttonTransform.localScale = new Vector3(initialButtonScale.x, initialButtonScale.y, buttonTransform.localScale.z);
 
 			canUpdate = false;
 
@@ -97,7 +97,7 @@ namespace Selrolor.MinisRun
 
 			// Absolute values keep the button unflipped when the arrow uses a negative scale for
 			// mirroring.
-			buttonTransform.localScale = new Vector2(Mathf.Abs(tutorialArrowTransform.localScale.x), Mathf.Abs(tutorialArrowTransform.localScale.y));
+			buttonTransform.localScale = new Vector3(Mathf.Abs(tutorialArrowTransform.localScale.x), Mathf.Abs(tutorialArrowTransform.localScale.y), buttonTransform.localScale.z);
 		}
 
 		private void OnDisable()
@@ -105,7 +105,7 @@ namespace Selrolor.MinisRun
 			// Restores the button so it does not stay at the arrow's last scale after the hint
 			// hides.
 			if (buttonTransform != null)
-				buttonTransform.localScale = initialButtonScale;
+				buttonTransform.localScale = new Vector3(initialButtonScale.x, initialButtonScale.y, buttonTransform.localScale.z);
 		}
 	}
 }
