@@ -34,11 +34,12 @@ namespace Selrolor.MinisRun
 				// A delay of zero or less closes immediately, within this frame.
 				if (e.closeScreenAction.delay > 0)
 				{
-					// The closure reads the screen id from the entity when the call fires, after
-					// the entity was flagged destroyed above.
+					// The screen id is read now, since the entity is flagged destroyed before
+					// the call fires.
+					ScreenId screenId = e.closeScreenAction.screenId;
 					DOVirtual.DelayedCall(
 						e.closeScreenAction.delay,
-						() => { CloseScreen(e.closeScreenAction.screenId); });
+						() => { CloseScreen(screenId); });
 				}
 				else
 				{
