@@ -83,6 +83,7 @@ namespace Selrolor.MinisRun
 
 			if (handPrefab != null)
 			{
+				DestroyHand();
 				tutorialHand = Object.Instantiate(handPrefab);
 				tutorialHand.transform.SetParent(TutorialHelpers.TutorialLayer.transform);
 				tutorialHand.transform.SetAsLastSibling();
