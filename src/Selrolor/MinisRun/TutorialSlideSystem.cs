@@ -17,6 +17,7 @@ namespace Selrolor.MinisRun
 		private readonly IGroup<GameEntity> _listeners;
 		private readonly IGroup<GameEntity> _tutorialPerformedGroup;
 		private readonly IGroup<InputEntity> _inputSlideGroup;
+		private bool _slideInputReceived;
 
 		public TutorialSlideSystem(Contexts contexts)
 		{
@@ -34,6 +35,7 @@ namespace Selrolor.MinisRun
 		{
 			if (ShouldShowButton())
 			{
+				_slideInputReceived = false;
 				InformUI(TutorialStep.ShowSlideButton);
 				return;
 			}
@@ -45,10 +47,13 @@ namespace Selrolor.MinisRun
 				switch (playerEntity.tutorialPlayStep.Step)
 				{
 					case TutorialStep.Slide:
-						// With no slide input present the game is held; any start, ongoing or stop
-						// input releases it.
+						// Until slide input has been seen at the end position, the game is held
+						// while none is present; any start, ongoing or stop input releases it.
 						if (_inputSlideGroup.GetEntities().Length == 0)
 						{
+							if (_slideInputReceived)
+								return;
+
 							var isPlayerCloseEnough = IsPlayerCloseEnough();
 							var tutorialScreen = _uiContext.GetDialog<TutorialScreen>();
 							// The overlay is only reopened when the dialog already exists but is
@@ -79,11 +84,13 @@ namespace Selrolor.MinisRun
 
 						// The step is kept here; only SlideEnd removes it, so the slide itself can
 						// finish first.
+						_slideInputReceived = IsPlayerCloseEnough();
 						UnpauseGame();
 						CloseTutorialScreen();
 
 						break;
 					case TutorialStep.SlideEnd:
+						_slideInputReceived = false;
 						UnpauseGame();
 						CloseTutorialScreen();
 						playerEntity.RemoveTutorialPlayStep();
