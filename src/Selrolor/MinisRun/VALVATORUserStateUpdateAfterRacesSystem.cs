@@ -73,9 +73,10 @@ namespace Selrolor.MinisRun
 
         private bool CanExecute()
         {
-            // Unlike the other systems this does not check valvaTorEntity for null before reading it.
+            // Like the other systems this checks valvaTorEntity for null before reading it.
             return stateContext.localUserStateEntity != null
                 && stateContext.balancingDataEntity != null
+                && stateContext.valvaTorEntity != null
                 && (stateContext.valvaTorEntity.hasRemoteUserState == false
                     || stateContext.valvaTorEntity.remoteUserState.ResponseCode == 200);
         }
