@@ -48,8 +48,9 @@ namespace Selrolor.MinisRun
 
                     var manager = stateContext.valvaTorEntity.valvaTorAgeGateManager.Manager;
                     bool mustShowAgeGate = manager.MustShowAgeGate();
-                    // The age gate is forced regardless of the value MustShowAgeGate returned.
-                    stateContext.sessionEntity.isValvaTorForceAgeGate = true;
+                    // The age gate is forced only when MustShowAgeGate returns true.
+                    if (mustShowAgeGate)
+                        stateContext.sessionEntity.isValvaTorForceAgeGate = true;
                 }
                 // Set outside the screen check, so the checks are attempted on the first loaded
                 // scene only.
