@@ -47,8 +47,9 @@ namespace Selrolor.MinisRun
                     FetchAdProviders();
                 }
 
-                // If the fetch returned nothing the component is still missing and reading it here
-                // throws.
+                // If the fetch returned nothing the component is still missing, so this listener
+                // is skipped.
+                if (!stateEntity.hasValvaTorGdprAdProviders) continue;
                 var stateEntityAdProviders = stateEntity.valvaTorGdprAdProviders.providers;
                 entity.valvaTorGdprAdProviderSelectionListener.listener.SetData(stateEntityAdProviders);
             }
