@@ -31,8 +31,8 @@ namespace Selrolor.MinisRun
 
         protected override bool Filter(StateEntity entity)
         {
-            // Toggle and submit entities pass even without the SDK entity; their helpers then read
-            // valvaTorEntity directly.
+            // Toggle and submit entities pass even without the SDK entity; their helpers then check
+            // valvaTorEntity themselves.
             return entity.isValvaTorGdprAdProvidersSelectAll
                 || entity.isValvaTorGdprAdProvidersUnSelectAll
                 || entity.isValvaTorGdprAdProvidersSubmitSelection
@@ -82,7 +82,7 @@ namespace Selrolor.MinisRun
 
         private void EnableAdProvider(string providerId, bool isEnabled)
         {
-            if (!stateContext.valvaTorEntity.hasValvaTorGdprAdProviders)
+            if (stateContext.valvaTorEntity == null || !stateContext.valvaTorEntity.hasValvaTorGdprAdProviders)
             {
                 Debug.LogError("SDK didnot fetch Providers yet");
                 return;
@@ -101,7 +101,7 @@ namespace Selrolor.MinisRun
 
         private void SelectAllProviders(bool isSelected)
         {
-            if (!stateContext.valvaTorEntity.hasValvaTorGdprAdProviders)
+            if (stateContext.valvaTorEntity == null || !stateContext.valvaTorEntity.hasValvaTorGdprAdProviders)
             {
                 Debug.LogError("SDK didnot fetch Providers yet");
                 return;
@@ -118,7 +118,7 @@ namespace Selrolor.MinisRun
 
         private void SubmitAdProviders()
         {
-            if (!stateContext.valvaTorEntity.hasValvaTorGdprAdProviders)
+            if (stateContext.valvaTorEntity == null || !stateContext.valvaTorEntity.hasValvaTorGdprAdProviders)
             {
                 Debug.LogError("SDK didnot fetch Providers yet");
                 return;
