@@ -22,7 +22,7 @@ namespace Selrolor.MinisRun {
 
             // Both the SDK entity and its rewarded ad manager must be present before the loaded
             // state is queried.
-            if (stateContext.valvaTorEntity.valvaTorRewardedAdManager == null) {
+            if (!stateContext.valvaTorEntity.hasValvaTorRewardedAdManager) {
                 return false;
             }
 
