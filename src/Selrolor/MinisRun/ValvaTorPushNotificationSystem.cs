@@ -27,7 +27,7 @@ namespace Selrolor.MinisRun
 
             // Without a push manager on the SDK entity, the handlers are never attached and
             // notificationManager stays null, so TearDown does nothing.
-            if (stateContext.valvaTorEntity.hasValvaTorPushNotificationManager)
+            if (stateContext.valvaTorEntity != null && stateContext.valvaTorEntity.hasValvaTorPushNotificationManager)
             {
                 notificationManager = stateContext.valvaTorEntity.valvaTorPushNotificationManager.manager;
                 notificationManager.OnSubscribedToPushNotification += OnSubscribedToPushNotification;
