@@ -30,6 +30,10 @@ namespace Selrolor.MinisRun {
     }
 
     protected override void Execute(List<StateEntity> entities) {
+      if (utilityManager == null) {
+        if (stateContext.valvaTorEntity == null) return;
+        utilityManager = stateContext.valvaTorEntity.valvaTorUtilityManager.Manager;
+      }
       foreach (StateEntity stateEntity in entities) {
         ValvaTorSendLogsComponent sendLogsComponent = stateEntity.valvaTorSendLogs;
 
