@@ -80,7 +80,7 @@ namespace Selrolor.MinisRun
 			coins.Init(this, isMissionDoable);
 			starsAndBar.Init(this, isMissionDoable, hasWonChest, hasPlayerThreeStars);
 			// A new land is never waited for here, and nothing runs when the buttons appear.
-			buttons.Init(this, hasWonChest, false, player.missionResult.Stars, () => { });
+			buttons.Init(this, hasWonChest, false, player.hasMissionResult ? player.missionResult.Stars : 0, () => { });
 		}
 	}
 }
