@@ -70,8 +70,9 @@ namespace Selrolor.MinisRun
                     RectTransform characterUiElement = GetCharacterById(characterIds[i]);
                     if (characterUiElement == null)
                     {
-                        // A skipped character adds no transform, so charactersTransforms can end
-                        // up shorter than charIds, and Animate indexes both lists in step.
+                        // A skipped character adds a null placeholder, so charactersTransforms
+                        // stays in step with charIds, and Animate indexes both lists in step.
+                        charactersTransforms.Add(null);
                         continue;
                     }
 
@@ -110,10 +111,12 @@ namespace Selrolor.MinisRun
             if(charIds == null || charIds.Count == 0) 
                 return;
             
-            for (int i = 0; i < charIds.Count; i++)
+            for (int i = 0; i < charIds.Count && i < charactersTransforms.Count; i++)
             {
                 int charId = charIds[i];
                 RectTransform character = charactersTransforms[i];
+                if (character == null)
+                    continue;
                 DOVirtual.DelayedCall(0.25f * i,
                     () => PlayCharacterAnim(charId, character.GetComponent<Animator>()));
             }
