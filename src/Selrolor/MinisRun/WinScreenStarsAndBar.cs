@@ -172,8 +172,8 @@ namespace Selrolor.MinisRun
                 if (missionData.MISSIONTYPE == MissionType.Have_Stamina)
                     return world.hasMissionCounter && world.missionCounter.Value >= 0 && !player.isUnderTheScreen ? world.missionCounter.Value : 0;
 
-                // A world with no mission counter reports Star3, which means a full bar.
-                return world.hasMissionCounter && world.missionCounter.Value <= missionData.Star3 ? world.missionCounter.Value : missionData.Star3;
+                // A world with no mission counter reports 0, which means an empty bar.
+                return !world.hasMissionCounter ? 0 : world.missionCounter.Value <= missionData.Star3 ? world.missionCounter.Value : missionData.Star3;
             }
         }
         
