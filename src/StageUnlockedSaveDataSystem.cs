@@ -34,7 +34,7 @@ public class StageUnlockedSaveDataSystem : ReactiveSystem<StateEntity>, IInitial
     protected override void Execute(List<StateEntity> entities)
     {
         var dataEntity = stateContext.GetEntitiesWithName(STAGE_UNLOCKED_KEY).SingleEntity();
-        // Taken before the loop, so sends of 4 then 3 over a stored 2 both pass and leave 3.
+        // Taken before the loop and raised as sends are stored, so sends of 4 then 3 over a stored 2 leave 4.
         int currentAmount = dataEntity.integer.Amount;
         foreach (var entity in entities)
         {
@@ -42,6 +42,7 @@ public class StageUnlockedSaveDataSystem : ReactiveSystem<StateEntity>, IInitial
             if (entity.integer.Amount >= currentAmount)
             {
                 dataEntity.ReplaceInteger(entity.integer.Amount);
+                currentAmount = entity.integer.Amount;
                 dataEntity.isToSave = true;
             }
 
