@@ -25,9 +25,10 @@ public static class UIExtensions
         }
 
         // The stack keeps the topmost dialog at index 0; reopening a dialog already on the stack
-        // leaves it at its old position instead of moving it to the top or adding a duplicate.
-        if (trackOnStack && !context.uIEntity.openedScreens.Dialogs.Contains(result))
+        // moves it to the top instead of adding a duplicate.
+        if (trackOnStack)
         {
+            context.uIEntity.openedScreens.Dialogs.Remove(result);
             context.uIEntity.openedScreens.Dialogs.Insert(0, result);
         }
 
