@@ -37,8 +37,8 @@ public abstract class VitalManageAbstract
         long currentTimeStamp = GetCurrentTimeStamp();
         long ts = currentTimeStamp - lastTimeStamp;
         // With _SecondPerVital 300 and 1000 s elapsed: 3 vitals, and 300 - 100 = 200 s to the next
-        // one. The count is clamped to 0..10.
-        int vital = Mathf.Clamp((int)(ts / _SecondPerVital), 0, 10);
+        // one. The count is clamped to 0.._MaxVital.
+        int vital = Mathf.Clamp((int)(ts / _SecondPerVital), 0, _MaxVital);
         int toNextVital = _SecondPerVital - (int)(ts % _SecondPerVital);
 
         return new VitalInfo(vital, toNextVital, _MaxVital);
