@@ -39,14 +39,15 @@ public class HighScoreSaveDataSystem : ReactiveSystem<StateEntity>, IInitializeS
         // Only the entry for the current world index is updated, so that index must match a
         // mission key or SingleEntity finds nothing.
         var dataEntity = stateContext.GetEntitiesWithName(HighScoreKey + SettingsService.SettingsSO.WorldIndex).SingleEntity();
-        // The comparison uses the value read before the loop, so in one batch of 80 then 90 over a
-        // stored 50, both win and the last one written stays.
+        // The comparison uses the best value so far in the batch, so in one batch of 90 then 80 over
+        // a stored 50, 90 stays.
         int currentAmount = dataEntity.integer.Amount;
         foreach (var entity in entities)
         {
             if (entity.integer.Amount > currentAmount)
             {
                 dataEntity.ReplaceInteger(entity.integer.Amount);
+                currentAmount = entity.integer.Amount;
                 dataEntity.isToSave = true;
             }
 

@@ -42,14 +42,15 @@ namespace Selrolor.MinisRun
             // only for those keys.
             var dataEntity = stateContext.GetEntitiesWithName(missionKey + SettingsService.SettingsSO.WorldIndex)
                 .SingleEntity();
-            // The baseline is fixed for the whole batch, so the last accepted send wins even if an
-            // earlier one was higher.
+            // The baseline is raised as sends are accepted, so a lower send after a higher one in
+            // the same batch does not win.
             int currentAmount = dataEntity.integer.Amount;
             foreach (var entity in entities)
             {
                 if (entity.integer.Amount >= currentAmount)
                 {
                     dataEntity.ReplaceInteger(entity.integer.Amount);
+                    currentAmount = entity.integer.Amount;
                     dataEntity.isToSave = true;
                 }
 
