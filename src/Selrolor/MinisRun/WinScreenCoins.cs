@@ -47,9 +47,9 @@ namespace Selrolor.MinisRun
 
         private void AnimateCurrencyUpdateIfNeeded()
         {
-            // Unlike the counter, this reads coins without a hasCoins check, so it relies on the
-            // component being present.
-            int collectedCoins = Contexts.sharedInstance.game.worldEntity.coins.Value;
+            // Like the counter, a world with no coins component counts as zero coins.
+            GameEntity world = Contexts.sharedInstance.game.worldEntity;
+            int collectedCoins = world.hasCoins ? world.coins.Value : 0;
             
             if (collectedCoins > 0)
             {
