@@ -30,6 +30,9 @@ namespace Selrolor.MinisRun
             foreach (GameEntity entity in entities)
             {
                 GameEntity player = gameContext.playerEntity;
+                // With several markers in one frame, only the first removes the components.
+                if (!player.hasAbilityAgent)
+                    continue;
 
                 // These removals throw if either component is missing. Setup always adds both
                 // together.
