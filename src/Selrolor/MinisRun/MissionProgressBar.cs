@@ -193,18 +193,18 @@ namespace Selrolor.MinisRun {
 
       var isStaminaLevel = IsStaminaLevel();
       var isForceChestReward = levelTutorialSettings.ForceChestReward;
-      // Treats a value above the third threshold as a lost level, so on this bar a higher value
-      // means a worse result.
-      var isLostLevel = lastGoalValue > missionGoals[2];
+      // A value above the third threshold earns the chest, as three stars do on the result
+      // screen.
+      var isChestEarned = lastGoalValue > missionGoals[2];
       var hasLevelFinished = HasLevelFinished();
 
-      if (isStaminaLevel || (isForceChestReward && !isLostLevel)) {
+      if (isStaminaLevel || (isForceChestReward && !isChestEarned)) {
         if (!hasLevelFinished) {
           return;
         }
       }
 
-      int chestId = ChestHelper.GetChestIdIfAvailable(isLostLevel, levelTutorialSettings.ForceChestReward);
+      int chestId = ChestHelper.GetChestIdIfAvailable(isChestEarned, levelTutorialSettings.ForceChestReward);
       // -1 means no chest is available.
       if (chestId == -1) {
         return;
