@@ -106,11 +106,12 @@ namespace Selrolor.MinisRun
 			var request = uiContext.CreateEntity();
 			request.isCharacterSelectScreen = true;
 
-			// The id sent is for the page after SelectedCharOrder, wrapping to 0 past the last
-			// one; with 5 characters, order 4 sends the id at order 0.
-			var selectedOrder = (SelectedCharOrder + 1) % charDataList.Count;
-			var charId = GetCharCardIdByOrder(selectedOrder);
-			request.AddUICharacterSelected(CurrentCharId, charId);
+			// The focused character is sent first; the second id is for the page after
+			// SelectedCharOrder, wrapping to 0 past the last one; with 5 characters, order 4 sends
+			// the id at order 0.
+			var secondCharOrder = (SelectedCharOrder + 1) % charDataList.Count;
+			var secondCharId = GetCharCardIdByOrder(secondCharOrder);
+			request.AddUICharacterSelected(CurrentCharId, secondCharId);
 
 			NotifyCurrentCharacterSeen();
 		}
