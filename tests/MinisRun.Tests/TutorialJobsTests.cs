@@ -20,7 +20,7 @@ namespace MinisRun.Tests
         }
 
 
-        // Job 33: on the home screen after two runs, the shipped SelectCharacter step finds the
+        // On the home screen after two runs, the shipped SelectCharacter step finds the
         // home screen's CharacterButton, highlights it, shows the hand over it and locks the rest;
         // opening the character screen ends the step; once a character is picked, the saved
         // progress keeps the step off after a restart.
@@ -53,7 +53,7 @@ namespace MinisRun.Tests
             Assert.Contains("{\"GroupId\":\"SelectCharacter\",\"Progress\":1}", Contexts.sharedInstance.state.GetEntitiesWithName("TutorialProgress").SingleEntity().stringData.Value);
         }
 
-        // Job 34: in the intro run the first tutorial part holds the hero before his first
+        // In the intro run the first tutorial part holds the hero before his first
         // obstacle with TutorialScreen's jump hint; a jump tap resumes the run and closes the
         // screen, and reaching the part's end saves the next part as the tutorial's progress.
         [Fact]
@@ -93,7 +93,7 @@ namespace MinisRun.Tests
             Assert.Equal(0, game.worldEntity.score.Value);
         }
 
-        // Job 34: after the first run, the next run's tutorial part holds the hero for the double
+        // After the first run, the next run's tutorial part holds the hero for the double
         // jump (one tap isn't enough, the second releases him), the run after for the slide; its
         // end brings the progress to 3, and from then on the runs start at stage 1.
         [Fact]
