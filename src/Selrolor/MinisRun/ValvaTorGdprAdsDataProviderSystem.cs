@@ -59,9 +59,7 @@ namespace Selrolor.MinisRun
         {
             StateEntity stateEntity = stateContext.valvaTorEntity;
 
-            // Mode 2 is passed as a plain number here, while other callers pass GdprAdProviderMode
-            // values.
-            string json = manager.GetGdprConsentProviders(2);
+            string json = manager.GetGdprConsentProviders((int)GdprAdProviderMode.Settings);
             if (string.IsNullOrEmpty(json)) return;
             var adProviders = JsonHelper.FromJson<AdProvider>(json);
             stateEntity.ReplaceValvaTorGdprAdProviders(adProviders);
