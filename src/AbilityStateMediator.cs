@@ -25,10 +25,9 @@ public class AbilityStateMediator : BaseUI, IAbilityChangedListener, IAbilitySta
 
     public void OnAbilityChanged(string abilityAssetName)
     {
-        var fillingImage = _fillingImage;
         var sprite = SettingsService.GetSetting<AbilityAssetsSettings>().GetSprite(abilityAssetName);
         _stateImage.sprite = sprite;
-        fillingImage.sprite = sprite;
+        _fillingImage.sprite = sprite;
     }
 
     public void OnAbilityStateChanged(float percentCharged)
