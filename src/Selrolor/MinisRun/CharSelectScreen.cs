@@ -106,11 +106,12 @@ namespace Selrolor.MinisRun
 			var request = uiContext.CreateEntity();
 			request.isCharacterSelectScreen = true;
 
-			// The id sent is for the page after SelectedCharOrder, wrapping to 0 past the last
-			// one; with 5 characters, order 4 sends the id at order 0.
-			var selectedOrder = (SelectedCharOrder + 1) % charDataList.Count;
-			var charId = GetCharCardIdByOrder(selectedOrder);
-			request.AddUICharacterSelected(CurrentCharId, charId);
+			// The focused character is sent first; the second id is for the page after
+			// SelectedCharOrder, wrapping to 0 past the last one; with 5 characters, order 4 sends
+			// the id at order 0.
+			var secondCharOrder = (SelectedCharOrder + 1) % charDataList.Count;
+			var secondCharId = GetCharCardIdByOrder(secondCharOrder);
+			request.AddUICharacterSelected(CurrentCharId, secondCharId);
 
 			NotifyCurrentCharacterSeen();
 		}
@@ -231,7 +232,7 @@ namespace Selrolor.MinisRun
 			int oldMinutes = JKSaveUserPrefs.Instance.GetInt("oldMinutes", System.DateTime.MinValue.Minute);
 			int minOffSet = 5;
 			int showMinOffset = System.DateTime.UtcNow.Minute - oldMinutes;
-			if (showMinOffset >= minOffSet || showMinOffset < 0)
+			if ((showMinOffset >= minOffSet || showMinOffset < 0) && charCardsContainer.childCount > charCards.Count)
 			{
 				// The ad card is placed after all character cards, so its page index equals
 				// charCards.Count.
@@ -273,7 +274,6 @@ namespace Selrolor.MinisRun
 			// now; the current one stays pending until it is picked.
 			NotifyAllCharactersFromListAsSeenExceptCurrent();
 			SetCurrentCharacterAsToNotifyAsSeen();
-			NotifyNewCharacterSeen(CurrentCharId);
 
 			HideAllButtonsAndLabels();
 			var selectedCharData = charDataList[SelectedCharOrder];

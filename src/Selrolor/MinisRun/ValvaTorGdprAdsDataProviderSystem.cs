@@ -47,8 +47,9 @@ namespace Selrolor.MinisRun
                     FetchAdProviders();
                 }
 
-                // If the fetch returned nothing the component is still missing and reading it here
-                // throws.
+                // If the fetch returned nothing the component is still missing, so this listener
+                // is skipped.
+                if (!stateEntity.hasValvaTorGdprAdProviders) continue;
                 var stateEntityAdProviders = stateEntity.valvaTorGdprAdProviders.providers;
                 entity.valvaTorGdprAdProviderSelectionListener.listener.SetData(stateEntityAdProviders);
             }
@@ -58,9 +59,7 @@ namespace Selrolor.MinisRun
         {
             StateEntity stateEntity = stateContext.valvaTorEntity;
 
-            // Mode 2 is passed as a plain number here, while other callers pass GdprAdProviderMode
-            // values.
-            string json = manager.GetGdprConsentProviders(2);
+            string json = manager.GetGdprConsentProviders((int)GdprAdProviderMode.Settings);
             if (string.IsNullOrEmpty(json)) return;
             var adProviders = JsonHelper.FromJson<AdProvider>(json);
             stateEntity.ReplaceValvaTorGdprAdProviders(adProviders);
