@@ -42,7 +42,7 @@ namespace Selrolor.MinisRun
 
 		private Transform buttonTransform;
 
-		private Vector2 initialButtonScale;
+		private Vector3 initialButtonScale;
 
 		/// <summary>
 		/// Restores the button's scale and stops the per-frame copying.
@@ -50,7 +50,7 @@ namespace Selrolor.MinisRun
 		public void KillUpdate()
 		{
 			if (buttonTransform != null)
-				buttonTransform.localScale = new Vector3(initialButtonScale.x, initialButtonScale.y, buttonTransform.localScale.z);
+				buttonTransform.localScale = initialButtonScale;
 
 			canUpdate = false;
 
@@ -105,7 +105,7 @@ namespace Selrolor.MinisRun
 			// Restores the button so it does not stay at the arrow's last scale after the hint
 			// hides.
 			if (buttonTransform != null)
-				buttonTransform.localScale = new Vector3(initialButtonScale.x, initialButtonScale.y, buttonTransform.localScale.z);
+				buttonTransform.localScale = initialButtonScale;
 		}
 	}
 }
