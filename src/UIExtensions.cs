@@ -25,17 +25,13 @@ public static class UIExtensions
         }
 
         // The stack keeps the topmost dialog at index 0; reopening a dialog already on the stack
-        // moves it to the top instead of adding a duplicate.
+        // moves it to the top instead of adding a duplicate. Untracked dialogs are shown but never
+        // become the active screen, so they do not change the previous or active screen ids.
         if (trackOnStack)
         {
             context.uIEntity.openedScreens.Dialogs.Remove(result);
             context.uIEntity.openedScreens.Dialogs.Insert(0, result);
-        }
 
-        // Untracked dialogs are shown but never become the active screen, so they do not change
-        // the previous or active screen ids.
-        if (trackOnStack)
-        {
             if (previousScreen != null)
             {
                 Contexts.sharedInstance.state.ReplacePreviousScreen(previousScreen.Id);
