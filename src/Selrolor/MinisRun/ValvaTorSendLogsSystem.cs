@@ -30,10 +30,9 @@ namespace Selrolor.MinisRun {
     }
 
     protected override void Execute(List<StateEntity> entities) {
-      if (utilityManager == null) {
-        if (stateContext.valvaTorEntity == null) return;
-        utilityManager = stateContext.valvaTorEntity.valvaTorUtilityManager.Manager;
-      }
+      // The SDK entity may come after Initialize; without it the requests are dropped.
+      if (utilityManager == null) Initialize();
+      if (utilityManager == null) return;
       foreach (StateEntity stateEntity in entities) {
         ValvaTorSendLogsComponent sendLogsComponent = stateEntity.valvaTorSendLogs;
 
