@@ -92,14 +92,14 @@ public class LevelEditorTestingInitSystem : IInitializeSystem
 			    if (settings.endlessParts[i] && endlessData.Parts.Count > i)
 			    {
 				    LevelElementData lastElement = elements.Count > 0 ? elements[elements.Count - 1] : null;
-				    // Each enabled part is sorted by x so the last element marks the end of the
-				    // part.
-				    var loadedPart = new List<LevelElementData>(endlessData.Parts[i].LevelElements).OrderBy(x => x.Position.x).ToList();
+				    // Each enabled part is copied and sorted by x so the last element marks the end
+				    // of the part.
+				    var loadedPart = endlessData.Parts[i].LevelElements.Select(data => new LevelElementData(data)).OrderBy(x => x.Position.x).ToList();
 
 				    if (lastElement != null)
 				    {
-					    // Offsets the part by the previous part's last x; this changes the loaded
-					    // elements themselves, not copies.
+					    // Offsets the part's copies by the previous part's last x; the loaded stage
+					    // keeps its authored positions.
 					    loadedPart.ForEach(data => data.Position.x += lastElement.Position.x);
 				    }
 

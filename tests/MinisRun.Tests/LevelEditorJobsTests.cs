@@ -4,6 +4,7 @@ using System.Linq;
 using Entitas;
 using Selrolor.MinisRun;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 using static MinisRun.Tests.Game;
@@ -70,6 +71,25 @@ namespace MinisRun.Tests
             Assert.True(player.isGodMode);
             Assert.False(player.isDead);
             Assert.True(player.view.gameObject.transform.position.x > 18f + 3 * 40f);
+        }
+
+        [Fact]
+        public void AnEndlessStageTestedTwiceInOneSessionHasItsPartsPlacedTheSameEachTime()
+        {
+            // Each enabled part follows the last element of the part before it.
+            float[] TestEndlessStage()
+            {
+                PlayerPrefs.SetString("TestLevel", "EndlessEasy");
+                PlayerPrefs.SetString("TestingSettings", "{\"worldSpeed\":10,\"godMode\":true,\"endlessParts\":[true,true]}");
+                Contexts.sharedInstance = new Contexts();
+                SceneManager.LoadScene(GameStart.LevelEditorTestingScene);
+                PlayerLoop.Tick();
+                return Contexts.sharedInstance.game.worldEntity.world.levelElements.Select(e => e.Position.x).ToArray();
+            }
+
+            float[] first = TestEndlessStage();
+            Assert.Equal(29.64f + 29.64f, first.Max(), 2);
+            Assert.Equal(first, TestEndlessStage());
         }
 
         [Fact]
