@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Entitas;
 using Selrolor.MinisRun;
 using UnityEngine;
@@ -92,6 +93,32 @@ namespace MinisRun.Tests
             Tap(checkIn, "allContent/content/checkinCell_1/ButtonCheckIn");
             Assert.Empty(RunCollectingGifts(3f));
             Assert.Equal(1, TTCR_CheckInManage.instance.AlreadyCheckInDay);
+        }
+
+        [Fact]
+        public void TheCheckInPostAndTheLotteryDrawAreTimedSinceTheUtcEpochOnADeviceInAnotherTimeZone()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            FieldInfo cachedZone = typeof(TimeZone).GetField("currentTimeZone", BindingFlags.NonPublic | BindingFlags.Static);
+            try
+            {
+                Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
+                TimeZoneInfo.ClearCachedData();
+                cachedZone.SetValue(null, null);
+                long before = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                long timestamp = MidenoUtil.instance.GetTimestamp();
+                Assert.InRange(timestamp, before, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+
+                // The lottery's draw is tracked at the same time, in milliseconds.
+                var lottery = new GameObject("Lottery").AddComponent<Mideno.Common.UI.MidenoDlgschoolOpenLotteryMod>();
+                Assert.Equal(1500000000000L, lottery.ChangeDataTimeToLong(DateTimeOffset.FromUnixTimeSeconds(1500000000).UtcDateTime));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+                cachedZone.SetValue(null, null);
+            }
         }
 
         [Fact]

@@ -187,8 +187,8 @@ namespace Mideno.Common.UI
 
 		public long ChangeDataTimeToLong(DateTime dateTime)
 		{
-			// Measures from local-time 1970-01-01, so the result shifts with the device time zone.
-			DateTime baseTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970,1,1));
+			// Measures a UTC time from 1970-01-01 UTC, whatever the device time zone.
+			DateTime baseTime = new System.DateTime(1970,1,1,0,0,0,DateTimeKind.Utc);
 			var dtTime = dateTime.Subtract(baseTime);
 			long nTime = dtTime.Ticks; 
 			// Dropping the last 4 digits of the tick count divides it by 10000, giving
